@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AbilityUI : MonoBehaviour
+{
+	public UISprite icon;
+	public UILabel text;
+}

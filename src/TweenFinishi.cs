@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TweenFinishi : MonoBehaviour {
+
+	public void DestroyObject()
+	{
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,13 @@
+// J1: the start of the game, as the program runs it.
+using System.Collections.Generic;
+using Xunit;
+
+public class StartTests {
+    [Fact]
+    public void LogoThenIntroThenWorldMenu() {
+        var game = new GameHost().Load("Logo");
+        bool reached = game.WaitFor(() => game.Scene == "WorldMenu", 30f);
+        Assert.True(reached, "scenes: " + string.Join(" -> ", game.Scenes) + "\n" + string.Join("\n", game.Exceptions));
+        Assert.Equal(new List<string> { "Logo", "Intro", "WorldMenu" }, game.Scenes);
+    }
+}

@@ -41,9 +41,9 @@ public class Obj {
         return this;
     }
 
-    // The placeholder made for this field (a GameObject or a component's object) starts inactive.
-    public Obj Off(string field) {
-        offFields.Add(field);
+    // The objects of these fields (placeholders or set ones) start inactive.
+    public Obj Off(params string[] fields) {
+        offFields.AddRange(fields);
         return this;
     }
 

@@ -26,7 +26,8 @@ public static class SceneTable {
         // The later scenes: their main controllers only, as far as the code shows them (later issues complete them).
         Scene("WorldMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
-                typeof(HeartController), typeof(AudioSource)));
+                typeof(HeartController), typeof(AudioSource))
+                .Off("tutorial", "loading2", "helperObject1", "helperObject2"));
         Scene("MainMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("MainMenu", "HUDController", typeof(MainMenuController), typeof(GemController),
                 typeof(HeartController), typeof(AudioSource)));

@@ -1,0 +1,12 @@
+// Stand-in for UnityEngine.CustomYieldInstruction (Unity engine is not available here): a coroutine yielding one
+// waits while keepWaiting is true (e.g. WWW).
+using System.Collections;
+
+namespace UnityEngine {
+    public abstract class CustomYieldInstruction : IEnumerator {
+        public abstract bool keepWaiting { get; }
+        public object Current { get { return null; } }
+        public bool MoveNext() { return keepWaiting; }
+        public virtual void Reset() { }
+    }
+}

@@ -1,0 +1,81 @@
+using UnityEngine;
+using System;
+
+// Heart wallet of the scene. Sits on the object tagged "HUDController".
+// Hearts refill by one every 20 minutes up to 5; playerInfo.heartTimer is the start of the running 20 minutes.
+public class HeartController : MonoBehaviour {
+
+	public const int MAX_HEART = 5;
+	public const double CHARGE_MINUTES = 20.0;
+
+	// parent the heart store popup is opened under
+	public GameObject heartstore_parent;
+
+	private float checkTime;
+
+	public void Init() {
+		LoadTimer();
+		Charge();
+	}
+
+	void Update() {
+		// once a second, in real time (also while paused)
+		if (Time.realtimeSinceStartup - checkTime >= 1f) {
+			checkTime = Time.realtimeSinceStartup;
+			Charge();
+		}
+	}
+
+	public void AddHeart(int n) {
+		Charge();
+		Envirement.Instance.playerInfo.heart = Mathf.Max(0, Envirement.Instance.playerInfo.heart + n);
+	}
+
+	// one heart for a play
+	public void ComsumeHeart() {
+		Charge();
+		int heart = Envirement.Instance.playerInfo.heart;
+		if (heart <= 0)
+			return;
+
+		// dropping below the full count starts the refill timer
+		if (heart >= MAX_HEART) {
+			SetTimer(DateTime.Now);
+		}
+		Envirement.Instance.playerInfo.heart = heart - 1;
+	}
+
+	// adds the hearts refilled since heartTimer
+	private void Charge() {
+		PlayerInfo info = Envirement.Instance.playerInfo;
+		int heart = info.heart;
+		if (heart >= MAX_HEART)
+			return;
+
+		double minutes = (DateTime.Now - info.heartTimer).TotalMinutes;
+		if (minutes < CHARGE_MINUTES)
+			return;
+
+		int add = (int)(minutes / CHARGE_MINUTES);
+		if (heart + add >= MAX_HEART) {
+			info.heart = MAX_HEART;
+			SetTimer(DateTime.Now);
+		}
+		else {
+			info.heart = heart + add;
+			SetTimer(info.heartTimer.AddMinutes(add * CHARGE_MINUTES));
+		}
+	}
+
+	private void SetTimer(DateTime t) {
+		Envirement.Instance.playerInfo.heartTimer = t;
+		PlayerPrefs.SetString("HEART_TIMER", t.Ticks.ToString());
+	}
+
+	private void LoadTimer() {
+		long ticks;
+		if (PlayerPrefs.HasKey("HEART_TIMER") && long.TryParse(PlayerPrefs.GetString("HEART_TIMER"), out ticks)) {
+			Envirement.Instance.playerInfo.heartTimer = new DateTime(ticks);
+		}
+	}
+}

@@ -66,7 +66,7 @@ public class GameItem : MonoBehaviour
 
 		core.PlaySFX(clip, false);
 
-		if (item == Envirement.ItemInfo.AIRCHARGE)
+		if (item == Envirement.ItemInfo.AIR_CHARGER)
 		{
 			core.AirCharger(50, slotIndex);
 		}

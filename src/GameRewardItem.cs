@@ -48,7 +48,7 @@ public class GameRewardItem : ItemController
     }
     public override void TriggerEvent()
     {
-        if (type == Envirement.ItemInfo.AIR)
+        if (type == Envirement.ItemInfo.AIR_CHARGER)
         {
             gamecore.AirCharger(50,-1);
         }

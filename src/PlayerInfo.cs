@@ -148,7 +148,7 @@ public class PlayerInfo
 			}
 		}
 		set {
-			if (missionScore < value) {
+			if (missionCount < value) {
 				PlayerPrefs.SetString("MISSION_COUNT", ConfigurationLibrary.CryptoString.Encrypt(value.ToString()));
 				//	리더보드 갱신
 				SocialController.Instance.SetMissionScore(value);
@@ -519,7 +519,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allWaterCount", 0);
-			PlayerPrefs.SetInt("allWaterCount", temp + value);
+			PlayerPrefs.SetInt("allWaterCount", value);
 		}
 	}
 	public int allAirCount {
@@ -528,7 +528,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allAirCount", 0);
-			PlayerPrefs.SetInt("allAirCount", temp + value);
+			PlayerPrefs.SetInt("allAirCount", value);
 		}
 	}
 	public int allRewardCount {
@@ -537,7 +537,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allRewardCount", 0);
-			PlayerPrefs.SetInt("allRewardCount", temp + value);
+			PlayerPrefs.SetInt("allRewardCount", value);
 		}
 	}
 	public int allFlowerCount {
@@ -546,7 +546,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allFlowerCount", 0);
-			PlayerPrefs.SetInt("allFlowerCount", temp + value);
+			PlayerPrefs.SetInt("allFlowerCount", value);
 		}
 	}
 	public int allDeathCount {
@@ -555,7 +555,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allDeathCount", 0);
-			PlayerPrefs.SetInt("allDeathCount", temp + value);
+			PlayerPrefs.SetInt("allDeathCount", value);
 		}
 	}
 	public int allContinueCount {
@@ -564,7 +564,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allContinueCount", 0);
-			PlayerPrefs.SetInt("allContinueCount", temp + value);
+			PlayerPrefs.SetInt("allContinueCount", value);
 		}
 	}
 	public int allShieldCount {
@@ -573,7 +573,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allShieldCount", 0);
-			PlayerPrefs.SetInt("allShieldCount", temp + value);
+			PlayerPrefs.SetInt("allShieldCount", value);
 		}
 	}
 	public int allCompassCount {
@@ -582,7 +582,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allCompassCount", 0);
-			PlayerPrefs.SetInt("allCompassCount", temp + value);
+			PlayerPrefs.SetInt("allCompassCount", value);
 		}
 	}
 	public int allBoosterCount {
@@ -591,7 +591,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allBoosterCount", 0);
-			PlayerPrefs.SetInt("allBoosterCount", temp + value);
+			PlayerPrefs.SetInt("allBoosterCount", value);
 		}
 	}
 	public int allTimestopCount {
@@ -600,7 +600,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allTimestopCount", 0);
-			PlayerPrefs.SetInt("allTimestopCount", temp + value);
+			PlayerPrefs.SetInt("allTimestopCount", value);
 		}
 	}
 	public int allMagnetCount {
@@ -609,7 +609,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allMagnetCount", 0);
-			PlayerPrefs.SetInt("allMagnetCount", temp + value);
+			PlayerPrefs.SetInt("allMagnetCount", value);
 		}
 
 	}
@@ -619,7 +619,7 @@ public class PlayerInfo
 		}
 		set {
 			int temp = PlayerPrefs.GetInt("allChargerCount", 0);
-			PlayerPrefs.SetInt("allChargerCount", temp + value);
+			PlayerPrefs.SetInt("allChargerCount", value);
 		}
 	}
 
@@ -630,7 +630,7 @@ public class PlayerInfo
 		//	산소,물 초기화
 		string val = PlayerPrefs.GetString("AIR", ConfigurationLibrary.CryptoString.Encrypt("60"));
 		//	예외처리
-		if (val.Equals("error")) {
+		if (CryptoStringDecrypt.GetString(val).Equals("error")) {
 			Debug.Log("air value error. return 60");
 			Envirement.Error();
 			maxAir = (60);
@@ -639,7 +639,7 @@ public class PlayerInfo
 		}
 		val = PlayerPrefs.GetString("WATER", ConfigurationLibrary.CryptoString.Encrypt("5"));
 		//	예외처리
-		if (val.Equals("error")) {
+		if (CryptoStringDecrypt.GetString(val).Equals("error")) {
 			Debug.Log("water value error. return 5");
 			Envirement.Error();
 			maxWater = (5);

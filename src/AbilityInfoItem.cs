@@ -43,7 +43,7 @@ public class AbilityInfoItem : MonoBehaviour
 			label_text.bitmapFont =  Resources.Load("Fonts/Act_Font", typeof(UIFont)) as UIFont;	
 		}
 			
-		if( type == Ability.AbilityType.AIR_GAGE )
+		if( type == Ability.AbilityType.DEFAULT )
 		{
 			sprite_airbag_gage.fillAmount = _airbag;
 			label_airbag.text = (_airbag * 100).ToString( "0" );

@@ -6,14 +6,14 @@ public class AlphaBlandAnimation : MonoBehaviour {
 	public List<GameObject> afterObjs;
 	public float timer;
 
-	public void ChangeBeforeSprite(string name, int idx) {
+	public void ChangeBeforeSprite(string name, int idx = 0) {
 		if (idx >= beforeObjs.Count) {
 			return;
 		}
 		beforeObjs [idx].GetComponent<UISprite> ().spriteName = name;
 	}
 
-	public void ChangeAfterSprite(string name, int idx) {
+	public void ChangeAfterSprite(string name, int idx = 0) {
 		if (idx >= afterObjs.Count) {
 			return;
 		}

@@ -503,7 +503,7 @@ public class GameController : MonoBehaviour
                 {
                     airTimer += Time.deltaTime * 5f * airBuild;
                 }
-                else if (balloon._state == BalloonController.BalloonState.STATE_NORMAL)
+                else if (balloon._state == BalloonController.BalloonState.STATE_IDLE)
                 {
                     airTimer += Time.deltaTime * airBuild;
                 }

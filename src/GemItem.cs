@@ -36,8 +36,8 @@ public class GemItem : ItemController {
         gamecore.AddBonusGem(gem);
         gamecore.PlaySFX(clip, false, true);
 
-        var comp = GameObject.Instantiate(CountEffect.gameObject);
         CountEffect.count = "+" + gem.ToString();
+        var comp = GameObject.Instantiate(CountEffect.gameObject);
         comp.name = "GemEffect";
         comp.transform.parent = null;
         comp.transform.position = this.transform.position;

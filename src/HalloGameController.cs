@@ -170,7 +170,7 @@ public class HalloGameController : MonoBehaviour {
         else if(balloon._state == BalloonController.BalloonState.STATE_DAMAGE){
           airTimer += (Time.deltaTime * 5f) * airBuild;
         }
-        else if(balloon._state == BalloonController.BalloonState.STATE_NORMAL){
+        else if(balloon._state == BalloonController.BalloonState.STATE_IDLE){
           airTimer += Time.deltaTime * airBuild;        
         }
         else if(balloon._state == BalloonController.BalloonState.STATE_HOLD){

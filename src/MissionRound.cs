@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using CatMath;
 
 public class MissionRound : MonoBehaviour {
 	public GameObject 			bg;

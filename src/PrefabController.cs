@@ -269,7 +269,7 @@ public class PrefabController : MonoBehaviour {
                             if (obj != null)
                             {
                                 string[] value5 = value[1].Split(',');
-                                obj.type = value5[0].Equals("0") ? CloudDarkObject.CloudType.CLOUD : CloudDarkObject.CloudType.NORMAL;
+                                obj.type = value5[0].Equals("0") ? CloudDarkObject.CloudType.TYPE_RAIN : CloudDarkObject.CloudType.TYPE_LIGHTNING;
                                 obj.moveAdd = new Vector3(Convert.ToSingle(value5[1]), Convert.ToSingle(value5[2]), Convert.ToSingle(value5[3]));
                                 obj.moveTime = Convert.ToSingle(value5[4]);
                             }
@@ -313,7 +313,7 @@ public class PrefabController : MonoBehaviour {
                             if (obj != null)
                             {
                                 string[] value5 = value[1].Split(',');
-                                obj.type = value5[0].Equals("0") ? CraneObject.CraneType.UP : CraneObject.CraneType.DOWN;
+                                obj.type = value5[0].Equals("0") ? CraneObject.CraneType.TYPE_UPDOWN : CraneObject.CraneType.TYPE2_FALL;
                                 obj.SetDownScaleY(Convert.ToSingle(value5[1]));
                                 obj.SetDownSpeedforSec(Convert.ToSingle(value5[2]));
                                 obj.SetFallWaitTime(Convert.ToSingle(value5[3]));
@@ -330,7 +330,7 @@ public class PrefabController : MonoBehaviour {
                             if (obj != null)
                             {
                                 string[] value5 = value[1].Split(',');
-                                obj.type = value5[0].Equals("0") ? CraneCarObject.CraneType.UP : CraneCarObject.CraneType.DOWN;
+                                obj.type = value5[0].Equals("0") ? CraneCarObject.CraneType.TYPE_UPDOWN : CraneCarObject.CraneType.TYPE2_FALL;
                                 obj.SetIsMove(value5[1].Equals("0") ? false : true);
                                 obj.SetDownScaleY(Convert.ToSingle(value5[2]));
                                 obj.SetDownSpeedforSec(Convert.ToSingle(value5[3]));

@@ -19,13 +19,13 @@ public class ShareSNS : MonoBehaviour {
         Time.timeScale = 0;
 
         if (GetComponent<GameController>() != null) {
-            GetComponent<GameController>().PauseGame();
+            GetComponent<GameController>().PauseGame(true);
         }
         else if(GetComponent<InfinityFlyGameController>() != null) {
-            GetComponent<InfinityFlyGameController>().PauseGame();
+            GetComponent<InfinityFlyGameController>().PauseGame(true);
         }
         else if (GetComponent<HalloGameController>() != null) {
-            GetComponent<HalloGameController>().PauseGame();
+            GetComponent<HalloGameController>().PauseGame(true);
         }
 
         if (sfx == null)

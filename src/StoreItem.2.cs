@@ -10,7 +10,7 @@ public partial class StoreItem : MonoBehaviour
 
 		if (Buy() == true)
 		{
-			if(info.category == StoreItemInfo.Category.CATEGORY_GEMFORREAL)
+			if(info.category == StoreItemInfo.Category.CATEGORY_GEM)
 			{
 				SetIndicator(true, 50.0f);
 

@@ -3,8 +3,6 @@ using System.Collections;
 using UnityEngine;
 
 public partial class StoreItem : MonoBehaviour {
-	public GameObject popup;
-	private StoreItemInfo info;
 	
 	public void BuyFinishMileage()
 	{

@@ -126,7 +126,7 @@ public partial class StoreItem : MonoBehaviour {
 
 	public void ShowAdFreeGem2() {
 		SetIndicator(true, 30.0f);
-		ADController.Instance.PlayAD (this.gameObject, "FreeGemResult2", "FailResult2");
+		ADController.Instance.PlayAD (this.gameObject, "FreeGemResult2", "FailResult");
 	}
 
 	public void FreeGemResult2() {

@@ -41,7 +41,7 @@ public partial class StoreItem : MonoBehaviour
 
         if (moneyText != null)
         {
-            if (info.category == StoreItemInfo.CATEGORY.GAMEMONEY)
+            if (info.category == StoreItemInfo.Category.CATEGORY_GEM)
             {
                 moneyText.text = info.money.ToString();
             }
@@ -69,47 +69,47 @@ public partial class StoreItem : MonoBehaviour
 
         if (Envirement.Instance.languege == "kor")
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "네트워크 연결에\n실패하였습니다.", "경고", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "네트워크 연결에\n실패하였습니다.", "경고", string.Empty, true);
         }
         else if (Envirement.Instance.languege == "jap")
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "ネットワーク連結に\n失敗しました。", "警告", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "ネットワーク連結に\n失敗しました。", "警告", string.Empty, true);
         }
         else if (Envirement.Instance.languege == "chitrad")
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "網路連接失敗。", "警告", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "網路連接失敗。", "警告", string.Empty, true);
         }
         else if (Envirement.Instance.languege == "chisimp")
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "网络连接失败。", "警告", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "网络连接失败。", "警告", string.Empty, true);
         }
         else if (Envirement.Instance.languege == "frn")
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Impossible de se connecter au réseau", "Avertissement", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Impossible de se connecter au réseau", "Avertissement", string.Empty, true);
         }
         else if (Envirement.Instance.languege == "ger")
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Verbindung mit dem Netzwerk fehlgeschlagen", "Achtung", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Verbindung mit dem Netzwerk fehlgeschlagen", "Achtung", string.Empty, true);
         }
         else if (Envirement.Instance.languege == "ital")
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Impossibile connettersi alla rete", "Avvertimento", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Impossibile connettersi alla rete", "Avvertimento", string.Empty, true);
         }
         else if (Envirement.Instance.languege == "por")
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Falha na conexão à rede", "Atenção", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Falha na conexão à rede", "Atenção", string.Empty, true);
         }
         else if (Envirement.Instance.languege == "span")
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Conexión a la red fallada", "Atención", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Conexión a la red fallada", "Atención", string.Empty, true);
         }
         else if (Envirement.Instance.languege == "rus")
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Не удалось подключиться к сети", "Внимание ", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Не удалось подключиться к сети", "Внимание ", string.Empty, true);
         }
         else
         {
-            popup.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Failed to connect to the network", "Warning", string.Empty, true);
+            popupObj.GetComponent<PopupController>().Init(string.Empty, "error", "icon_error", "Failed to connect to the network", "Warning", string.Empty, true);
         }
     }
 }

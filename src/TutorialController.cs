@@ -178,7 +178,7 @@ public class TutorialController : MonoBehaviour
                 {
                     airTimer += Time.deltaTime * 5;
                 }
-                else if (balloon._state == BalloonController.BalloonState.STATE_NORMAL)
+                else if (balloon._state == BalloonController.BalloonState.STATE_IDLE)
                 {
                     airTimer += Time.deltaTime;
                 }

@@ -69,13 +69,20 @@ public class HeartController : MonoBehaviour {
 
 	private void SetTimer(DateTime t) {
 		Envirement.Instance.playerInfo.heartTimer = t;
-		PlayerPrefs.SetString("HEART_TIMER", t.Ticks.ToString());
+		PlayerPrefs.SetString("HEART_TIMER", ConfigurationLibrary.CryptoString.Encrypt(t.ToBinary().ToString()));
 	}
 
 	private void LoadTimer() {
-		long ticks;
-		if (PlayerPrefs.HasKey("HEART_TIMER") && long.TryParse(PlayerPrefs.GetString("HEART_TIMER"), out ticks)) {
-			Envirement.Instance.playerInfo.heartTimer = new DateTime(ticks);
+		if (!PlayerPrefs.HasKey("HEART_TIMER"))
+			return;
+
+		string val = CryptoStringDecrypt.GetString(PlayerPrefs.GetString("HEART_TIMER"));
+		long bin;
+		if (val.Equals("error") || !long.TryParse(val, out bin)) {
+			Debug.Log("heart timer value error");
+			Envirement.Error();
+			return;
 		}
+		Envirement.Instance.playerInfo.heartTimer = DateTime.FromBinary(bin);
 	}
 }

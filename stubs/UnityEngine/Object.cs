@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
+#pragma warning disable SYSLIB0050 // TypeAttributes.Serializable tells [Serializable] classes, copied as Unity serializes them
+
 namespace UnityEngine {
     public class Object {
         static int nextId;

@@ -12,19 +12,14 @@ using UnityEngine;
 
 public static class Commands {
     public const int Fps = 60;
-    static string lastError;
-
     static void Print(string s) { Engine.Output(s); }
 
-    // One frame at 1/60 s. An exception from the game is printed (once while it repeats) and the game goes on, as in Unity.
+    // One frame at 1/60 s. An exception that gets out of the engine is logged and the game goes on, as in Unity.
     public static void Step() {
         try {
             Engine.Step(1f / Fps);
-            lastError = null;
         } catch (Exception e) {
-            string msg = "[exception] " + e;
-            if (msg != lastError) Print(msg);
-            lastError = msg;
+            Debug.LogException(e);
         }
     }
 
@@ -80,7 +75,7 @@ public static class Commands {
         try {
             m.Invoke(m.IsStatic ? null : obj, values);
         } catch (TargetInvocationException e) {
-            Print("[exception] " + e.InnerException);
+            Debug.LogException(e.InnerException);
         }
         Step();
     }

@@ -12,11 +12,35 @@ public static class Program {
     // game time the start runs on its own once the input has ended
     const float OnItsOwn = 15f;
 
+    // Lines as they come; a line repeated frame after frame (an error in an Update) is printed once, with its count.
+    static string last;
+    static int repeats;
+    static void Print(string line) {
+        if (line == last) { repeats++; return; }
+        Flush();
+        last = line;
+        Console.WriteLine(line);
+    }
+    static void Flush() {
+        if (repeats > 0) Console.WriteLine("[repeated " + repeats + " more times]");
+        repeats = 0;
+    }
+
     // Optional argument: the save folder (default ./savedata, so a second run finds what the first saved).
     public static int Main(string[] args) {
+        try {
+            Play(args);
+        } finally {
+            Flush();
+        }
+        return 0;
+    }
+
+    static void Play(string[] args) {
         string save = args.Length > 0 ? args[0] : Path.Combine(Directory.GetCurrentDirectory(), "savedata");
         Directory.CreateDirectory(save);
         Application.persistentDataPath = save;
+        Engine.Output = Print;
         Engine.Reset();
         SceneTable.Register();
         SceneManager.LoadScene("Logo");
@@ -26,7 +50,7 @@ public static class Program {
             // typed or piped commands, one per line; the game moves only as the commands say
             string line;
             while ((line = Console.ReadLine()) != null) {
-                if (!Commands.Run(line) || Engine.QuitRequested) return 0;
+                if (!Commands.Run(line) || Engine.QuitRequested) return;
             }
         } else {
             // at a terminal the game runs in real time while waiting for the next command
@@ -39,16 +63,15 @@ public static class Program {
             reader.Start();
             while (!lines.IsCompleted) {
                 if (lines.TryTake(out string l, 1000 / 60)) {
-                    if (!Commands.Run(l) || Engine.QuitRequested) return 0;
+                    if (!Commands.Run(l) || Engine.QuitRequested) return;
                 } else {
                     Commands.Step();
-                    if (Engine.QuitRequested) return 0;
+                    if (Engine.QuitRequested) return;
                 }
             }
         }
 
         // no more input: the game runs on its own
         for (int i = 0; i < OnItsOwn * Commands.Fps && !Engine.QuitRequested; i++) Commands.Step();
-        return 0;
     }
 }

@@ -64,8 +64,8 @@ public class GameHost {
 
     public string Scene => Engine.CurrentScene;
 
-    // Exceptions the game threw while it ran (printed by the host loop).
-    public List<string> Exceptions => Output.FindAll(l => l.StartsWith("[exception]"));
+    // Exceptions and errors the game logged while it ran.
+    public List<string> Errors => Output.FindAll(l => l.StartsWith("Exception:") || l.StartsWith("Error:"));
 
     void Note() {
         string s = Engine.CurrentScene;

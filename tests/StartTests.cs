@@ -7,7 +7,7 @@ public class StartTests {
     public void LogoThenIntroThenWorldMenu() {
         var game = new GameHost().Load("Logo");
         bool reached = game.WaitFor(() => game.Scene == "WorldMenu", 30f);
-        Assert.True(reached, "scenes: " + string.Join(" -> ", game.Scenes) + "\n" + string.Join("\n", game.Exceptions));
+        Assert.True(reached, "scenes: " + string.Join(" -> ", game.Scenes) + "\n" + string.Join("\n", game.Errors));
         Assert.Equal(new List<string> { "Logo", "Intro", "WorldMenu" }, game.Scenes);
     }
 }

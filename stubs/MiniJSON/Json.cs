@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace Facebook.MiniJSON {
@@ -59,7 +60,7 @@ namespace Facebook.MiniJSON {
         // ToString() text.
         public static string Serialize(object obj) {
             using (var stream = new MemoryStream()) {
-                using (var writer = new Utf8JsonWriter(stream)) {
+                using (var writer = new Utf8JsonWriter(stream, new JsonWriterOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping })) {
                     Write(writer, obj);
                 }
                 return Encoding.UTF8.GetString(stream.ToArray());
@@ -88,7 +89,9 @@ namespace Facebook.MiniJSON {
                     Write(w, item);
                 }
                 w.WriteEndArray();
-            } else if (obj is float || obj is double || obj is decimal) {
+            } else if (obj is float f) {
+                w.WriteRawValue(f.ToString("R", CultureInfo.InvariantCulture));
+            } else if (obj is double || obj is decimal) {
                 w.WriteRawValue(Convert.ToDouble(obj).ToString("R", CultureInfo.InvariantCulture));
             } else if (obj is sbyte || obj is byte || obj is short || obj is ushort || obj is int || obj is uint || obj is long) {
                 w.WriteNumberValue(Convert.ToInt64(obj));

@@ -19,35 +19,20 @@ namespace UnityEngine.Advertisements {
 
         public static bool isInitialized { get; private set; }
 
-        public static void Initialize(string gameId, bool testMode) {
+        public static void Initialize(string gameId, bool testMode = false) {
             Requests.Add("Initialize " + gameId);
             isInitialized = true;
         }
 
-        public static bool IsReady() {
-            return IsReady(null);
-        }
-
+        // An ad is ready once the SDK is initialised, unless NoAdAvailable is set.
         public static bool IsReady(string placementId) {
-            return !NoAdAvailable;
-        }
-
-        public static void Show() {
-            Show(null, null);
-        }
-
-        public static void Show(string placementId) {
-            Show(placementId, null);
-        }
-
-        public static void Show(ShowOptions options) {
-            Show(null, options);
+            return isInitialized && !NoAdAvailable;
         }
 
         public static void Show(string placementId, ShowOptions options) {
             ShowResult result = IsReady(placementId) ? ShowResult.Finished : ShowResult.Failed;
-            Requests.Add("Show " + (placementId ?? "default") + " -> " + result);
-            Debug.Log("[ads] Unity Ads " + (placementId ?? "default") + ": " + result);
+            Requests.Add("Show " + placementId + " -> " + result);
+            Debug.Log("[ads] Unity Ads " + placementId + ": " + result);
             if (options != null && options.resultCallback != null) {
                 options.resultCallback(result);
             }

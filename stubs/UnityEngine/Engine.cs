@@ -526,7 +526,8 @@ namespace UnityEngine {
                     o = g.AddComponent(type);
                 } finally { assetDepth--; }
             } else {
-                o = (Object)Activator.CreateInstance(type, true);
+                ConstructorInfo ctor = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                o = ctor != null ? (Object)ctor.Invoke(null) : (Object)System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
                 o.name = n;
             }
             assetCache[(path, type)] = o;

@@ -60,16 +60,16 @@ namespace UnityEngine {
             while (Time.timeScale > 0f && fixedAcc >= Time.fixedDeltaTime - 1E-6f) {
                 fixedAcc -= Time.fixedDeltaTime;
                 Time.deltaTime = Time.fixedDeltaTime;
-                CallAll("FixedUpdate", true);
+                CallAll(FIXED, true);
                 FixedUpdateHook?.Invoke(Time.fixedDeltaTime);
                 ResumeRoutines(Phase.Fixed);
             }
             Time.deltaTime = frameDelta;
 
-            CallAll("Update", true);
+            CallAll(UPDATE, true);
             RunInvokes();
             ResumeRoutines(Phase.Update);
-            CallAll("LateUpdate", false);
+            CallAll(LATE, false);
             ResumeRoutines(Phase.EndOfFrame);
             RunDestroyQueue();
             if (pendingScene != null) DoLoadScene();
@@ -124,7 +124,7 @@ namespace UnityEngine {
             foreach (GameObject g in objects.ToArray())
                 if (g.tr.par == null) DestroyNow(g);
             objects.Clear();
-            routines.Clear(); invokes.Clear(); destroyQueue.Clear();
+            routines.Clear(); invokes.Clear(); destroyQueue.Clear(); ticking.Clear();
             prefabCache.Clear(); assetCache.Clear();
             pendingScene = null; pendingOps.Clear();
             CurrentScene = null;
@@ -179,7 +179,7 @@ namespace UnityEngine {
             if (!Live(g) || !g.activeInHierarchy) return;
             foreach (Component c in g.comps.ToArray()) {
                 if (c.destroyed || !g.activeInHierarchy) continue;
-                if (!c.awoken) { c.awoken = true; Call(c, "Awake", null); }
+                if (!c.awoken) Awaken(c);
                 if (!c.enableSent && !c.destroyed && g.activeInHierarchy && Enabled(c)) { c.enableSent = true; Call(c, "OnEnable", null); }
             }
             foreach (Transform k in g.tr.kids.ToArray()) Activate(k.go);
@@ -210,8 +210,7 @@ namespace UnityEngine {
 
         internal static void ComponentAdded(Component c) {
             if (!Live(c.go) || Building || !c.go.activeInHierarchy) return;
-            c.awoken = true;
-            Call(c, "Awake", null);
+            Awaken(c);
             if (!c.destroyed && !c.enableSent && Enabled(c) && c.go.activeInHierarchy) { c.enableSent = true; Call(c, "OnEnable", null); }
         }
 
@@ -318,8 +317,27 @@ namespace UnityEngine {
             return null;
         }
 
+        // Compiled callers for parameterless messages (Update etc. run every frame; reflection Invoke is slow).
+        static readonly Dictionary<MethodInfo, Func<object, object>> callers = new Dictionary<MethodInfo, Func<object, object>>();
+
+        static Func<object, object> Caller(MethodInfo m) {
+            if (callers.TryGetValue(m, out Func<object, object> f)) return f;
+            var p = System.Linq.Expressions.Expression.Parameter(typeof(object), "o");
+            System.Linq.Expressions.Expression call = System.Linq.Expressions.Expression.Call(
+                System.Linq.Expressions.Expression.Convert(p, m.DeclaringType), m);
+            System.Linq.Expressions.Expression body = m.ReturnType == typeof(void)
+                ? (System.Linq.Expressions.Expression)System.Linq.Expressions.Expression.Block(call, System.Linq.Expressions.Expression.Constant(null))
+                : System.Linq.Expressions.Expression.Convert(call, typeof(object));
+            f = System.Linq.Expressions.Expression.Lambda<Func<object, object>>(body, p).Compile();
+            callers[m] = f;
+            return f;
+        }
+
         static object Invoke(MethodInfo m, object target, object arg) {
             ParameterInfo[] ps = m.GetParameters();
+            if (ps.Length == 0 && !m.DeclaringType.IsGenericTypeDefinition) {
+                try { return Caller(m)(target); } catch (Exception e) { Debug.LogException(e); return null; }
+            }
             object[] args = ps.Length == 0 ? null : new[] { arg ?? (ps[0].IsOptional ? ps[0].DefaultValue : DefaultOf(ps[0].ParameterType)) };
             try {
                 return m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
@@ -357,24 +375,53 @@ namespace UnityEngine {
             return Invoke(m, mb, arg) as IEnumerator;
         }
 
-        static void StartPass() {
-            foreach (Component c in LiveComponents())
-                if (c.awoken && c.enableSent && !c.started && !c.destroyed && c.go.activeInHierarchy) {
-                    c.started = true;
-                    Call(c, "Start", null);
-                }
+        // Components whose type has a frame message (Start, Update, FixedUpdate, LateUpdate), in order of Awake.
+        static readonly List<Component> ticking = new List<Component>();
+        static readonly Dictionary<Type, MethodInfo[]> frameMsgs = new Dictionary<Type, MethodInfo[]>();
+        const int START = 0, UPDATE = 1, FIXED = 2, LATE = 3;
+
+        static MethodInfo[] FrameMsgs(Type t) {
+            if (frameMsgs.TryGetValue(t, out MethodInfo[] ms)) return ms;
+            ms = new[] { Pick(t, "Start", null, false), Pick(t, "Update", null, false), Pick(t, "FixedUpdate", null, false), Pick(t, "LateUpdate", null, false) };
+            if (ms[0] == null && ms[1] == null && ms[2] == null && ms[3] == null) ms = null;
+            frameMsgs[t] = ms;
+            return ms;
         }
 
-        static void CallAll(string name, bool startFirst) {
-            foreach (Component c in LiveComponents()) {
+        static void Awaken(Component c) {
+            c.awoken = true;
+            if (FrameMsgs(c.GetType()) != null) ticking.Add(c);
+            Call(c, "Awake", null);
+        }
+
+        static Component[] Ticking() {
+            ticking.RemoveAll(c => c.destroyed);
+            return ticking.ToArray();
+        }
+
+        static void RunStart(Component c) {
+            c.started = true;
+            MethodInfo m = FrameMsgs(c.GetType())[START];
+            if (m == null) return;
+            object r = Invoke(m, c, null);
+            if (r is IEnumerator e && c is MonoBehaviour mb && !c.destroyed) StartRoutine(mb, e, null);
+        }
+
+        static void StartPass() {
+            foreach (Component c in Ticking())
+                if (c.awoken && c.enableSent && !c.started && !c.destroyed && c.go.activeInHierarchy) RunStart(c);
+        }
+
+        static void CallAll(int which, bool startFirst) {
+            foreach (Component c in Ticking()) {
                 if (c.destroyed || !c.enableSent || !c.go.activeInHierarchy) continue;
                 if (!c.started) {
                     if (!startFirst) continue;
-                    c.started = true;
-                    Call(c, "Start", null);
+                    RunStart(c);
                     if (c.destroyed || !c.enableSent || !c.go.activeInHierarchy) continue;
                 }
-                if (Methods(c.GetType(), name).Length > 0) Call(c, name, null);
+                MethodInfo m = FrameMsgs(c.GetType())[which];
+                if (m != null) Invoke(m, c, null);
             }
         }
 

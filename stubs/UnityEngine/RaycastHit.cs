@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.RaycastHit (Unity engine is not available here): one hit of a Physics ray.
+namespace UnityEngine {
+    public struct RaycastHit {
+        public Collider collider { get; internal set; }
+        public Vector3 point { get; internal set; }
+        public float distance { get; internal set; }
+    }
+}

@@ -101,7 +101,7 @@ namespace UnityEngine {
                     now[p] = trigger;
                     order.Add(p);
                     if (!trigger) PushApart(sa, sb, ra, rbj);
-                    else ApplyEffector(cols[i], cols[j], ra, rbj);
+                    ApplyEffector(cols[i], cols[j], ra, rbj);
                 }
             }
 
@@ -124,11 +124,11 @@ namespace UnityEngine {
             }
         }
 
-        // Area effectors push the dynamic body that overlaps the effector's collider.
+        // Area effectors push the dynamic body that overlaps a collider of the effector's object.
         static void ApplyEffector(Collider2D a, Collider2D b, Rigidbody2D ra, Rigidbody2D rb) {
             AreaEffector2D ea = a.GetComponent<AreaEffector2D>(), eb = b.GetComponent<AreaEffector2D>();
-            if (ea != null && ea.enabled && a.isTrigger && Dynamic(rb)) rb.force += ea.Force();
-            if (eb != null && eb.enabled && b.isTrigger && Dynamic(ra)) ra.force += eb.Force();
+            if (ea != null && ea.enabled && Dynamic(rb)) rb.force += ea.Force();
+            if (eb != null && eb.enabled && Dynamic(ra)) ra.force += eb.Force();
         }
 
         // Solid overlap: move the dynamic body (or both, by mass) out along the separating direction and drop the

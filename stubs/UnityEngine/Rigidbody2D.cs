@@ -7,6 +7,8 @@ namespace UnityEngine {
         public float angularVelocity;     // degrees per second
         public float gravityScale = 1f;
         public bool isKinematic;
+        public float drag;                // linear drag, as set in the editor
+        public float angularDrag = 0.05f;
         float bodyMass = 1f;
 
         // Forces and torque gathered since the last fixed step (ForceMode2D.Force).
@@ -58,7 +60,9 @@ namespace UnityEngine {
         internal void Integrate(float dt) {
             if (!isKinematic) {
                 velocity += (Physics2D.gravity * gravityScale + force / bodyMass) * dt;
+                velocity *= 1f / (1f + drag * dt);
                 angularVelocity += torque / Inertia() * Mathf.Rad2Deg * dt;
+                angularVelocity *= 1f / (1f + angularDrag * dt);
                 Vector3 p = transform.position;
                 transform.position = new Vector3(p.x + velocity.x * dt, p.y + velocity.y * dt, p.z);
                 if (angularVelocity != 0f) {

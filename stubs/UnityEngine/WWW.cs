@@ -2,14 +2,13 @@
 // started when made. A coroutine that yields it resumes once the answer is in: the first wait blocks until then
 // (up to a time limit), so it always takes one frame. `error` is null on success.
 using System;
-using System.Collections;
 using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Threading.Tasks;
 
 namespace UnityEngine {
-    public class WWW : IEnumerator {
+    public class WWW : CustomYieldInstruction {
         static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
         readonly Task<Result> task;
@@ -61,9 +60,9 @@ namespace UnityEngine {
         public byte[] bytes { get { return Done.bytes; } }
         public string text { get { return System.Text.Encoding.UTF8.GetString(Done.bytes); } }
 
-        // As a yield instruction: waits for the answer.
-        object IEnumerator.Current { get { return null; } }
-        bool IEnumerator.MoveNext() { Result unused = Done; return false; }
-        void IEnumerator.Reset() { }
+        // As a yield instruction: waits (blocking) for the answer, so the coroutine goes on at the next frame.
+        public override bool keepWaiting {
+            get { Result unused = Done; return false; }
+        }
     }
 }

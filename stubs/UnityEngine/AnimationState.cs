@@ -1,7 +1,10 @@
 // Stand-in for UnityEngine.AnimationState (Unity engine is not available here): one clip of a legacy Animation
 // with its own clock: while enabled its time runs with the game time times `speed`; a clip that does not loop
-// stops at its length (a blank clip's length is 0).
+// stops at its length (a blank clip's length is 0). Serializable so a copied Animation gets its own states.
+using System;
+
 namespace UnityEngine {
+    [Serializable]
     public class AnimationState {
         internal Animation owner;
         public AnimationClip clip { get; internal set; }

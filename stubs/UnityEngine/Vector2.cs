@@ -30,6 +30,7 @@ namespace UnityEngine {
             if (m > 1E-05f) { x /= m; y /= m; } else { x = 0f; y = 0f; }
         }
         public void Set(float nx, float ny) { x = nx; y = ny; }
+        public void Scale(Vector2 s) { x *= s.x; y *= s.y; }
 
         public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
         public static float Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }

@@ -9,7 +9,9 @@ namespace UnityEngine {
         public float orthographicSize = 5f;
         public float fieldOfView = 60f;
         public Rect rect = new Rect(0f, 0f, 1f, 1f);
-        const float near = 0.3f;
+        // Where rays start: a perspective camera's near plane; for an orthographic one (the UI camera) well behind
+        // it, as NGUI puts its UI camera's near plane behind the camera so widgets at its depth are hit.
+        const float near = 0.3f, orthoNear = -1000f;
 
         // The first enabled camera of an active object tagged "MainCamera".
         public static Camera main {
@@ -51,7 +53,7 @@ namespace UnityEngine {
 
         // A ray from the near plane through the screen point, into the scene.
         public Ray ScreenPointToRay(Vector3 position) {
-            Vector3 origin = ScreenToWorldPoint(new Vector3(position.x, position.y, near));
+            Vector3 origin = ScreenToWorldPoint(new Vector3(position.x, position.y, orthographic ? orthoNear : near));
             Vector3 dir = orthographic ? transform.rotation * Vector3.forward : origin - transform.position;
             return new Ray(origin, dir);
         }

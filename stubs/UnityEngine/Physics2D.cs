@@ -65,6 +65,15 @@ namespace UnityEngine {
             return list;
         }
 
+        // The collider's rigidbody: on its object or the nearest parent (all active, as the collider is live).
+        static Rigidbody2D BodyOf(Collider2D c) {
+            for (Transform t = c.transform; t != null; t = t.parent) {
+                Rigidbody2D rb = t.GetComponent<Rigidbody2D>();
+                if (rb != null) return rb;
+            }
+            return null;
+        }
+
         static bool Dynamic(Rigidbody2D rb) {
             return rb != null && !rb.isKinematic;
         }
@@ -78,31 +87,36 @@ namespace UnityEngine {
             int n = cols.Count;
             Shape2D[] shapes = new Shape2D[n];
             Rigidbody2D[] bodies = new Rigidbody2D[n];
+            int[] byX = new int[n];
             for (int i = 0; i < n; i++) {
                 shapes[i] = cols[i].WorldShape();
-                Rigidbody2D rb = cols[i].attachedRigidbody;
-                bodies[i] = rb != null && rb.gameObject.activeInHierarchy ? rb : null;
+                bodies[i] = BodyOf(cols[i]);
+                byX[i] = i;
             }
 
-            // Overlaps: every pair with at least one rigidbody, not on the same body.
+            // Overlaps (sweep along x): every pair with at least one rigidbody, not on the same body.
+            Array.Sort(byX, (x, y) => shapes[x].min.x.CompareTo(shapes[y].min.x));
             Dictionary<Pair, bool> now = new Dictionary<Pair, bool>();
             List<Pair> order = new List<Pair>();
-            for (int i = 0; i < n; i++) {
-                for (int j = i + 1; j < n; j++) {
-                    Rigidbody2D ra = bodies[i], rbj = bodies[j];
-                    if (ra == null && rbj == null) continue;
-                    if (ra != null && ReferenceEquals(ra, rbj)) continue;
-                    Shape2D sa = shapes[i], sb = shapes[j];
-                    if (sa.max.x < sb.min.x || sb.max.x < sa.min.x || sa.max.y < sb.min.y || sb.max.y < sa.min.y) continue;
-                    if (!Overlap(sa, sb)) continue;
-                    bool trigger = cols[i].isTrigger || cols[j].isTrigger;
-                    if (!trigger && !Dynamic(ra) && !Dynamic(rbj)) continue;   // kinematic/static pairs don't collide
-                    Pair p = new Pair(cols[i], cols[j]);
+            List<int> open = new List<int>();
+            foreach (int j in byX) {
+                Shape2D sb = shapes[j];
+                open.RemoveAll(k => shapes[k].max.x < sb.min.x);
+                foreach (int k in open) {
+                    int i = Math.Min(j, k), m = Math.Max(j, k);   // pairs kept in scene order
+                    Rigidbody2D ra = bodies[i], rbm = bodies[m];
+                    if ((ra == null && rbm == null) || ReferenceEquals(ra, rbm)) continue;
+                    Shape2D sa = shapes[i], sm = shapes[m];
+                    if (sa.max.y < sm.min.y || sm.max.y < sa.min.y || !Overlap(sa, sm)) continue;
+                    bool trigger = cols[i].isTrigger || cols[m].isTrigger;
+                    if (!trigger && !Dynamic(ra) && !Dynamic(rbm)) continue;   // kinematic/static pairs don't collide
+                    Pair p = new Pair(cols[i], cols[m]);
                     now[p] = trigger;
                     order.Add(p);
-                    if (!trigger) PushApart(sa, sb, ra, rbj);
-                    ApplyEffector(cols[i], cols[j], ra, rbj);
+                    if (!trigger) PushApart(sa, sm, ra, rbm);
+                    ApplyEffector(cols[i], cols[m], ra, rbm);
                 }
+                open.Add(j);
             }
 
             // Messages: Exit for contacts gone (or changed kind), Enter for new ones, Stay for the rest.

@@ -13,18 +13,27 @@ namespace UnityEngine {
 
         float Length { get { return clip != null ? clip.length : 0f; } }
 
+        // A clip that does not loop stops by itself at its end.
+        void Settle() {
+            if (playing && !loop && Time.unscaledTime - startedAt >= Length) {
+                playing = false;
+                position = 0f;
+            }
+        }
+
         public bool isPlaying {
-            get { return playing && (loop || Time.unscaledTime - startedAt < Length); }
+            get { Settle(); return playing; }
         }
 
         public float time {
             get {
+                Settle();
                 if (!playing) return position;
                 float t = Time.unscaledTime - startedAt;
-                if (Length > 0f) t = loop ? t % Length : Mathf.Min(t, Length);
-                return t;
+                return loop && Length > 0f ? t % Length : t;
             }
             set {
+                Settle();
                 if (playing) startedAt = Time.unscaledTime - value;
                 else position = value;
             }
@@ -32,7 +41,8 @@ namespace UnityEngine {
 
         // Starts from the position set while stopped (0 after Stop), or restarts a playing clip.
         public void Play() {
-            startedAt = Time.unscaledTime - (isPlaying ? 0f : position);
+            Settle();
+            startedAt = Time.unscaledTime - (playing ? 0f : position);
             playing = true;
             position = 0f;
         }

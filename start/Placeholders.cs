@@ -19,6 +19,10 @@ public static class Placeholders {
         return t.Assembly == game || t == typeof(Camera);
     }
 
+    // The controllers on the scenes' root objects: a field of such a type gets the scene's own one or stays empty
+    // (a prefab can't point into a scene; a second controller would run the scene twice).
+    internal static readonly HashSet<Type> SceneTypes = new HashSet<Type>();
+
     internal static void Fill(TableBuild b) {
         // components the table wrote, in order; placeholders made below are not among them
         List<Component> placed = b.Explicit.SelectMany(Components).ToList();
@@ -64,6 +68,7 @@ public static class Placeholders {
             if (Shared(t)) {
                 Component c = placed.FirstOrDefault(p => t.IsInstanceOfType(p));
                 if (c != null) return c;
+                if (SceneTypes.Contains(t)) return null;
             }
             Type ct = Concrete(t);
             if (ct == null) return null;

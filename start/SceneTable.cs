@@ -47,6 +47,43 @@ public static class SceneTable {
             Root("GameController", "GameController", typeof(TutorialController)),
             Root("HUD", "HUDController", typeof(TutorialHUDcontroller), typeof(GemController), typeof(HeartController)),
             Root("BalloonController", "balloon", typeof(TutorialBalloonController)));
+
+        // Prefabs the game loads from Resources: the root's controller as far as the code shows it.
+        Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController)));
+        Prefab("Game/UI/Popup_itemstore", Root("Popup_itemstore", null, typeof(PopupController)));
+        Prefab("Game/UI/Indicator", Root("Indicator", "Indicator", typeof(IndicatorController)));
+        Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)));
+        Prefab("Game/UI/Option", Root("Option", null, typeof(OptionController)));
+        Prefab("Game/UI/Passport", Root("Passport", null, typeof(PassportController)));
+        Prefab("Game/UI/Quest", Root("Quest", null, typeof(QuestController)));
+        Prefab("Game/UI/Unlock", Root("Unlock", null, typeof(UnLockController)));
+        Prefab("Game/UI/DutyFree", Root("DutyFree", null, typeof(DutyFreeController)));
+        Prefab("Game/UI/Costume", Root("Costume", null, typeof(CostumeController)));
+        Prefab("Game/UI/MyBalloon", Root("MyBalloon", null, typeof(MyBalloonController)));
+        Prefab("Game/UI/AirBuildUp", Root("AirBuildUp", null, typeof(BuildUpController)));
+        Prefab("Game/UI/WaterBuildUp", Root("WaterBuildUp", null, typeof(BuildUpController)));
+        Prefab("Game/UI/GemStore", Root("GemStore", null, typeof(GemStoreController)));
+        Prefab("Game/UI/HeartStore", Root("HeartStore", null, typeof(HeartStoreController)));
+        Prefab("Game/UI/ItemStore", Root("ItemStore", null, typeof(ItemStoreController)));
+        Prefab("Game/UI/PopupAD_dutyfree", Root("PopupAD_dutyfree", null, typeof(PopADController)).Set("type", "TYPE_AD1"));
+        Prefab("Game/UI/PopupAD_ticket", Root("PopupAD_ticket", null, typeof(PopADController)).Set("type", "TYPE_TICKET"));
+        Prefab("Game/UI/popup_warning", Root("popup_warning", null, typeof(warningController)));
+        Prefab("Game/UI/Event", Root("Event", null, typeof(HalloEventController)));
+        Prefab("Game/UI/EventHappy", Root("EventHappy", null, typeof(HappyEventController)));
+        Prefab("Game/UI/Mission", Root("Mission", null));
+        Prefab("Game/UI/FortuneCookie", Root("FortuneCookie", null));
+        Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton)));
+        Prefab("Game/UI/StageInfo", Root("StageInfo", null, typeof(StageInfoController)));
+        Prefab("Game/UI/Paused", Root("Paused", null, typeof(PauseController)));
+        Prefab("Game/UI/MissionPaused", Root("MissionPaused", null, typeof(PauseController)));
+        Prefab("Game/UI/HalloPaused", Root("HalloPaused", null, typeof(PauseController)));
+        Prefab("Game/UI/GameOver", Root("GameOver", null, typeof(GameOverController)));
+        Prefab("Game/UI/Result", Root("Result", null, typeof(ResultController)));
+        Prefab("Game/UI/MissionResult", Root("MissionResult", null, typeof(InfinityFlyResultController)));
+        Prefab("Game/UI/HappyResult", Root("HappyResult", null, typeof(HappylandResultController)));
+        Prefab("Game/UI/HalloResult", Root("HalloResult", null, typeof(HalloResultController)));
+        for (int i = 1; i <= 5; i++)
+            Prefab("Game/UI/areaObjects/Area" + i, Root("Area" + i, null, typeof(DragController)));
     }
 
     // The endless mission and the HappyLand event share their controllers.
@@ -70,6 +107,9 @@ public static class SceneTable {
     public static Obj Child(string name, string tag, params Type[] components) { return new Obj(name, tag, components); }
 
     public static void Scene(string name, params Obj[] roots) {
+        foreach (Obj r in roots)
+            foreach (Type t in r.Types)
+                if (t.Assembly == typeof(Logo).Assembly) Placeholders.SceneTypes.Add(t);
         Engine.Scenes[name] = () => TableBuild.Run(roots);
     }
 

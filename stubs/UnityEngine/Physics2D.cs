@@ -190,9 +190,9 @@ namespace UnityEngine {
                 MethodInfo m = Find(mb.GetType(), msg);
                 if (m == null) continue;
                 try {
-                    m.Invoke(mb, m.GetParameters().Length == 0 ? null : new object[] { arg });
-                } catch (TargetInvocationException e) {
-                    Debug.LogError(e.InnerException != null ? e.InnerException.ToString() : e.ToString());
+                    m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new object[] { arg }, null);
+                } catch (Exception e) {
+                    Debug.LogException(e);   // as Unity: logged, the step goes on
                 }
             }
         }

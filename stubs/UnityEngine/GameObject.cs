@@ -13,11 +13,11 @@ namespace UnityEngine {
         string m_tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, typeof(Transform)) { }
-        public GameObject(string name, params Type[] components) : this(name, typeof(Transform)) {
+        public GameObject(string name) : this(name, typeof(Transform), true) { }
+        public GameObject(string name, params Type[] components) : this(name, typeof(Transform), true) {
             foreach (Type t in components) AddComponent(t);
         }
-        internal GameObject(string name, Type transformType) {
+        internal GameObject(string name, Type transformType, bool withTransformOfType) {
             this.name = name;
             tr = (Transform)NewComponent(transformType, this);
             comps.Add(tr);

@@ -132,7 +132,7 @@ namespace UnityEngine {
         }
 
         static GameObject CopyTree(GameObject src, Dictionary<object, object> map) {
-            GameObject go = new GameObject(src.name, src.transform.GetType());
+            GameObject go = new GameObject(src.name, src.transform.GetType(), true);
             map[src] = go;
             go.tag = src.tag;
             go.layer = src.layer;

@@ -31,7 +31,9 @@ public class ADController : MonoBehaviour {
 	}
 
 	public void Init() {
-		Advertisement.Initialize(unityGameId);
+		if (!Advertisement.isInitialized) {
+			Advertisement.Initialize(unityGameId, false);
+		}
 		if (!AppLovinController.Instance.isInit) {
 			AppLovinController.Instance.Init();
 		}

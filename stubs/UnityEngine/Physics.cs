@@ -9,7 +9,7 @@ namespace UnityEngine {
             foreach (Collider c in Object.FindObjectsOfType<Collider>()) {
                 if (!c.enabled || !c.gameObject.activeInHierarchy || c.gameObject.layer == 2) continue;
                 float d;
-                if (c.RayHit(ray, out d)) hits.Add(new RaycastHit { collider = c, point = ray.GetPoint(d), distance = d });
+                if (c.RayHit(ray, out d)) hits.Add(new RaycastHit { collider = c, distance = d });
             }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits.ToArray();

@@ -35,7 +35,7 @@ namespace UnityEngine {
                     if (!Contains(s, origin)) continue;
                     t = 0f;
                 } else if (!RayHit(s, origin, dir, out t)) continue;
-                hits.Add(new RaycastHit2D { collider = c, point = origin + dir * t, distance = t });
+                hits.Add(new RaycastHit2D { collider = c, distance = t });
             }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits.ToArray();

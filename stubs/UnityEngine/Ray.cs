@@ -14,9 +14,5 @@ namespace UnityEngine {
             get { return dir; }
             set { dir = value.normalized; }
         }
-
-        public Vector3 GetPoint(float distance) {
-            return origin + dir * distance;
-        }
     }
 }

@@ -2,7 +2,6 @@
 namespace UnityEngine {
     public struct RaycastHit {
         public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
+        internal float distance;   // for ordering the hits
     }
 }

@@ -3,8 +3,7 @@
 namespace UnityEngine {
     public struct RaycastHit2D {
         public Collider2D collider { get; internal set; }
-        public Vector2 point { get; internal set; }
-        public float distance { get; internal set; }
+        internal float distance;   // for ordering the hits
 
         public static implicit operator bool(RaycastHit2D hit) {
             return hit.collider != null;

@@ -13,13 +13,21 @@ namespace UnityEngine {
         // it, as NGUI puts its UI camera's near plane behind the camera so widgets at its depth are hit.
         const float near = 0.3f, orthoNear = -1000f;
 
-        // The first enabled camera of an active object tagged "MainCamera".
+        static Camera lastMain;
+
+        // The first enabled camera of an active object tagged "MainCamera" (the last one found while it stays so).
         public static Camera main {
             get {
+                if (IsMain(lastMain)) return lastMain;
+                lastMain = null;
                 foreach (Camera c in Object.FindObjectsOfType<Camera>())
-                    if (c.enabled && c.gameObject.activeInHierarchy && c.gameObject.tag == "MainCamera") return c;
+                    if (IsMain(c)) return lastMain = c;
                 return null;
             }
+        }
+
+        static bool IsMain(Camera c) {
+            return c != null && c.enabled && c.gameObject.activeInHierarchy && c.gameObject.CompareTag("MainCamera");
         }
 
         float PixelX { get { return rect.x * Screen.width; } }

@@ -20,7 +20,6 @@ public class DutyFreeController : MonoBehaviour
     public GameObject[] pages;
     // pages of the COSTUME page
     public GameObject[] costumePages;
-    public StoreItem[] item_list;
 
     // popups of the goods open here
     [SerializeField]
@@ -40,10 +39,10 @@ public class DutyFreeController : MonoBehaviour
         geminfo.Init();
         heartinfo.Init();
 
-        for (int i = 0; i < item_list.Length; i++)
+        // the goods open their popups above the shop
+        foreach (StoreItem item in GetComponentsInChildren<StoreItem>(true))
         {
-            if (item_list[i] != null)
-                item_list[i].popup = popup_parent;
+            item.popup = popup_parent;
         }
 
         SetPage(p);

@@ -186,14 +186,15 @@ namespace UnityEngine {
         }
 
         // Value of a field in the copy: references into the copied tree point to the copies; arrays, lists and
-        // [Serializable] classes are copied (as Unity serializes them); delegates are not carried over.
+        // [Serializable] classes and other collections are copied (as Unity serializes them); delegates bound to
+        // objects of the tree are bound to the copies.
         static object CopyValue(object v, Dictionary<object, object> map) {
             if (v == null) return null;
             Type t = v.GetType();
             if (t.IsPrimitive || t.IsEnum || v is string || t.IsValueType) return v;
             if (map.TryGetValue(v, out object mapped)) return mapped;
             if (v is Object) return v;
-            if (v is Delegate) return null;
+            if (v is Delegate d) return CopyDelegate(d, map);
             if (v is Array arr) {
                 Type et = t.GetElementType();
                 if (et.IsPrimitive || et.IsEnum || et == typeof(string) || (et.IsValueType && !et.IsGenericType)) {
@@ -219,9 +220,17 @@ namespace UnityEngine {
                     foreach (object e in list) nl.Add(CopyValue(e, map));
                     return nl;
                 }
-                return v;
+                // other collections (HashSet...): a copy through Add, else a fresh empty one - never shared
+                object nc = Activator.CreateInstance(t);
+                map[v] = nc;
+                Type[] ga = t.GetGenericArguments();
+                MethodInfo add = ga.Length == 1 ? t.GetMethod("Add", new[] { ga[0] }) : null;
+                if (add != null && v is IEnumerable items)
+                    foreach (object e in items) add.Invoke(nc, new[] { CopyValue(e, map) });
+                return nc;
             }
-            if ((t.Attributes & TypeAttributes.Serializable) != 0 && !(v is Exception) && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+            if ((t.Attributes & TypeAttributes.Serializable) != 0 && t.Assembly != typeof(object).Assembly
+                && !(t.Namespace ?? "").StartsWith("System") && !(v is Exception) && t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
                 && !(v is IEnumerator)) {
                 object copy = RuntimeHelpers.GetUninitializedObject(t);
                 map[v] = copy;
@@ -231,6 +240,19 @@ namespace UnityEngine {
                 return copy;
             }
             return v;
+        }
+
+        // A delegate whose target is inside the copied tree calls the copy; others are kept as they are.
+        static Delegate CopyDelegate(Delegate d, Dictionary<object, object> map) {
+            Delegate result = null;
+            foreach (Delegate part in d.GetInvocationList()) {
+                Delegate np = part;
+                if (part.Target != null && map.TryGetValue(part.Target, out object nt)) {
+                    try { np = Delegate.CreateDelegate(part.GetType(), nt, part.Method); } catch (ArgumentException) { }
+                }
+                result = Delegate.Combine(result, np);
+            }
+            return result;
         }
     }
 }

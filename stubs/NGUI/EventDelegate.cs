@@ -1,0 +1,77 @@
+// Stand-in for NGUI's EventDelegate (NGUI is not available here): a callback kept in a list (button clicks, tween
+// finishes). Either a delegate, or a target MonoBehaviour plus a method name called by reflection.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using UnityEngine;
+
+public class EventDelegate {
+	public delegate void Callback();
+
+	MonoBehaviour mTarget;
+	string mMethodName;
+	Callback mCallback;
+
+	public EventDelegate(Callback call) {
+		mCallback = call;
+	}
+
+	public EventDelegate(MonoBehaviour target, string methodName) {
+		mTarget = target;
+		mMethodName = methodName;
+	}
+
+	// Calls the delegate, or the named method of the target (none if the target was destroyed). Parameters of a
+	// method with any get their default values.
+	public bool Execute() {
+		if (mCallback != null) {
+			mCallback();
+			return true;
+		}
+		if (mTarget == null || string.IsNullOrEmpty(mMethodName)) return false;
+		MethodInfo method = null;
+		for (Type t = mTarget.GetType(); t != null && method == null; t = t.BaseType) {
+			foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+				if (m.Name != mMethodName) continue;
+				if (method == null || m.GetParameters().Length < method.GetParameters().Length) method = m;
+			}
+		}
+		if (method == null) {
+			Debug.LogError("EventDelegate: " + mTarget.GetType().Name + " has no method " + mMethodName);
+			return false;
+		}
+		ParameterInfo[] ps = method.GetParameters();
+		object[] args = new object[ps.Length];
+		for (int i = 0; i < ps.Length; i++)
+			args[i] = ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null;
+		try {
+			method.Invoke(mTarget, args);
+		} catch (TargetInvocationException e) {
+			ExceptionDispatchInfo.Capture(e.InnerException ?? e).Throw();
+		}
+		return true;
+	}
+
+	// Runs every delegate of the list; the list may change while it runs.
+	public static void Execute(List<EventDelegate> list) {
+		if (list == null) return;
+		for (int i = 0; i < list.Count; i++) {
+			EventDelegate del = list[i];
+			if (del != null) del.Execute();
+		}
+	}
+
+	// Same callback: same delegate, or same target and method name (so a new EventDelegate removes an old one).
+	public override bool Equals(object obj) {
+		EventDelegate other = obj as EventDelegate;
+		if (other == null) return false;
+		if (mCallback != null || other.mCallback != null) return mCallback == other.mCallback;
+		return ReferenceEquals(mTarget, other.mTarget) && mMethodName == other.mMethodName;
+	}
+
+	public override int GetHashCode() {
+		if (mCallback != null) return mCallback.GetHashCode();
+		return (mTarget == null ? 0 : mTarget.GetHashCode()) ^ (mMethodName == null ? 0 : mMethodName.GetHashCode());
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for NGUI's TweenPosition (NGUI is not available here): moves the transform's local position from
+// `from` to `to`.
+using UnityEngine;
+
+public class TweenPosition : UITweener {
+	public Vector3 from;
+	public Vector3 to;
+
+	protected override void OnUpdate(float factor, bool isFinished) {
+		transform.localPosition = from * (1f - factor) + to * factor;
+	}
+}

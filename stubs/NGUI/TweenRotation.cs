@@ -1,0 +1,13 @@
+// Stand-in for NGUI's TweenRotation (NGUI is not available here): turns the transform's local rotation from the
+// Euler angles `from` to `to`, angle by angle.
+using UnityEngine;
+
+public class TweenRotation : UITweener {
+	public Vector3 from;
+	public Vector3 to;
+
+	protected override void OnUpdate(float factor, bool isFinished) {
+		transform.localRotation = Quaternion.Euler(new Vector3(
+			Mathf.Lerp(from.x, to.x, factor), Mathf.Lerp(from.y, to.y, factor), Mathf.Lerp(from.z, to.z, factor)));
+	}
+}

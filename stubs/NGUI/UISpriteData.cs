@@ -1,0 +1,6 @@
+// Stand-in for NGUI's UISpriteData (NGUI is not available here): one sprite of an atlas, by name and pixel size.
+public class UISpriteData {
+	public string name = "Sprite";
+	public int width;
+	public int height;
+}

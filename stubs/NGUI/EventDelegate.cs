@@ -6,12 +6,17 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using UnityEngine;
 
+[Serializable]
 public class EventDelegate {
 	public delegate void Callback();
 
 	MonoBehaviour mTarget;
 	string mMethodName;
 	Callback mCallback;
+
+	// For Instantiate, which copies delegates lists field by field.
+	EventDelegate() {
+	}
 
 	public EventDelegate(Callback call) {
 		mCallback = call;

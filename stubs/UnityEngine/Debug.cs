@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine {
     public static class Debug {
-        public static void Log(object message) { Engine.Print(Convert.ToString(message)); }
+        public static void Log(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
         public static void Log(object message, Object context) { Log(message); }
         public static void LogWarning(object message) { Engine.Print("Warning: " + message); }
         public static void LogWarning(object message, Object context) { LogWarning(message); }

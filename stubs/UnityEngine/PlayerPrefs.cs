@@ -61,9 +61,15 @@ namespace UnityEngine {
             return sb.ToString();
         }
 
-        public static void SetInt(string key, int value) { Values[key] = value; Save(); }
-        public static void SetFloat(string key, float value) { Values[key] = value; Save(); }
-        public static void SetString(string key, string value) { Values[key] = value ?? ""; Save(); }
+        public static void SetInt(string key, int value) { Set(key, value); }
+        public static void SetFloat(string key, float value) { Set(key, value); }
+        public static void SetString(string key, string value) { Set(key, value ?? ""); }
+        // The file is written when a value really changes.
+        static void Set(string key, object value) {
+            if (Values.TryGetValue(key, out object old) && old.Equals(value)) return;
+            Values[key] = value;
+            Save();
+        }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) {

@@ -103,7 +103,8 @@ namespace UnityEngine {
                 Shape2D sb = shapes[j];
                 open.RemoveAll(k => shapes[k].max.x < sb.min.x);
                 foreach (int k in open) {
-                    int i = Math.Min(j, k), m = Math.Max(j, k);   // pairs kept in scene order
+                    // each pair is kept in the same order every step (by instance id)
+                    int i = cols[j].GetInstanceID() < cols[k].GetInstanceID() ? j : k, m = i == j ? k : j;
                     Rigidbody2D ra = bodies[i], rbm = bodies[m];
                     if ((ra == null && rbm == null) || ReferenceEquals(ra, rbm)) continue;
                     Shape2D sa = shapes[i], sm = shapes[m];

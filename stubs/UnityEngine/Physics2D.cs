@@ -35,7 +35,7 @@ namespace UnityEngine {
                     if (!Contains(s, origin)) continue;
                     t = 0f;
                 } else if (!RayHit(s, origin, dir, out t)) continue;
-                hits.Add(new RaycastHit2D { collider = c, point = origin + dir * t, distance = t });
+                hits.Add(new RaycastHit2D { collider = c, distance = t });
             }
             hits.Sort((a, b) => a.distance.CompareTo(b.distance));
             return hits.ToArray();
@@ -103,7 +103,8 @@ namespace UnityEngine {
                 Shape2D sb = shapes[j];
                 open.RemoveAll(k => shapes[k].max.x < sb.min.x);
                 foreach (int k in open) {
-                    int i = Math.Min(j, k), m = Math.Max(j, k);   // pairs kept in scene order
+                    // each pair is kept in the same order every step (by instance id)
+                    int i = cols[j].GetInstanceID() < cols[k].GetInstanceID() ? j : k, m = i == j ? k : j;
                     Rigidbody2D ra = bodies[i], rbm = bodies[m];
                     if ((ra == null && rbm == null) || ReferenceEquals(ra, rbm)) continue;
                     Shape2D sa = shapes[i], sm = shapes[m];
@@ -190,9 +191,9 @@ namespace UnityEngine {
                 MethodInfo m = Find(mb.GetType(), msg);
                 if (m == null) continue;
                 try {
-                    m.Invoke(mb, m.GetParameters().Length == 0 ? null : new object[] { arg });
-                } catch (TargetInvocationException e) {
-                    Debug.LogError(e.InnerException != null ? e.InnerException.ToString() : e.ToString());
+                    m.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : new object[] { arg }, null);
+                } catch (Exception e) {
+                    Debug.LogException(e);   // as Unity: logged, the step goes on
                 }
             }
         }

@@ -45,7 +45,7 @@ public static class SceneTable {
             Root("BalloonController", "balloon", typeof(HalloBalloonController)));
         Scene("Tutorial", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("GameController", "GameController", typeof(TutorialController)),
-            Root("HUD", "HUDController", typeof(TutorialHUDcontroller), typeof(GemController), typeof(HeartController)),
+            Root("HUD", "HUDController", typeof(TutorialHUDController), typeof(GemController), typeof(HeartController)),
             Root("BalloonController", "balloon", typeof(TutorialBalloonController)));
 
         // Prefabs the game loads from Resources: the root's controller as far as the code shows it.

@@ -197,7 +197,7 @@ namespace UnityEngine {
             if (v is Delegate d) return CopyDelegate(d, map);
             if (v is Array arr) {
                 Type et = t.GetElementType();
-                if (et.IsPrimitive || et.IsEnum || et == typeof(string) || (et.IsValueType && !et.IsGenericType)) {
+                if (arr.Rank > 1 || et.IsPrimitive || et.IsEnum || et == typeof(string) || (et.IsValueType && !et.IsGenericType)) {
                     Array simple = (Array)arr.Clone();
                     map[v] = simple;
                     return simple;

@@ -27,6 +27,11 @@ public static class SceneTable {
         Scene("WorldMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
                 typeof(HeartController), typeof(AudioSource))
+                .Set("character", Child("Character", null, typeof(PlayButtonController))
+                    .Set("avatar", Child("Avatar", null, typeof(Animator))))
+                .Set("loading", Child("Loading", null, typeof(TweenAlpha)).Off())
+                .Set("missionBalloon", Child("MissionBalloon", null, typeof(TweenAlpha)))
+                .Set("charPosList", 5)
                 .Off("tutorial", "loading2", "helperObject1", "helperObject2"));
         Scene("MainMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("MainMenu", "HUDController", typeof(MainMenuController), typeof(GemController),

@@ -58,12 +58,18 @@ public class EventDelegate {
 		return true;
 	}
 
-	// Runs every delegate of the list; the list may change while it runs.
+	// Runs every delegate of the list (the list may change while it runs). An exception in one is logged, as NGUI
+	// does on a device, and the others still run.
 	public static void Execute(List<EventDelegate> list) {
 		if (list == null) return;
 		for (int i = 0; i < list.Count; i++) {
 			EventDelegate del = list[i];
-			if (del != null) del.Execute();
+			if (del == null) continue;
+			try {
+				del.Execute();
+			} catch (Exception e) {
+				Debug.LogException(e);
+			}
 		}
 	}
 

@@ -1,6 +1,6 @@
 // Stand-in for NGUI's UITable (NGUI is not available here): lays out its active children in a grid, left to
 // right and top to bottom, `columns` per row (0 = one row), each cell as big as the largest widget of its
-// column and row, plus `padding` around.
+// column and row (a child's size is that of its largest widget), plus `padding` around.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -20,9 +20,9 @@ public class UITable : MonoBehaviour {
 		float[] rowH = new float[Mathf.Max(rows, 1)];
 		Vector2[] size = new Vector2[items.Count];
 		for (int i = 0; i < items.Count; i++) {
-			UIWidget w = items[i].GetComponent<UIWidget>();
 			Vector3 s = items[i].localScale;
-			size[i] = w != null ? new Vector2(w.width * Mathf.Abs(s.x), w.height * Mathf.Abs(s.y)) : Vector2.zero;
+			foreach (UIWidget w in items[i].GetComponentsInChildren<UIWidget>())
+				size[i] = Vector2.Max(size[i], new Vector2(w.width * Mathf.Abs(s.x), w.height * Mathf.Abs(s.y)));
 			colW[i % cols] = Mathf.Max(colW[i % cols], size[i].x);
 			rowH[i / cols] = Mathf.Max(rowH[i / cols], size[i].y);
 		}

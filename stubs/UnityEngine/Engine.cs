@@ -124,6 +124,7 @@ namespace UnityEngine {
             foreach (GameObject g in objects.ToArray())
                 if (g.tr.par == null) DestroyNow(g);
             objects.Clear();
+            byTag.Clear();
             routines.Clear(); invokes.Clear(); destroyQueue.Clear(); ticking.Clear();
             prefabCache.Clear(); assetCache.Clear();
             pendingScene = null; pendingOps.Clear();
@@ -149,10 +150,22 @@ namespace UnityEngine {
             objects.Add(g);
         }
 
-        internal static List<GameObject> SceneObjects() {
-            var r = new List<GameObject>(objects.Count);
-            foreach (GameObject g in objects) if (!g.destroyed) r.Add(g);
-            return r;
+        // The scene's objects in order of creation (read only; destroyed ones leave it at once).
+        internal static List<GameObject> SceneObjects() { return objects; }
+
+        // Scene objects by tag (other than "Untagged"), for the frequent FindGameObjectWithTag.
+        static readonly Dictionary<string, List<GameObject>> byTag = new Dictionary<string, List<GameObject>>();
+        static readonly List<GameObject> none = new List<GameObject>();
+
+        internal static List<GameObject> Tagged(string tag) {
+            return tag != null && byTag.TryGetValue(tag, out List<GameObject> l) ? l : none;
+        }
+        internal static void TagChanged(GameObject g, string old) {
+            if (g.isAsset || g.destroyed) return;
+            if (old != "Untagged" && byTag.TryGetValue(old, out List<GameObject> l)) l.Remove(g);
+            if (g.tag == "Untagged") return;
+            if (!byTag.TryGetValue(g.tag, out l)) byTag[g.tag] = l = new List<GameObject>();
+            l.Add(g);
         }
 
         static List<Component> LiveComponents() {
@@ -277,6 +290,7 @@ namespace UnityEngine {
         static void MarkDestroyed(GameObject g) {
             g.destroyed = true;
             objects.Remove(g);
+            if (g.tag != "Untagged" && byTag.TryGetValue(g.tag, out List<GameObject> tl)) tl.Remove(g);
             foreach (Component c in g.comps) {
                 c.destroyed = true;
                 invokes.RemoveAll(iv => iv.owner == c);

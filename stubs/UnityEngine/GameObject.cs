@@ -26,7 +26,14 @@ namespace UnityEngine {
 
         public Transform transform { get { return tr; } }
         public GameObject gameObject { get { return this; } }
-        public string tag { get { return m_tag; } set { m_tag = value ?? "Untagged"; } }
+        public string tag {
+            get { return m_tag; }
+            set {
+                string old = m_tag;
+                m_tag = value ?? "Untagged";
+                if (old != m_tag) Engine.TagChanged(this, old);
+            }
+        }
         public int layer { get; set; }
         public bool activeSelf { get { return activeSelfRaw; } }
         public bool activeInHierarchy {
@@ -189,15 +196,15 @@ namespace UnityEngine {
             return null;
         }
         public static GameObject FindGameObjectWithTag(string tag) {
-            foreach (GameObject g in Engine.SceneObjects())
-                if (g.m_tag == tag && g.activeInHierarchy) return g;
+            foreach (GameObject g in Engine.Tagged(tag))
+                if (g.activeInHierarchy) return g;
             return null;
         }
         public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag) {
             var r = new List<GameObject>();
-            foreach (GameObject g in Engine.SceneObjects())
-                if (g.m_tag == tag && g.activeInHierarchy) r.Add(g);
+            foreach (GameObject g in Engine.Tagged(tag))
+                if (g.activeInHierarchy) r.Add(g);
             return r.ToArray();
         }
     }

@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UIButton (NGUI is not available here): a tappable widget. OnClick (called by the host for a
-// tap) runs the onClick delegates with UIButton.current set, unless the button is disabled or inactive. The state
+// Stand-in for NGUI's UIButton (NGUI is not available here): a tappable widget. OnClick (what a tap on it does)
+// runs the onClick delegates with UIButton.current set, unless the button is disabled or inactive. The state
 // sprites and colour are kept; the normal ones are shown on the object's sprite widget.
 using System.Collections.Generic;
 using UnityEngine;

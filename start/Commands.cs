@@ -43,7 +43,7 @@ public static class Commands {
                 case "show": Show(); break;
                 case "scene": Print("[scene now] " + Engine.CurrentScene); break;
                 case "quit": return false;
-                default: Print("[?] commands: wait S | call TYPE.METHOD [ARGS] | touch X Y | release | key NAME | show | scene | quit"); break;
+                default: Print("[?] commands: wait S | call TYPE[N].METHOD [ARGS] | touch X Y | release | key NAME | show | scene | quit"); break;
             }
         } catch (Exception e) when (e is ArgumentException || e is FormatException || e is OverflowException) {
             Print("[?] " + (e is ArgumentOutOfRangeException ? "missing arguments" : e.Message));
@@ -51,21 +51,29 @@ public static class Commands {
         return true;
     }
 
-    // What an NGUI button wired to TYPE.METHOD does: calls the method on the active component of that type; then a frame.
+    // What an NGUI button wired to TYPE.METHOD does: calls the method on the active component of that type (TYPE[N]:
+    // the Nth one, from 0, in scene order); then a frame.
     public static void Call(string target, params string[] args) {
         int dot = target.LastIndexOf('.');
         if (dot < 0) throw new ArgumentException("call TYPE.METHOD [ARGS]");
-        Type type = FindType(target.Substring(0, dot));
-        if (type == null) throw new ArgumentException("no type " + target.Substring(0, dot));
+        string typeName = target.Substring(0, dot);
+        int index = 0, br = typeName.IndexOf('[');
+        if (br > 0) {
+            index = int.Parse(typeName.Substring(br + 1).TrimEnd(']'), CultureInfo.InvariantCulture);
+            typeName = typeName.Substring(0, br);
+        }
+        Type type = FindType(typeName);
+        if (type == null) throw new ArgumentException("no type " + typeName);
         string name = target.Substring(dot + 1);
-        UnityEngine.Object obj = UnityEngine.Object.FindObjectOfType(type);
+        UnityEngine.Object[] all = UnityEngine.Object.FindObjectsOfType(type);
+        UnityEngine.Object obj = index < all.Length ? all[index] : null;
         MethodInfo m = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
             .Where(x => x.Name == name && x.GetParameters().Length >= args.Length &&
                 x.GetParameters().Skip(args.Length).All(p => p.IsOptional))
             .OrderBy(x => x.GetParameters().Length).FirstOrDefault();
         if (m == null) throw new ArgumentException("no public " + type.Name + "." + name + " taking " + args.Length + " arguments");
         if (obj == null && !m.IsStatic) {
-            Print("[call] no active " + type.Name);
+            Print("[call] no active " + type.Name + (index > 0 ? "[" + index + "]" : ""));
             return;
         }
         ParameterInfo[] ps = m.GetParameters();

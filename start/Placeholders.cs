@@ -70,6 +70,8 @@ public static class Placeholders {
                 if (c != null) return c;
                 if (SceneTypes.Contains(t)) return null;
             }
+            // NGUI's atlases and fonts are assets (components on prefabs), not scene objects
+            if (t == typeof(UIAtlas) || t == typeof(UIFont)) return Resources.Load("Placeholders/" + name, t);
             Type ct = Concrete(t);
             if (ct == null) return null;
             GameObject go = new GameObject(name);
@@ -92,7 +94,7 @@ public static class Placeholders {
         return null;
     }
 
-    // A blank art object (Sprite, AudioClip, Material, UIAtlas, ...) named after the field.
+    // A blank art object (Sprite, AudioClip, Material, ...) named after the field.
     static object Blank(Type t, string name) {
         if (t.IsAbstract) return null;
         ConstructorInfo ctor = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,

@@ -6,9 +6,17 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class SceneTable {
+public static partial class SceneTable {
     // Fills Engine.Scenes and Engine.Prefabs with builders for every line of the table.
+    // Each part of the game keeps its scenes and prefabs in its own file (SceneTable.<Part>.cs).
+    static partial void Maps();
+    static partial void Stage();
+    static partial void Shops();
+    static partial void Events();
+    static partial void Options();
+
     public static void Register() {
+        Maps(); Stage(); Shops(); Events(); Options();
         // J1: the start. Logo -> Intro -> the next scene.
         Scene("Logo",
             MainCamera(),

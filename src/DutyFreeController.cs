@@ -31,7 +31,9 @@ public class DutyFreeController : MonoBehaviour
     public int costumePage;
 
     // screens that opened the shop; refreshed when it closes
+    [System.NonSerialized]
     public CostumeController costume;
+    [System.NonSerialized]
     public PassportController passport;
 
     public void Init(Page p, int _costumePage)

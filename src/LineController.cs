@@ -9,6 +9,7 @@ public class LineController : MonoBehaviour {
 	[SerializeField]
 	private UISprite line;
 
+	[System.NonSerialized]
 	public List<GameObject> lines = new List<GameObject>();
 
 	// length of the whole path

@@ -14,6 +14,7 @@ public class Obj {
     readonly List<KeyValuePair<string, object[]>> values = new List<KeyValuePair<string, object[]>>();
     readonly List<Obj> children = new List<Obj>();
     readonly List<string> offFields = new List<string>();
+    readonly List<string> emptyFields = new List<string>();
     bool active = true;
 
     public Obj(string name, string tag, params Type[] types) {
@@ -47,6 +48,12 @@ public class Obj {
         return this;
     }
 
+    // These serialized fields stay empty (null), as the editor left them: no placeholder is made for them.
+    public Obj Empty(params string[] fields) {
+        emptyFields.AddRange(fields);
+        return this;
+    }
+
     // Builds the object tree; references by "@path" are queued in refs, to be resolved by the scene builder.
     internal GameObject Build(Transform parent, TableBuild b) {
         GameObject go = new GameObject(Name);
@@ -57,6 +64,7 @@ public class Obj {
         foreach (Obj c in children) c.Build(go.transform, b);
         foreach (var kv in values) Assign(go, kv.Key, kv.Value, b);
         foreach (string f in offFields) b.Off.Add(new KeyValuePair<GameObject, string>(go, f));
+        foreach (string f in emptyFields) b.Empty.Add(new KeyValuePair<GameObject, string>(go, f));
         if (!active) go.SetActive(false);
         return go;
     }
@@ -139,6 +147,7 @@ class TableBuild {
     public readonly List<Ref> Refs = new List<Ref>();
     public readonly Dictionary<string, int> Counts = new Dictionary<string, int>();
     public readonly List<KeyValuePair<GameObject, string>> Off = new List<KeyValuePair<GameObject, string>>();
+    public readonly List<KeyValuePair<GameObject, string>> Empty = new List<KeyValuePair<GameObject, string>>();
 
     // Builds the roots, resolves "@path" references, then fills the empty serialized fields with placeholders.
     public static List<GameObject> Run(IEnumerable<Obj> roots) {
@@ -152,6 +161,14 @@ class TableBuild {
             else if (r.Field.GetValue(r.Target) is IList list) list[r.Index] = v;
         }
         Placeholders.Fill(b);
+        foreach (var kv in b.Empty) {
+            foreach (Component c in Placeholders.Components(kv.Key)) {
+                FieldInfo f = Placeholders.Field(c.GetType(), kv.Value);
+                if (f == null) continue;
+                f.SetValue(c, null);
+                break;
+            }
+        }
         foreach (var kv in b.Off) {
             object target; FieldInfo f;
             foreach (Component c in Placeholders.Components(kv.Key)) {

@@ -46,10 +46,6 @@ public static partial class SceneTable {
                 typeof(HeartController), typeof(AudioSource)));
         Scene("Loading", MainCamera(), UiRoot(),
             Root("Loading", null, typeof(LoadingController)));
-        Scene("stage_build", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
-            Root("GameController", "GameController", typeof(GameController), typeof(PrefabController)),
-            Root("HUD", "HUDController", typeof(HUDController), typeof(GemController), typeof(HeartController)),
-            Root("BalloonController", "balloon", typeof(BalloonController)));
         Scene("InfinityFly_build", FlyScene());
         Scene("HappyFly_build", FlyScene());
         Scene("HalloFly_build", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
@@ -64,7 +60,6 @@ public static partial class SceneTable {
         // Prefabs the game loads from Resources: the root's controller as far as the code shows it.
         Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController)));
         Prefab("Game/UI/Popup_itemstore", Root("Popup_itemstore", null, typeof(PopupController)));
-        Prefab("Game/UI/Indicator", Root("Indicator", "Indicator", typeof(IndicatorController)));
         Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)));
         Prefab("Game/UI/Option", Root("Option", null, typeof(OptionController)));
         Prefab("Game/UI/Passport", Root("Passport", null, typeof(PassportController)));
@@ -87,11 +82,8 @@ public static partial class SceneTable {
         Prefab("Game/UI/FortuneCookie", Root("FortuneCookie", null));
         Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton)));
         Prefab("Game/UI/StageInfo", Root("StageInfo", null, typeof(StageInfoController)));
-        Prefab("Game/UI/Paused", Root("Paused", null, typeof(PauseController)));
         Prefab("Game/UI/MissionPaused", Root("MissionPaused", null, typeof(PauseController)));
         Prefab("Game/UI/HalloPaused", Root("HalloPaused", null, typeof(PauseController)));
-        Prefab("Game/UI/GameOver", Root("GameOver", null, typeof(GameOverController)));
-        Prefab("Game/UI/Result", Root("Result", null, typeof(ResultController)));
         Prefab("Game/UI/MissionResult", Root("MissionResult", null, typeof(InfinityFlyResultController)));
         Prefab("Game/UI/HappyResult", Root("HappyResult", null, typeof(HappylandResultController)));
         Prefab("Game/UI/HalloResult", Root("HalloResult", null, typeof(HalloResultController)));

@@ -1,0 +1,181 @@
+// The host's table for playing a stage (J6-J10): the stage_build scene (camera rig, balloon, HUD with its gauges and
+// item slots, game controller), the in-stage prefabs the stage data names (items, flowers, obstacles, ground), the
+// effects the stage code loads, and the pause, game-over, result and indicator windows.
+using System;
+using UnityEngine;
+
+public static partial class SceneTable {
+    static partial void Stage() {
+        Scene("stage_build", UiRoot(), Sfx(), CanvasTag(),
+            Root("CameraParent", null).With(MainCamera()),
+            Root("GameController", "GameController", typeof(GameController), typeof(PrefabController))
+                .Set("flowers", 0).Set("area1_tiles", 0).Set("area2_tiles", 0).Set("area3_tiles", 0)
+                .Set("area4_tiles", 0).Set("area5_tiles", 0),
+            StageHud(),
+            StageBalloon());
+
+        // The windows of the stage.
+        Prefab("Game/UI/Paused", PauseWindow("Paused"));
+        Prefab("Game/UI/GameOver", Root("GameOver", null, typeof(GameOverController))
+            .Set("loadObj", Tween("Load").Off())
+            .Set("avatarObj", Child("Avatar", null, typeof(Animator)))
+            .Set("lightning_glow", Child("LightningGlow", null, typeof(UISprite), typeof(TweenAlpha)))
+            .Set("lightning1", Tween("Lightning1")).Set("lightning2", Tween("Lightning2")));
+        Prefab("Game/UI/Result", Root("Result", null, typeof(ResultController))
+            .Set("loadObj", Tween("Load").Off())
+            .Set("avatarObj", Child("Avatar", null, typeof(Animator)))
+            .Set("button_list", Child("WorldMap", null), Child("Stage", null), Child("MyBalloon", null),
+                Child("ReStart", null), Child("NextStage", null)));
+        Prefab("Game/UI/Indicator", Root("Indicator", "Indicator", typeof(IndicatorController)));
+        // the result's "My Balloon" button asks for this spelling
+        Engine.Prefabs["Game/UI/Myballoon"] = () => Engine.Prefabs["Game/UI/MyBalloon"]();
+
+        // Effects the stage code loads.
+        Prefab("Game/Effectes/get_flower_01", Root("get_flower_01", null, typeof(ParticleSystem), typeof(NcDetachObject))
+            .Set("m_LinkGameObject", Child("Link", null, typeof(ParticleSystem))));
+        for (int i = 2; i <= 5; i++)
+            Prefab("Game/Effectes/gitter_flower_0" + i, Root("gitter_flower_0" + i, null, typeof(ParticleSystem)));
+
+        // The stage's own objects (the names the stage data under Resources/Date uses).
+        Prefab("Game/Stage/AirItem", AirItem("AirItem", 5));
+        Prefab("Game/Stage/WaterItem", Root("WaterItem", "Item", typeof(WaterItem), typeof(SpriteRenderer),
+                typeof(Animation), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f)
+            .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off())
+            .Set("sprites", "@WaterItem"));
+        Prefab("Game/Stage/GemItem", Root("GemItem", "Item", typeof(GemItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 1)
+            .Set("CountEffect", Child("CountEffect", null, typeof(SpriteCount), typeof(TweenPosition))
+                .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()).Off()));
+        Prefab("Game/Stage/Flower", Flower("Flower", 2));
+        Prefab("Game/Stage/Flower3", Flower("Flower3", 3));
+        // obstacles: thorns hurt, stones kill, electric wires hold, fire hurts, missiles hurt
+        Prefab("Game/Stage/Thorn", Obstacle("Thorn", typeof(DamageObject)));
+        Prefab("Game/Stage/Stone", Obstacle("Stone", typeof(DamageObject)).Set("isDeath", true));
+        Prefab("Game/Stage/Electric", Obstacle("Electric", typeof(DamageObject)).Set("isShock", true).Set("shockTime", 2f));
+        Prefab("Game/Stage/Fire", Obstacle("Fire", typeof(FireObject), typeof(Animation)).Set("CircleCollider2D.isTrigger", true));
+        Prefab("Game/Stage/MissileBox", Root("MissileBox", "Object", typeof(MissileBoxObject), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("size", "6,6")
+            .Set("missiles", Missile("Missile1"), Missile("Missile2"), Missile("Missile3")));
+        // the ground under every stage: floor, ceiling and side walls
+        for (int a = 1; a <= 5; a++)
+            for (int s = 1; s <= 10; s++)
+                Prefab(string.Format("Stage Date/{0}{1:00}_build_SDate", a, s), Root("Ground", null).With(
+                    Wall("Floor", "15,-6", "60,1"), Wall("Ceiling", "15,9", "60,1"),
+                    Wall("LeftWall", "-10,1.5", "1,16"), Wall("RightWall", "40,1.5", "1,16")));
+    }
+
+    // The balloon: body, collider, look, the camera rig following it, the effects it shows and the magnet's reach.
+    static Obj StageBalloon() {
+        return Root("BalloonController", "balloon", typeof(BalloonController), typeof(Rigidbody2D), typeof(CircleCollider2D),
+                typeof(SpriteRenderer), typeof(Animator), typeof(RageConstraint), typeof(TweenScale), typeof(TweenAlpha))
+            .Set("Rigidbody2D.bodyMass", 0.2f).Set("drag", 2f).Set("radius", 0.5f)
+            .Set("collider", "@BalloonController").Set("Follower", "@CameraParent")
+            .Set("magnetTrigger", Child("MagnetTrigger", null, typeof(MagnetController), typeof(CircleCollider2D))
+                .Set("CircleCollider2D.isTrigger", true).Set("radius", 3f).Off())
+            .Set("airbubble1", Child("AirBubble", null, typeof(TweenPosition), typeof(TweenAlpha)))
+            .Set("effectObject", Child("Effects", null))
+            .Set("countEffect", "@BalloonController/Templates/CountEffect")
+            .Set("chargerEffect", "@BalloonController/Templates/ChargerEffect")
+            .Set("speedUpEffect", "@BalloonController/Templates/SpeedUpEffect")
+            .Set("shieldEffect", "@BalloonController/Templates/ShieldEffect")
+            .Set("timestopEffect", "@BalloonController/Templates/TimeStopEffect")
+            .Set("magnetEffect", "@BalloonController/Templates/MagnetEffect")
+            .Set("radarEffect", "@BalloonController/Templates/RadarEffect")
+            .Set("airEffect", Child("AirEffect", null, typeof(ParticleSystem)))
+            .Set("waterEffect", Child("WaterEffect", null, typeof(ParticleSystem)))
+            .Off("frozenSprite", "cementSprite", "shockSprite", "airbubbleAlort")
+            // what the balloon copies (prefabs in the editor): kept under an inactive holder
+            .With(Child("Templates", null).Off().With(
+                Child("CountEffect", null, typeof(SpriteCount), typeof(TweenPosition))
+                    .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()),
+                Child("ChargerEffect", null, typeof(Animator)),
+                Child("SpeedUpEffect", null, typeof(Animator)),
+                Child("ShieldEffect", null, typeof(Animator)),
+                Child("TimeStopEffect", null, typeof(Animator)),
+                Child("MagnetEffect", null, typeof(Animator)),
+                Child("RadarEffect", null, typeof(Animator), typeof(RadarController))));
+    }
+
+    // The HUD: gauges, timer, mission round, arrows, item slots, helpers, and the parents of the windows.
+    static Obj StageHud() {
+        return Root("HUD", "HUDController", typeof(HUDController), typeof(GemController), typeof(HeartController))
+            .Empty("gameover")
+            .Set("object_letsploat", Tween("LetsFloat").Off())
+            .Set("effects", Child("ItemEffect", null, typeof(TweenPosition), typeof(TweenAlpha)).Off())
+            .Set("textEffect", Child("ItemText", null, typeof(UISprite)).Off())
+            .Set("iconEffect", Child("ItemIcon", null, typeof(UISprite)).Off())
+            .Set("air", Gauge("air")).Set("water", Gauge("water"))
+            .Set("bg_day", Child("bg_day", null, typeof(UISprite))).Set("bg_night", Child("bg_night", null, typeof(UISprite)))
+            .Set("arrow", Tween("arrow")).Set("arrow_r", Tween("arrow_r"))
+            .Set("mission", Child("mission", null, typeof(MissionRound))
+                .Set("bg", Tween("bg"))
+                .Set("sprite_icon", Child("icon", null, typeof(UISprite), typeof(TweenAlpha), typeof(TweenRotation))))
+            .Set("itemSlot", Child("ItemSlot", null, typeof(ItemSlotController))
+                .Set("itemList", SlotItem("AIR_CHARGER"), SlotItem("BOOSTER"), SlotItem("SHIELD"), SlotItem("TIMESTOP"),
+                    SlotItem("RADAR"), SlotItem("MAGNET")))
+            .Off("helperObject1", "helperObject2", "warning_obj");
+    }
+
+    static Obj SlotItem(string item) {
+        return Child("Item_" + item, null, typeof(GameItem), typeof(UIButton)).Set("item", item).Off();
+    }
+
+    // An air or water gauge: the bar, the count and the "+n" label it copies.
+    static Obj Gauge(string name) {
+        return Child(name, null, typeof(AirWaterController))
+            .Set("labelEffect", Child("labelEffect", null, typeof(UILabel), typeof(TweenPosition), typeof(TweenAlpha)).Off());
+    }
+
+    static Obj Tween(string name) { return Child(name, null, typeof(TweenAlpha)); }
+
+    // The pause window: sound toggles, stage number, buttons.
+    static Obj PauseWindow(string name) {
+        return Root(name, null, typeof(PauseController))
+            .Set("loadObj", Tween("Load").Off())
+            .Set("sfx", Child("SFX", null, typeof(UIButton), typeof(UISprite), typeof(ToggleButton)))
+            .Set("bgm", Child("BGM", null, typeof(UIButton), typeof(UISprite), typeof(ToggleButton)))
+            .Set("clouds", 2);
+    }
+
+    static Obj AirItem(string name, int air) {
+        return Root(name, "Item", typeof(AirItem), typeof(SpriteRenderer), typeof(Animation), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("airCount", air)
+            .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off())
+            .Set("sprites", "@" + name);
+    }
+
+    // A flower that needs `water` drops: its trigger, the "need n" word, the sound range, and the air it gives back.
+    static Obj Flower(string name, int water) {
+        return Root(name, null, typeof(FlowerController), typeof(Animation), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 1f).Set("needWater", water).Set("list_eventObjs", 0)
+            .Set("word", Child("Word", null, typeof(SpriteCount))
+                .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()))
+            .Set("effect", Child("Effect", null, typeof(Animation)))
+            .Set("sound_trigger", Child("SoundTrigger", null, typeof(TriggerCheck), typeof(CircleCollider2D))
+                .Set("layer", "Balloon").Set("CircleCollider2D.isTrigger", true).Set("radius", 4f))
+            .Set("airObject", Child("Air", "Item", typeof(AirItem), typeof(SpriteRenderer), typeof(Animation),
+                    typeof(CircleCollider2D), typeof(TweenPosition), typeof(TweenScale))
+                .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("airCount", 10).Set("isDelay", true)
+                .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off())
+                .Set("sprites", "@" + name + "/Air").Off());
+    }
+
+    // An obstacle the game controller starts and stops (tag "Object") with a solid round body.
+    static Obj Obstacle(string name, params Type[] types) {
+        Type[] all = new Type[types.Length + 2];
+        types.CopyTo(all, 0);
+        all[types.Length] = typeof(CircleCollider2D);
+        all[types.Length + 1] = typeof(SpriteRenderer);
+        return Root(name, "Object", all).Set("CircleCollider2D.radius", 0.7f);
+    }
+
+    static Obj Missile(string name) {
+        return Child(name, "Object", typeof(MissileObject), typeof(CircleCollider2D), typeof(SpriteRenderer))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.3f);
+    }
+
+    static Obj Wall(string name, string pos, string size) {
+        return Child(name, null, typeof(BoxCollider2D)).Set("size", size).Set("offset", pos);
+    }
+}

@@ -12,6 +12,7 @@ public class HeartController : MonoBehaviour {
 	public GameObject heartstore_parent;
 
 	private float checkTime;
+	private bool isLoad;
 
 	public void Init() {
 		LoadTimer();
@@ -47,6 +48,9 @@ public class HeartController : MonoBehaviour {
 
 	// adds the hearts refilled since heartTimer
 	private void Charge() {
+		if (!isLoad) {
+			LoadTimer();
+		}
 		PlayerInfo info = Envirement.Instance.playerInfo;
 		int heart = info.heart;
 		if (heart >= MAX_HEART)
@@ -73,6 +77,7 @@ public class HeartController : MonoBehaviour {
 	}
 
 	private void LoadTimer() {
+		isLoad = true;
 		if (!PlayerPrefs.HasKey("HEART_TIMER"))
 			return;
 

@@ -17,8 +17,9 @@ namespace UnityEngine.Purchasing {
 
     // The stand-in store: controller and extension provider in one.
     internal class StandInStore : IStoreController, IExtensionProvider, IAppleExtensions {
-        // Price the stand-in store quotes for every product (like Unity's own fake store in the editor).
-        private const string Price = "$0.01";
+        // The stand-in store has no price list, so it quotes no amount: the price string is empty and the game keeps
+        // the prices of its own data.
+        private const string Price = "";
 
         private readonly IStoreListener listener;
         private readonly List<Product> all = new List<Product>();

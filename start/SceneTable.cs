@@ -16,7 +16,6 @@ public static partial class SceneTable {
     static partial void Options();
 
     public static void Register() {
-        Maps(); Stage(); Shops(); Events(); Options();
         // J1: the start. Logo -> Intro -> the next scene.
         Scene("Logo",
             MainCamera(),
@@ -97,6 +96,9 @@ public static partial class SceneTable {
         Prefab("Game/UI/HalloResult", Root("HalloResult", null, typeof(HalloResultController)));
         for (int i = 1; i <= 5; i++)
             Prefab("Game/UI/areaObjects/Area" + i, Root("Area" + i, null, typeof(DragController)));
+
+        // The parts' own lines come last, so they complete or replace the plain lines above.
+        Maps(); Stage(); Shops(); Events(); Options();
     }
 
     // The endless mission and the HappyLand event share their controllers.

@@ -15,6 +15,7 @@ public class Obj {
     readonly List<Obj> children = new List<Obj>();
     readonly List<string> offFields = new List<string>();
     bool active = true;
+    int layer = -1;
 
     public Obj(string name, string tag, params Type[] types) {
         Name = name; Tag = tag; Types = types;
@@ -41,6 +42,12 @@ public class Obj {
         return this;
     }
 
+    // The object's layer, by the name in the project settings (LayerMask).
+    public Obj Layer(string name) {
+        layer = LayerMask.NameToLayer(name);
+        return this;
+    }
+
     // The objects of these fields (placeholders or set ones) start inactive.
     public Obj Off(params string[] fields) {
         offFields.AddRange(fields);
@@ -52,6 +59,7 @@ public class Obj {
         GameObject go = new GameObject(Name);
         if (parent != null) go.transform.SetParent(parent, false);
         if (Tag != null) go.tag = Tag;
+        if (layer >= 0) go.layer = layer;
         foreach (Type t in Types) Placeholders.AddComponent(go, t);
         b.Explicit.Add(go);
         foreach (Obj c in children) c.Build(go.transform, b);

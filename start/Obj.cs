@@ -16,6 +16,7 @@ public class Obj {
     readonly List<string> offFields = new List<string>();
     bool active = true;
     int layer = -1;
+    Vector3? position;
 
     public Obj(string name, string tag, params Type[] types) {
         Name = name; Tag = tag; Types = types;
@@ -48,6 +49,12 @@ public class Obj {
         return this;
     }
 
+    // The object's local position (as placed in the editor).
+    public Obj At(float x, float y, float z = 0f) {
+        position = new Vector3(x, y, z);
+        return this;
+    }
+
     // The objects of these fields (placeholders or set ones) start inactive.
     public Obj Off(params string[] fields) {
         offFields.AddRange(fields);
@@ -60,6 +67,7 @@ public class Obj {
         if (parent != null) go.transform.SetParent(parent, false);
         if (Tag != null) go.tag = Tag;
         if (layer >= 0) go.layer = layer;
+        if (position.HasValue) go.transform.localPosition = position.Value;
         foreach (Type t in Types) Placeholders.AddComponent(go, t);
         b.Explicit.Add(go);
         foreach (Obj c in children) c.Build(go.transform, b);

@@ -30,14 +30,18 @@ public static class Placeholders {
             if (c.GetType().Assembly == game) FillObject(c, c.gameObject, 0, new List<Type> { c.GetType() }, placed, b.Counts);
     }
 
-    // Fills the serialized fields of a game component or of a [Serializable] game class held by one.
+    // Fills the serialized fields of a game component or of a [Serializable] game class held by one. Shallow (at the
+    // depth limit or in a cycle): only null strings, arrays and lists become "" and empty ones, as Unity's loader does.
     static void FillObject(object o, GameObject owner, int depth, List<Type> chain, List<Component> placed,
-            Dictionary<string, int> counts) {
+            Dictionary<string, int> counts, bool shallow = false) {
         foreach (FieldInfo f in SerializedFields(o.GetType())) {
             object v = f.GetValue(o);
             Type ft = f.FieldType;
             Type et = ElementType(ft);
-            if (et != null) {
+            if (shallow) {
+                if (v == null && ft == typeof(string)) f.SetValue(o, "");
+                else if (v == null && et != null) f.SetValue(o, MakeCollection(ft, et, new List<object>()));
+            } else if (et != null) {
                 IList list = v as IList;
                 int n = counts != null && counts.TryGetValue(Key(o, f), out int c) ? c : -1;
                 if (list == null || list.Count == 0 || n >= 0) {
@@ -47,23 +51,21 @@ public static class Placeholders {
                     list = MakeCollection(ft, et, items);
                 }
                 for (int i = 0; i < list.Count; i++)
-                    if (IsNull(list[i])) list[i] = Make(et, f.Name + i, owner, depth, chain, placed);
+                    if (IsNull(list[i])) list[i] = Make(et, f, f.Name + i, owner, depth, chain, placed);
                 f.SetValue(o, list);
             } else if (IsNull(v)) {
-                object nv = Make(ft, f.Name, owner, depth, chain, placed);
+                object nv = Make(ft, f, f.Name, owner, depth, chain, placed);
                 if (nv != null) f.SetValue(o, nv);
             }
         }
     }
 
-    // A blank value of type t for an empty field named name, under owner; null when there's nothing to make.
-    static object Make(Type t, string name, GameObject owner, int depth, List<Type> chain, List<Component> placed) {
+    // A blank value of type t for the empty field f (an element of it: named name), under owner; null when there's
+    // nothing to make. Objects get the components the code takes from them (Needs.cs).
+    static object Make(Type t, FieldInfo f, string name, GameObject owner, int depth, List<Type> chain,
+            List<Component> placed) {
         if (t == typeof(string)) return "";
-        if (t == typeof(GameObject)) {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(owner.transform, false);
-            return go;
-        }
+        if (t == typeof(GameObject)) return Equip(new GameObject(name), f, owner, depth, chain, placed);
         if (typeof(Component).IsAssignableFrom(t)) {
             if (Shared(t)) {
                 Component c = placed.FirstOrDefault(p => t.IsInstanceOfType(p));
@@ -75,13 +77,8 @@ public static class Placeholders {
             Type ct = Concrete(t);
             if (ct == null) return null;
             GameObject go = new GameObject(name);
-            go.transform.SetParent(owner.transform, false);
             Component made = AddComponent(go, ct);
-            if (ct.Assembly == game && depth + 1 < MaxDepth && !chain.Contains(ct)) {
-                foreach (Component part in Components(go).ToList())
-                    if (part.GetType().Assembly == game)
-                        FillObject(part, go, depth + 1, chain.Concat(new[] { part.GetType() }).ToList(), placed, null);
-            }
+            Equip(go, f, owner, depth, chain, placed);
             return made;
         }
         if (typeof(UnityEngine.Object).IsAssignableFrom(t)) return Blank(t, name);
@@ -92,6 +89,22 @@ public static class Placeholders {
             return o;
         }
         return null;
+    }
+
+    // Puts a placeholder object under its owner with the components the code takes from it, and fills the game's
+    // components on it in turn (to the depth limit, without cycles).
+    static GameObject Equip(GameObject go, FieldInfo f, GameObject owner, int depth, List<Type> chain,
+            List<Component> placed) {
+        go.transform.SetParent(owner.transform, false);
+        foreach (Type n in Needs.Of(f)) {
+            Type ct = Concrete(n);
+            if (ct != null && !SceneTypes.Contains(ct) && go.GetComponent(ct) == null) AddComponent(go, ct);
+        }
+        foreach (Component part in Components(go).ToList())
+            if (part.GetType().Assembly == game)
+                FillObject(part, go, depth + 1, chain.Concat(new[] { part.GetType() }).ToList(), placed, null,
+                    depth + 1 >= MaxDepth || chain.Contains(part.GetType()));
+        return go;
     }
 
     // A blank art object (Sprite, AudioClip, Material, ...) named after the field.

@@ -35,15 +35,15 @@ public static partial class SceneTable {
         Scene("WorldMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
                 typeof(HeartController), typeof(AudioSource))
-                .Set("character", Child("Character", null, typeof(PlayButtonController))
-                    .Set("avatar", Child("Avatar", null, typeof(Animator))))
+                .Set("character", Character())
                 .Set("loading", Child("Loading", null, typeof(TweenAlpha)).Off())
                 .Set("missionBalloon", Child("MissionBalloon", null, typeof(TweenAlpha)))
                 .Set("charPosList", 5)
                 .Off("tutorial", "loading2", "helperObject1", "helperObject2"));
         Scene("MainMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("MainMenu", "HUDController", typeof(MainMenuController), typeof(GemController),
-                typeof(HeartController), typeof(AudioSource)));
+                typeof(HeartController), typeof(AudioSource))
+                .Set("playCharacter", Character()));
         Scene("Loading", MainCamera(), UiRoot(),
             Root("Loading", null, typeof(LoadingController)));
         Scene("stage_build", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
@@ -85,7 +85,8 @@ public static partial class SceneTable {
         Prefab("Game/UI/EventHappy", Root("EventHappy", null, typeof(HappyEventController)));
         Prefab("Game/UI/Mission", Root("Mission", null));
         Prefab("Game/UI/FortuneCookie", Root("FortuneCookie", null));
-        Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton)));
+        Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton), typeof(UIButton))
+            .Set("_no", Child("No", null, typeof(UILabel))));
         Prefab("Game/UI/StageInfo", Root("StageInfo", null, typeof(StageInfoController)));
         Prefab("Game/UI/Paused", Root("Paused", null, typeof(PauseController)));
         Prefab("Game/UI/MissionPaused", Root("MissionPaused", null, typeof(PauseController)));
@@ -110,6 +111,10 @@ public static partial class SceneTable {
     // Lines shared by the scenes.
     static Obj MainCamera() { return Root("Main Camera", "MainCamera", typeof(Camera), typeof(AudioListener)); }
     static Obj UiRoot() { return Root("UI Root", null, typeof(UIRoot)).With(Child("Camera", null, typeof(Camera), typeof(UICamera))); }
+    // The player's balloon on the maps: a button with an animated avatar.
+    static Obj Character() {
+        return Child("Character", null, typeof(PlayButtonController)).Set("avatar", Child("Avatar", null, typeof(Animator)));
+    }
     static Obj Sfx() { return Root("SFX", "SFX", typeof(SFXController)); }
     static Obj CanvasTag() { return Root("Canvas", "Canvas", typeof(UISprite)); }
     static Obj Particle(string name) { return Child(name, null, typeof(RectTransform), typeof(Image), typeof(IntroParticle)); }

@@ -11,8 +11,8 @@ public class SaveDataTests {
         env.SetStageScore(0, 0, 4500, 2);
         env.isBGM = false;
         env.languege = "frn";
-        Assert.DoesNotContain("123", PlayerPrefs.GetString("GEM"));
-        Assert.DoesNotContain("4500", PlayerPrefs.GetString("AREA1_STAGE_1"));
+        Assert.DoesNotContain("123", PlayerPrefs.GetString("GEM", "123"));
+        Assert.DoesNotContain("4500", PlayerPrefs.GetString("AREA1_STAGE_1", "4500"));
 
         new GameHost(first.SaveFolder).Load("WorldMenu");
         Envirement again = Envirement.Instance;

@@ -16,7 +16,6 @@ public static partial class SceneTable {
     static partial void Options();
 
     public static void Register() {
-        Maps(); Stage(); Shops(); Events(); Options();
         // J1: the start. Logo -> Intro -> the next scene.
         Scene("Logo",
             MainCamera(),
@@ -35,15 +34,15 @@ public static partial class SceneTable {
         Scene("WorldMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
                 typeof(HeartController), typeof(AudioSource))
-                .Set("character", Child("Character", null, typeof(PlayButtonController))
-                    .Set("avatar", Child("Avatar", null, typeof(Animator))))
+                .Set("character", Character())
                 .Set("loading", Child("Loading", null, typeof(TweenAlpha)).Off())
                 .Set("missionBalloon", Child("MissionBalloon", null, typeof(TweenAlpha)))
                 .Set("charPosList", 5)
                 .Off("tutorial", "loading2", "helperObject1", "helperObject2"));
         Scene("MainMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("MainMenu", "HUDController", typeof(MainMenuController), typeof(GemController),
-                typeof(HeartController), typeof(AudioSource)));
+                typeof(HeartController), typeof(AudioSource))
+                .Set("playCharacter", Character()));
         Scene("Loading", MainCamera(), UiRoot(),
             Root("Loading", null, typeof(LoadingController)));
         Scene("InfinityFly_build", FlyScene());
@@ -80,7 +79,8 @@ public static partial class SceneTable {
         Prefab("Game/UI/EventHappy", Root("EventHappy", null, typeof(HappyEventController)));
         Prefab("Game/UI/Mission", Root("Mission", null));
         Prefab("Game/UI/FortuneCookie", Root("FortuneCookie", null));
-        Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton)));
+        Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton), typeof(UIButton))
+            .Set("_no", Child("No", null, typeof(UILabel))));
         Prefab("Game/UI/StageInfo", Root("StageInfo", null, typeof(StageInfoController)));
         Prefab("Game/UI/MissionPaused", Root("MissionPaused", null, typeof(PauseController)));
         Prefab("Game/UI/HalloPaused", Root("HalloPaused", null, typeof(PauseController)));
@@ -89,6 +89,9 @@ public static partial class SceneTable {
         Prefab("Game/UI/HalloResult", Root("HalloResult", null, typeof(HalloResultController)));
         for (int i = 1; i <= 5; i++)
             Prefab("Game/UI/areaObjects/Area" + i, Root("Area" + i, null, typeof(DragController)));
+
+        // The parts' own lines come last, so they complete or replace the plain lines above.
+        Maps(); Stage(); Shops(); Events(); Options();
     }
 
     // The endless mission and the HappyLand event share their controllers.
@@ -102,6 +105,10 @@ public static partial class SceneTable {
     // Lines shared by the scenes.
     static Obj MainCamera() { return Root("Main Camera", "MainCamera", typeof(Camera), typeof(AudioListener)); }
     static Obj UiRoot() { return Root("UI Root", null, typeof(UIRoot)).With(Child("Camera", null, typeof(Camera), typeof(UICamera))); }
+    // The player's balloon on the maps: a button with an animated avatar.
+    static Obj Character() {
+        return Child("Character", null, typeof(PlayButtonController)).Set("avatar", Child("Avatar", null, typeof(Animator)));
+    }
     static Obj Sfx() { return Root("SFX", "SFX", typeof(SFXController)); }
     static Obj CanvasTag() { return Root("Canvas", "Canvas", typeof(UISprite)); }
     static Obj Particle(string name) { return Child(name, null, typeof(RectTransform), typeof(Image), typeof(IntroParticle)); }

@@ -111,7 +111,7 @@ public static partial class SceneTable {
             .Set("mission", Child("mission", null, typeof(MissionRound))
                 .Set("bg", Tween("bg"))
                 .Set("sprite_icon", Child("icon", null, typeof(UISprite), typeof(TweenAlpha), typeof(TweenRotation))))
-            .Set("itemSlot", Child("ItemSlot", null, typeof(ItemSlotController))
+            .Set("itemSlot", Child("ItemSlot", null, typeof(ItemSlotController)).Set("items", 0)
                 .Set("itemList", SlotItem("AIR_CHARGER"), SlotItem("BOOSTER"), SlotItem("SHIELD"), SlotItem("TIMESTOP"),
                     SlotItem("RADAR"), SlotItem("MAGNET")))
             .Off("helperObject1", "helperObject2", "warning_obj");

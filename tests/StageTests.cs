@@ -1,0 +1,363 @@
+// J6-J10: playing a stage (flight, items, pause, game over, result), built from the host's table and stepped as
+// the program runs it; then the rules those jobs rest on.
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+public class StageTests {
+    // A fresh game on stage (area, stage) of the table, the first-play HUD helper already seen, flight started.
+    static GameController Play(GameHost game, int area = 0, int stage = 0) {
+        Envirement env = Envirement.Instance;
+        env.playerInfo.HelperHUD = 1;
+        env.SetSelectArea(area);
+        env.GetArea(area).selectStage = stage;
+        game.Load("stage_build");
+        GameController core = Object.FindObjectOfType<GameController>();
+        Assert.True(game.WaitFor(() => core.isStart, 10f), string.Join("\n", game.Errors));
+        return core;
+    }
+
+    static T Find<T>() where T : Object { return Object.FindObjectOfType<T>(); }
+
+    static GameObject Placed(string name) {
+        return Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
+            .First(g => g.name == name + "(Clone)" && g.activeInHierarchy);
+    }
+
+    // J6: touches push the balloon through the water drops into the flower of stage 1-1 -> Result, next stage open.
+    [Fact]
+    public void FlyStageOneToTheResult() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        Vector3 start = core.balloon.transform.position;
+        game.Do("touch 364 243");   // below-left of the balloon: pushed up and right
+        Assert.True(game.WaitFor(() => core.balloon._state == BalloonController.BalloonState.STATE_CLEAR, 2f),
+            "at " + core.balloon.transform.position + ", water " + core.totalwater);
+        game.Do("release");
+        Assert.True(core.balloon.transform.position.x > start.x + 5f);
+        Assert.Equal(2, core.totalwater);
+        Assert.True(game.WaitFor(() => Find<ResultController>() != null, 6f));
+        Assert.True(Envirement.Instance.GetStageInfo(0, 0).isClear);
+        Assert.True(Envirement.Instance.GetStageInfo(0, 1).isOpen);
+        Assert.Equal(1, Envirement.Instance.GetArea(0).selectStage);
+        Assert.Empty(game.Errors);
+    }
+
+    // J6: left alone the balloon drains air until it bursts -> GameOver.
+    [Fact]
+    public void AirRunsOutToGameOver() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        core.air = 3;
+        Assert.True(game.WaitFor(() => core.balloon._state == BalloonController.BalloonState.STATE_DEATH, 5f));
+        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 6f));
+        Assert.True(core.isPause);
+        Assert.Empty(game.Errors);
+    }
+
+    // J7: an item in a slot: its effect, the saved count spent, the slot emptied.
+    [Fact]
+    public void ItemSlotShieldAndCharger() {
+        var game = new GameHost();
+        PlayerInfo p = Envirement.Instance.playerInfo;
+        p.AddItem(Envirement.ItemInfo.AIR_CHARGER, 1);
+        p.AddItem(Envirement.ItemInfo.SHIELD, 2);
+        p.AddItemSlot(Envirement.ItemInfo.AIR_CHARGER);
+        p.AddItemSlot(Envirement.ItemInfo.SHIELD);
+        GameController core = Play(game);
+        Assert.Equal(2, Object.FindObjectsOfType<GameItem>().Length);
+
+        int air = core.air;
+        game.Do("call GameItem[0].OnClicked");
+        Assert.InRange(core.air, System.Math.Min(air + 50, p.maxAir) - 1, System.Math.Min(air + 50, p.maxAir));
+        Assert.Equal(0, p.GetItemCount(Envirement.ItemInfo.AIR_CHARGER));
+        game.Wait(10.5f);   // the slots' delay
+        game.Do("call GameItem[0].OnClicked");
+        Assert.True(core.balloon.isShield);
+        Assert.Equal(1, p.GetItemCount(Envirement.ItemInfo.SHIELD));
+        Assert.Equal(new[] { -1, -1, -1, -1 }, p.itemslot);
+        Engine.Reset();
+        PlayerInfo saved = Envirement.Instance.playerInfo;
+        Assert.Equal(1, saved.GetItemCount(Envirement.ItemInfo.SHIELD));
+        Assert.Equal(-1, saved.itemslot[0]);
+    }
+
+    // J8: Escape pauses (objects and balloon frozen), resume goes on; restart from the pause spends a heart.
+    [Fact]
+    public void PauseResumeAndRestart() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        game.Do("key Escape");
+        Assert.True(core.isPause);
+        Assert.NotNull(Find<PauseController>());
+        Assert.True(Object.FindObjectsOfType<DamageObject>().All(o => o.isTimeStop));
+        Vector3 at = core.balloon.transform.position;
+        int air = core.air;
+        game.Wait(2f);
+        Assert.Equal(at, core.balloon.transform.position);
+        Assert.Equal(air, core.air);
+
+        game.Do("call PauseController.Close");
+        Assert.False(core.isPause);
+        Assert.True(Object.FindObjectsOfType<DamageObject>().All(o => !o.isTimeStop));
+        game.Wait(1.5f);
+        Assert.NotEqual(at, core.balloon.transform.position);
+
+        int hearts = Envirement.Instance.playerInfo.heart;
+        game.Do("call HUDController.Pause");
+        game.Do("call PauseController.OpenReStartPopup");
+        game.Do("call PopupController.Ok");
+        Assert.Equal(hearts - 1, Envirement.Instance.playerInfo.heart);
+        Assert.True(game.WaitFor(() => game.Scenes.Count(s => s == "stage_build") == 2, 10f),
+            string.Join(" -> ", game.Scenes));
+        Assert.Contains("Loading", game.Scenes);
+    }
+
+    // J9: game over -> continue after an ad (half air), then again for 20 gems (full air); or leave to the stage map.
+    [Fact]
+    public void GameOverContinueAdThenGemsThenLeave() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        PlayerInfo p = Envirement.Instance.playerInfo;
+        core.DeathEvent(Vector3.zero);
+        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        int shown = AdsShown();
+        game.Do("call GameOverController.ContinueFree");
+        game.Do("call PopupController.Ok");
+        Assert.Equal(shown + 1, AdsShown());
+        Assert.True(game.WaitFor(() => Find<GameOverController>() == null, 3f));
+        Assert.Equal(Mathf.RoundToInt(p.maxAir * Envirement.Instance.GetSelectAvatar().defaultAir * 0.5f), core.air);
+        Assert.Equal(1, core.continueCount);
+        Assert.False(core.isPause);
+
+        p.gem = 25;
+        game.Wait(3.5f);   // past the immortal time after a continue
+        core.DeathEvent(Vector3.zero);
+        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        game.Do("call GameOverController.SpendGem");
+        game.Do("call PopupController.Ok");
+        Assert.Equal(5, p.gem);
+        Assert.Equal(Mathf.RoundToInt(p.maxAir * Envirement.Instance.GetSelectAvatar().defaultAir), core.air);
+        Assert.Equal(2, core.continueCount);
+
+        game.Wait(3.5f);
+        core.DeathEvent(Vector3.zero);
+        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        game.Do("call GameOverController.Stage");
+        Assert.True(game.WaitFor(() => game.Scene == "MainMenu", 3f));
+    }
+
+    static int AdsShown() {
+        return Advertisement.Requests.Concat(AppLovin.Requests).Count(r => r.StartsWith("Show"));
+    }
+
+    // J10: the result's score, stars, gems and saved record; next stage spends a heart and plays stage 2.
+    [Fact]
+    public void ResultSavesAndGoesToTheNextStage() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        int gems = Envirement.Instance.playerInfo.gem, hearts = Envirement.Instance.playerInfo.heart;
+        game.Do("touch 364 243");
+        Assert.True(game.WaitFor(() => core.balloon._state == BalloonController.BalloonState.STATE_CLEAR, 2f));
+        game.Do("release");
+        Assert.True(game.WaitFor(() => Find<ResultController>() != null, 6f));
+        game.Do("touch 640 600");   // a tap skips the count-up
+        game.Do("release");
+        StageInfo s = Envirement.Instance.GetStageInfo(0, 0);
+        Assert.Equal(3, s.starCount);   // a clear in under a second beats 85 % of the stage's best
+        Assert.True(s.score > 0);
+        Assert.Equal(gems + 2, Envirement.Instance.playerInfo.gem);
+        Assert.Equal(3, Envirement.Instance.playerInfo.mileage);
+        Assert.Equal(1, Envirement.Instance.playerInfo.isQuest2Count);
+
+        game.Do("call ResultController.NextStage");
+        Assert.Equal(hearts - 1, Envirement.Instance.playerInfo.heart);
+        Assert.True(game.WaitFor(() => game.Scenes.Count(x => x == "stage_build") == 2, 10f));
+        game.Step();
+        Assert.Equal(1, Find<GameController>().stage);
+    }
+
+    // ---- rules ----
+
+    // Every stage of the five areas has its data: the balloon placed, flowers, water enough for them, no errors.
+    [Fact]
+    public void EveryStageLoads() {
+        var game = new GameHost();
+        for (int a = 0; a < 5; a++)
+            for (int s = 0; s < 10; s++) {
+                Envirement.Instance.SetSelectArea(a);
+                Envirement.Instance.GetArea(a).selectStage = s;
+                game.Output.Clear();
+                game.Load("stage_build");
+                game.Step();
+                GameController core = Find<GameController>();
+                string at = "stage " + (a + 1) + "-" + (s + 1);
+                Assert.True(game.Output.Contains("True"), at + ": " + string.Join("\n", game.Output));
+                Assert.Equal(s, core.stage);
+                Assert.True(core.GetMaxClear() > 0, at);
+                int need = Object.FindObjectsOfType<FlowerController>().Sum(f => f.needWater);
+                Assert.True(core.maxWater >= need, at);
+                Assert.Empty(game.Errors);
+            }
+    }
+
+    // Air drains 1 a second idle, 2 while pushed; items refill up to the caps; a full tank or can refuses more.
+    [Fact]
+    public void AirDrainAndCaps() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        PlayerInfo p = Envirement.Instance.playerInfo;
+        core.balloon.SetBalloonControll(false);   // hold still
+        int air = core.air;
+        game.Wait(3f);
+        Assert.InRange(air - core.air, 2, 3);
+        core.balloon.SetBalloonControll(true);
+        air = core.air;
+        game.Do("touch 640 100");
+        game.Wait(3f);
+        game.Do("release");
+        Assert.InRange(air - core.air, 5, 7);
+
+        core.air = p.maxAir - 2;
+        Assert.True(core.GetAir(5));
+        Assert.Equal(p.maxAir, core.air);
+        Assert.False(core.GetAir(1));
+        core.water = p.maxWater;
+        Assert.False(core.GetWater(1));
+        Assert.Equal(p.maxWater, core.water);
+    }
+
+    // Stars: 1 below 70 % of the stage's best score, 2 from 70 %, 3 from 85 %; gems only for new stars.
+    [Fact]
+    public void StarThresholdsAndGems() {
+        var game = new GameHost();
+        GameController core = Play(game, 0, 3);
+        core.balloon._state = BalloonController.BalloonState.STATE_CLEAR;
+        core.PauseGame(true);
+        int[] stars = new int[3];
+        int gems = Envirement.Instance.playerInfo.gem;
+        float[] shares = { 0.5f, 0.75f, 0.9f };
+        for (int i = 0; i < 3; i++) {
+            // no air or water: the time part alone makes the share of the best score
+            core.totalair = 0;
+            core.totalwater = 0;
+            core.PlayTime = Mathf.Clamp(1.1f * (core.stage - 1), 1f, 1000f) * 1000f / (core.maxScore * shares[i]);
+            var result = (GameObject)Object.Instantiate(Resources.Load("Game/UI/Result"));
+            result.GetComponent<ResultController>().Init();
+            stars[i] = Envirement.Instance.GetStageInfo(0, 3).starCount;
+            Object.Destroy(result);
+            game.Step();
+        }
+        Assert.Equal(new[] { 1, 2, 3 }, stars);
+        Assert.Equal(gems + 1 + 1, Envirement.Instance.playerInfo.gem);   // 1 for the 2nd star, 1 for the 3rd
+        Assert.True(Envirement.Instance.GetStageInfo(0, 4).isOpen);
+    }
+
+    // A continue costs 20 gems per continue so far; without enough gems the popup leads to the gem store.
+    [Fact]
+    public void ContinueCostAndNoGems() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        core.continueCount = 3;
+        Envirement.Instance.playerInfo.gem = 59;
+        core.DeathEvent(Vector3.zero);
+        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        var label = (UILabel)Placeholders.Field(typeof(GameOverController), "gemCount").GetValue(Find<GameOverController>());
+        Assert.Equal("60", label.text);
+        game.Do("call GameOverController.SpendGem");
+        game.Do("call PopupController.Ok");
+        Assert.Equal(59, Envirement.Instance.playerInfo.gem);
+        Assert.NotNull(Find<GemStoreController>());
+        Assert.NotNull(Find<GameOverController>());
+        Assert.Equal(3, core.continueCount);
+    }
+
+    // Time stop freezes the obstacles for its time; the slots wait out a delay after a use; the magnet pulls drops.
+    [Fact]
+    public void ItemSpendingRules() {
+        var game = new GameHost();
+        PlayerInfo p = Envirement.Instance.playerInfo;
+        p.AddItem(Envirement.ItemInfo.MAGNET, 1);
+        p.AddItem(Envirement.ItemInfo.TIMESTOP, 1);
+        p.AddItemSlot(Envirement.ItemInfo.MAGNET);
+        p.AddItemSlot(Envirement.ItemInfo.TIMESTOP);
+        GameController core = Play(game);
+        Assert.Equal(2, Object.FindObjectsOfType<GameItem>().Length);
+
+        Tap(game, Envirement.ItemInfo.TIMESTOP);   // every obstacle stops
+        Assert.True(core.isTimeStop);
+        Assert.True(Object.FindObjectsOfType<DamageObject>().All(o => o.isTimeStop));
+        Assert.Equal(0, p.GetItemCount(Envirement.ItemInfo.TIMESTOP));
+        Tap(game, Envirement.ItemInfo.MAGNET);   // within the delay: nothing
+        Assert.Equal(1, p.GetItemCount(Envirement.ItemInfo.MAGNET));
+        game.Wait(10.5f);
+        Assert.False(core.isTimeStop);
+        Tap(game, Envirement.ItemInfo.MAGNET);   // its reach pulls the drops
+        Assert.Equal(0, p.GetItemCount(Envirement.ItemInfo.MAGNET));
+        GameObject drop = Placed("WaterItem");
+        core.balloon.SetBalloonControll(false);
+        core.balloon.transform.position = drop.transform.position + new Vector3(-2.5f, 0f, 0f);
+        Assert.True(game.WaitFor(() => core.totalwater > 0, 2f));
+    }
+
+    // What the slot's button does.
+    static void Tap(GameHost game, Envirement.ItemInfo item) {
+        Object.FindObjectsOfType<GameItem>().First(g => g.item == item).OnClicked();
+        game.Step();
+    }
+
+    // Obstacles: thorns hurt (damage state, faster drain), stones burst, electric wire holds then lets go,
+    // a shield keeps all of them off.
+    [Fact]
+    public void ObstaclesDamageKillHoldAndShield() {
+        var game = new GameHost();
+        GameController core = Play(game, 4, 9);   // area 5: electric, missiles, stones
+        BalloonController b = core.balloon;
+
+        GameObject wire = Placed("Electric");
+        b.transform.position = wire.transform.position + new Vector3(0f, -0.9f, 0f);
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_HOLD, 1f));
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_IDLE, 3f));
+
+        b.GetShield(5f);
+        GameObject stone = Placed("Stone");
+        b.transform.position = stone.transform.position + new Vector3(0f, -0.9f, 0f);
+        game.Wait(0.3f);
+        Assert.Equal(BalloonController.BalloonState.STATE_IDLE, b._state);
+        Assert.True(core.air > 0);
+
+        game.Wait(5f);   // shield over
+        Assert.False(b.isShield);
+        Assert.True(core.DamageEvent(b.transform.position + Vector3.right));
+        Assert.Equal(BalloonController.BalloonState.STATE_DAMAGE, b._state);
+        b.SetIdle();
+        b.transform.position = stone.transform.position + new Vector3(0f, -0.9f, 0f);
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_DEATH, 1f));
+        Assert.Equal(0, core.air);
+    }
+
+    // Triggers: a drop counts only the balloon's own collider (not the magnet reach); a flower wants enough water.
+    [Fact]
+    public void TriggerDispatch() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+        GameObject flower = Placed("Flower");
+        b.transform.position = flower.transform.position;
+        game.Wait(0.2f);
+        Assert.False(flower.GetComponent<FlowerController>().isClear);
+
+        GameObject drop = Placed("WaterItem");
+        GameObject magnet = (GameObject)Placeholders.Field(typeof(BalloonController), "magnetTrigger").GetValue(b);
+        magnet.SetActive(true);
+        Object.Destroy(magnet.GetComponent<MagnetController>());
+        b.transform.position = drop.transform.position + new Vector3(-2f, 0f, 0f);
+        game.Wait(0.2f);
+        Assert.Equal(0, core.water);
+        b.transform.position = drop.transform.position;
+        game.Wait(0.2f);
+        Assert.Equal(1, core.water);
+    }
+}

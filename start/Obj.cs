@@ -15,6 +15,8 @@ public class Obj {
     readonly List<Obj> children = new List<Obj>();
     readonly List<string> offFields = new List<string>();
     bool active = true;
+    int layer = -1;
+    Vector3? position;
 
     public Obj(string name, string tag, params Type[] types) {
         Name = name; Tag = tag; Types = types;
@@ -41,6 +43,18 @@ public class Obj {
         return this;
     }
 
+    // The object's layer, by the name in the project settings (LayerMask).
+    public Obj Layer(string name) {
+        layer = LayerMask.NameToLayer(name);
+        return this;
+    }
+
+    // The object's local position (as placed in the editor).
+    public Obj At(float x, float y, float z = 0f) {
+        position = new Vector3(x, y, z);
+        return this;
+    }
+
     // The objects of these fields (placeholders or set ones) start inactive.
     public Obj Off(params string[] fields) {
         offFields.AddRange(fields);
@@ -52,6 +66,8 @@ public class Obj {
         GameObject go = new GameObject(Name);
         if (parent != null) go.transform.SetParent(parent, false);
         if (Tag != null) go.tag = Tag;
+        if (layer >= 0) go.layer = layer;
+        if (position.HasValue) go.transform.localPosition = position.Value;
         foreach (Type t in Types) Placeholders.AddComponent(go, t);
         b.Explicit.Add(go);
         foreach (Obj c in children) c.Build(go.transform, b);

@@ -337,7 +337,7 @@ public class Envirement : MonoBehaviour {
 	//	-----------------------------
 	public int upgradeMaxAir = 300;
 	public int upgradeMaxWater = 10;
-	public int airUpgradeValue = 10;
+	public int airUpgradeValue = 5;
 	public int waterUpgradeValue = 1;
 	public int airUpgradeCost = 10;
 	public int waterUpgradeCost = 30;

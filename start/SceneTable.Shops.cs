@@ -65,6 +65,7 @@ public static partial class SceneTable {
             Root("Costume", null, typeof(CostumeController))
                 .Set("costumeTable", Child("table", null, typeof(UITable)))
                 .Set("tableItem", Child("tableItem", null, typeof(CostumeItem)))
+                .Set("costumes", 0)
                 .Set("scrollObject", Child("scrollObject", null, typeof(UISprite)))
                 .Set("scrollView", Child("scrollView", null, typeof(UIPanel)))
                 .Set("ability", Abilities())

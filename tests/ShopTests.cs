@@ -1,0 +1,306 @@
+// J13-J18, J24: the shops, characters, rewarded ads and billing, opened from the world map as the player opens them.
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+public class ShopTests {
+    // The world map with the player's wallet set, in English.
+    static GameHost World(int gems = 0, int mileage = 0, string save = null) {
+        var game = new GameHost(save).Load("WorldMenu");
+        Envirement.Instance.languege = "eng";
+        Envirement.Instance.playerInfo.gem = gems;
+        Envirement.Instance.playerInfo.mileage = mileage;
+        game.Wait(0.5f);
+        return game;
+    }
+
+    static PlayerInfo Player => Envirement.Instance.playerInfo;
+
+    static T Find<T>() where T : Object => Object.FindObjectOfType<T>();
+
+    // The active StoreItem selling storeItemList[index].
+    static StoreItem Item(int index) {
+        FieldInfo f = typeof(StoreItem).GetField("index", BindingFlags.Instance | BindingFlags.NonPublic);
+        return Object.FindObjectsOfType<StoreItem>().First(s => (int)f.GetValue(s) == index);
+    }
+
+    // The newest open popup and its message.
+    static PopupController Popup() => Object.FindObjectsOfType<PopupController>().LastOrDefault();
+    static string Text(PopupController p) =>
+        string.Join("|", p.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
+
+    // Presses the popup's OK button and lets the frame run.
+    static void Ok(GameHost game) {
+        Popup().Ok();
+        game.Step();
+    }
+
+    // Taps the My Balloon item button of that kind.
+    static void Slot(GameHost game, Envirement.ItemInfo kind) {
+        FieldInfo f = typeof(MyBalloonItem).GetField("itemIndex", BindingFlags.Instance | BindingFlags.NonPublic);
+        Object.FindObjectsOfType<MyBalloonItem>().First(i => (Envirement.ItemInfo)f.GetValue(i) == kind).ClickItem();
+        game.Step();
+    }
+
+    [Fact]
+    public void J13_GemsForMoneyEndUnpaid() {
+        var game = World();
+        game.Do("call WorldMenuController.MyBalloon");
+        game.Do("call MyBalloonController.OpenGemStore");
+        Assert.True(Find<GemStoreController>().isReady);
+        Item(0).BuyOkEvent();
+        game.Wait(0.5f);
+        Assert.Contains(game.Output, l => l.Contains("[billing] purchase floatyballoon_gem_20 not paid"));
+        Assert.Contains(game.Output, l => l.StartsWith("IAP_OnPurchaseFailed"));
+        Assert.Equal(0, Player.gem);
+        Assert.Empty(game.Errors);
+    }
+
+    [Fact]
+    public void J14_ItemsForGemsAndTicketForMileageAreSaved() {
+        var game = World(gems: 10, mileage: 40);
+        game.Do("call WorldMenuController.Store");
+        Item(6).BuyOkEvent();
+        game.Step();
+        Assert.Contains("Protects the balloon", Text(Popup()));
+        Ok(game);
+        Assert.Equal(7, Player.gem);
+        Assert.Equal(1, Player.GetItemCount(Envirement.ItemInfo.SHIELD));
+
+        game.Do("call ItemStoreController.Close");
+        game.Do("call WorldMenuController.DutyFree");
+        game.Do("call DutyFreeController.OpenTicket");
+        Item(29).BuyOkEventMileage();
+        game.Step();
+        Ok(game);
+        Assert.Equal(10, Player.mileage);
+        Assert.Equal(1, Envirement.Instance.GetTicket());
+        Assert.Empty(game.Errors);
+
+        new GameHost(game.SaveFolder);
+        Assert.Equal(7, Player.gem);
+        Assert.Equal(1, Player.GetItemCount(Envirement.ItemInfo.SHIELD));
+        Assert.Equal(10, Player.mileage);
+        Assert.Equal(1, Envirement.Instance.GetTicket());
+    }
+
+    [Fact]
+    public void J15_RewardedAdGivesAHeartAndSavesItsTimer() {
+        var game = World();
+        int hearts = Player.heart;
+        game.Do("call HeartInfo.HeartStoreOpen");
+        Item(62).ShowRewardedAdInFreeHeart();
+        game.Step();
+        Ok(game);
+        game.Wait(0.5f);
+        Assert.Contains("[ads] AppLovin rewarded ad played", game.Output);
+        Assert.Equal(hearts + 1, Player.heart);
+        Assert.False(Player.isWatchAD);
+        Assert.Empty(game.Errors);
+
+        new GameHost(game.SaveFolder);
+        Assert.False(Player.isWatchAD);
+        Assert.InRange((Player.adTimer - System.DateTime.Now).TotalMinutes, 29, 30);
+    }
+
+    [Fact]
+    public void J16_CharacterBoughtWithGemsIsSelected() {
+        var game = World(gems: 120);
+        game.Do("call WorldMenuController.Costume");
+        CostumeItem charles = Object.FindObjectsOfType<CostumeItem>()
+            .First(c => c.avatar.index == Envirement.CharacterInfo.CHAR_CHARLES);
+        charles.SetCheck(true);
+        game.Do("call CostumeController.BuyBalloon");
+        Assert.Contains("100", Text(Popup()));
+        Ok(game);
+        Assert.Equal(20, Player.gem);
+        Assert.Equal(Envirement.CharacterInfo.CHAR_CHARLES, Envirement.Instance.GetSelectAvatar().index);
+        Assert.Empty(game.Errors);
+
+        new GameHost(game.SaveFolder);
+        Assert.True(Envirement.Instance.GetAvatar(Envirement.CharacterInfo.CHAR_CHARLES).isBuy);
+        Assert.Equal(Envirement.CharacterInfo.CHAR_CHARLES, Envirement.Instance.GetSelectAvatar().index);
+    }
+
+    [Fact]
+    public void J16_ShopOnlyCharacterOpensTheDutyFreePage() {
+        var game = World();
+        game.Do("call WorldMenuController.Costume");
+        Object.FindObjectsOfType<CostumeItem>().First(c => c.avatar.index == Envirement.CharacterInfo.CHAR_PENGUIN).SetCheck(true);
+        game.Do("call CostumeController.OpenShop");
+        DutyFreeController duty = Find<DutyFreeController>();
+        Assert.Equal(DutyFreeController.Page.COSTUME, duty.page);
+        Assert.Equal(2, duty.costumePage);
+        Assert.Same(Find<CostumeController>(), duty.costume);
+        Assert.Empty(game.Errors);
+    }
+
+    [Fact]
+    public void J17_SlotsAndAirUpgradeAreSaved() {
+        var game = World(gems: 10);
+        Player.AddItem(Envirement.ItemInfo.SHIELD, 1);
+        Player.AddItem(Envirement.ItemInfo.RADAR, 1);
+        game.Do("call WorldMenuController.MyBalloon");
+        Slot(game, Envirement.ItemInfo.SHIELD);
+        Slot(game, Envirement.ItemInfo.RADAR);
+        Assert.Equal(new[] { 2, 4, -1, -1 }, Player.itemslot);
+        // the shield is in its slot: none left to put in a second one
+        Slot(game, Envirement.ItemInfo.SHIELD);
+        Assert.Equal(new[] { 2, 4, -1, -1 }, Player.itemslot);
+
+        game.Do("call MyBalloonController.OpenAirBuildUp");
+        game.Do("call BuildUpController.StatusBuildUp");
+        game.Wait(2f);
+        Assert.Equal(0, Player.gem);
+        Assert.Equal(65, Player.maxAir);
+        Assert.Empty(game.Errors);
+
+        new GameHost(game.SaveFolder);
+        Assert.Equal(65, Player.maxAir);
+        Assert.Equal(new[] { 2, 4, -1, -1 }, Player.itemslot);
+    }
+
+    [Fact]
+    public void J18_PassportShowsTicketsAndBuysOneInTheDutyFree() {
+        var game = World(gems: 30);
+        game.Do("call WorldMenuController.Passport");
+        Assert.Equal("x0", Find<PassportController>().GetComponentsInChildren<UILabel>(true).First(l => l.name == "ticket_count").text);
+        game.Do("call PassportController.GoFreePassTicketShop");
+        Assert.Equal(DutyFreeController.Page.TICKET, Find<DutyFreeController>().page);
+        Item(29).BuyOkEvent();
+        game.Step();
+        Ok(game);
+        game.Do("call DutyFreeController.Close");
+        Assert.Equal(0, Player.gem);
+        Assert.Equal("x1", Find<PassportController>().GetComponentsInChildren<UILabel>(true).First(l => l.name == "ticket_count").text);
+        Assert.Empty(game.Errors);
+    }
+
+    // Rules: too few gems or mileage, an owned character or a full capacity give the refusal, and nothing is spent.
+    [Fact]
+    public void RefusalsSpendNothing() {
+        var game = World(gems: 2, mileage: 10);
+        game.Do("call WorldMenuController.Store");
+        Item(6).BuyOkEvent();
+        game.Step();
+        Assert.Contains("Insufficient Gem", Text(Popup()));
+        Assert.Null(Object.FindObjectsOfType<PopupController>().FirstOrDefault(p => p.name.StartsWith("Popup_itemstore")));
+        Ok(game);
+        Assert.NotNull(Find<GemStoreController>());
+
+        game.Do("call WorldMenuController.DutyFree");
+        game.Do("call DutyFreeController.OpenTicket");
+        Item(29).BuyOkEventMileage();
+        game.Step();
+        Assert.Contains("Insufficient mileage", Text(Popup()));
+
+        Player.gem = 500;
+        Player.mileage = 500;
+        Envirement.Instance.SetBuyAvatar(Envirement.Instance.GetAvatar(Envirement.CharacterInfo.CHAR_PARAO));
+        game.Do("call DutyFreeController.OpenCostume");
+        Item(38).BuyOkEvent2();
+        game.Step();
+        Assert.Contains("Unavailable", Text(Popup()));
+        Item(38).BuyOkEventMileage2();
+        game.Step();
+        Assert.Contains("Unavailable", Text(Popup()));
+        Player.SetMAxAir(110);
+        Player.SetMAxWater(6);
+        game.Do("call DutyFreeController.OpenMain");
+        Item(34).BuyOkEvent2();
+        game.Step();
+        Assert.Contains("Unavailable", Text(Popup()));
+        game.Wait(6f);
+        Assert.Equal(500, Player.gem);
+        Assert.Equal(500, Player.mileage);
+        Assert.Equal(0, Envirement.Instance.GetTicket());
+        Assert.Empty(game.Errors);
+    }
+
+    // Rule: a character pack grants the character (selected), its items and hearts, for gems or mileage.
+    [Fact]
+    public void CharacterPacksGrantTheCharacter() {
+        var game = World(gems: 200, mileage: 200);
+        int hearts = Player.heart;
+        game.Do("call WorldMenuController.DutyFree");
+        game.Do("call DutyFreeController.OpenCostume");
+        Item(40).BuyOkEvent2();
+        game.Step();
+        Ok(game);
+        Assert.Equal(50, Player.gem);
+        Assert.Equal(Envirement.CharacterInfo.CHAR_MOAI, Envirement.Instance.GetSelectAvatar().index);
+        Assert.Equal(14, Player.GetItemCount(Envirement.ItemInfo.MAGNET));
+        Assert.Equal(hearts + 16, Player.heart);
+        Item(43).BuyOkEventMileage2();
+        game.Step();
+        Ok(game);
+        Assert.Equal(0, Player.mileage);
+        Assert.Equal(Envirement.CharacterInfo.CHAR_SNOWMAN, Envirement.Instance.GetSelectAvatar().index);
+        Assert.Empty(game.Errors);
+    }
+
+    // Rule: each rewarded ad has its own timer (heart 30 min, gems 60 min); no ad ready gives the failure popup.
+    [Fact]
+    public void AdTimersAndNoAd() {
+        var game = World();
+        game.Do("call WorldMenuController.MyBalloon");
+        game.Do("call MyBalloonController.OpenGemStore");
+        Item(62).ShowRewardedAdInFreeGem();
+        game.Step();
+        Ok(game);
+        game.Wait(0.5f);
+        Assert.Equal(2, Player.gem);
+        Assert.InRange((Player.adTimerGem - System.DateTime.Now).TotalMinutes, 59, 60);
+        Assert.True(Player.isWatchAD);
+        int popups = Object.FindObjectsOfType<PopupController>().Length;
+        Item(62).ShowRewardedAdInFreeGem();
+        game.Step();
+        Assert.Equal(popups, Object.FindObjectsOfType<PopupController>().Length);
+
+        Advertisement.NoAdAvailable = AppLovin.NoAdAvailable = true;
+        try {
+            Object.FindObjectsOfType<StoreItem>().Last(s => s.name == "FreeGem2").ShowRewardedAdInFreeGem2();
+            game.Step();
+            Ok(game);
+            game.Wait(3.5f);
+            Assert.Contains("Failed to connect", Text(Popup()));
+            Assert.Equal(2, Player.gem);
+            Assert.True(Player.isWatchADGem2);
+        } finally {
+            Advertisement.NoAdAvailable = AppLovin.NoAdAvailable = false;
+        }
+        Assert.Empty(game.Errors);
+    }
+
+    // Rule: freeing a slot moves the later items up; capacity stops at its limit and needs the gems.
+    [Fact]
+    public void SlotCompactionAndCapacityLimits() {
+        var game = World(gems: 5);
+        foreach (Envirement.ItemInfo i in new[] { Envirement.ItemInfo.BOOSTER, Envirement.ItemInfo.SHIELD, Envirement.ItemInfo.MAGNET })
+            Player.AddItem(i, 1);
+        game.Do("call WorldMenuController.MyBalloon");
+        Slot(game, Envirement.ItemInfo.BOOSTER);
+        Slot(game, Envirement.ItemInfo.SHIELD);
+        Slot(game, Envirement.ItemInfo.MAGNET);
+        game.Do("call MyBalloonController.PutItemSlot0");
+        Assert.Equal(new[] { 2, 5, -1, -1 }, Player.itemslot);
+
+        game.Do("call MyBalloonController.OpenWaterBuildUp");
+        game.Do("call BuildUpController.StatusBuildUp");
+        Assert.Contains("Insufficient Gem", Text(Popup()));
+        Assert.Equal(5, Player.maxWater);
+        Ok(game);
+        Assert.NotNull(Find<GemStoreController>());
+
+        Player.SetMAxWater(10);
+        Assert.False(Player.UpgradeWater());
+        game.Do("call GemStoreController.Close");
+        game.Do("call BuildUpController.Close");
+        game.Do("call MyBalloonController.OpenWaterBuildUp");
+        game.Step();
+        Assert.Null(Find<BuildUpController>());
+        Assert.Empty(game.Errors);
+    }
+}

@@ -1,6 +1,6 @@
 // The host's part, standing in for what the editor's scenes hold: which components sit on the object a serialized
 // field points to. Read from the game's compiled code: where a method takes `field.GetComponent<T>()` (also
-// `field[i].GetComponent<T>()`), the object in that field carries a T, so its placeholder gets one.
+// `field[i].GetComponent<T>()`, GetComponentInChildren too), the object in that field carries a T, so its placeholder gets one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,15 +29,14 @@ public static class Needs {
                 try { Scan(m); } catch (Exception) { /* a method we can't read adds nothing */ }
     }
 
-    // Walks the IL: remembers the last field load of an object type; a GetComponent<T>() a few instructions later
-    // is taken from that field's object.
+    // Walks the IL: remembers the last field load of an object type; a GetComponent<T>() right after it (past an
+    // index, an array or list read, .gameObject or .transform) is taken from that field's object.
     static void Scan(MethodInfo m) {
         byte[] il = m.GetMethodBody()?.GetILAsByteArray();
         if (il == null) return;
         Type[] targs = m.DeclaringType.IsGenericType ? m.DeclaringType.GetGenericArguments() : null;
         Type[] margs = m.IsGenericMethod ? m.GetGenericArguments() : null;
         FieldInfo last = null;
-        int since = 0;
         for (int i = 0; i < il.Length;) {
             short v = il[i] == 0xFE ? (short)(0xFE00 | il[i + 1]) : il[i];
             OpCode op = codes[v];
@@ -45,22 +44,35 @@ public static class Needs {
             int token = op.OperandType == OperandType.InlineField || op.OperandType == OperandType.InlineMethod
                 ? BitConverter.ToInt32(il, i) : 0;
             i += OperandSize(op, il, i);
-            since++;
             if (op == OpCodes.Ldfld || op == OpCodes.Ldsfld) {
                 FieldInfo f = m.Module.ResolveField(token, targs, margs);
-                if (HoldsObject(f.FieldType)) { last = f; since = 0; }
-            } else if ((op == OpCodes.Call || op == OpCodes.Callvirt) && last != null && since <= 6) {
-                if (m.Module.ResolveMethod(token, targs, margs) is MethodInfo c && c.Name == "GetComponent" &&
-                    c.IsGenericMethod && (c.DeclaringType == typeof(GameObject) || c.DeclaringType == typeof(Component))) {
+                if (HoldsObject(f.FieldType)) last = f;
+                else if (last != null && !f.FieldType.IsPrimitive) last = null;
+            } else if (op == OpCodes.Call || op == OpCodes.Callvirt) {
+                if (last == null) continue;
+                MethodBase c = m.Module.ResolveMethod(token, targs, margs);
+                if ((c.Name == "GetComponent" || c.Name == "GetComponentInChildren") && c.IsGenericMethod &&
+                        (c.DeclaringType == typeof(GameObject) || c.DeclaringType == typeof(Component))) {
                     Type want = c.GetGenericArguments()[0];
                     if (!want.IsGenericParameter && typeof(Component).IsAssignableFrom(want)) {
                         if (!needs.TryGetValue(last, out List<Type> l)) needs[last] = l = new List<Type>();
                         if (!l.Contains(want)) l.Add(want);
                     }
                     last = null;
+                } else if (c.Name != "get_Item" && c.Name != "get_gameObject" && c.Name != "get_transform") {
+                    last = null;
                 }
+            } else if (!Passes(op)) {
+                last = null;
             }
         }
+    }
+
+    // What may stand between a field load and the GetComponent on its object: the element index, an array read.
+    static bool Passes(OpCode op) {
+        string n = op.Name;
+        return n.StartsWith("ldarg") || n.StartsWith("ldloc") || n.StartsWith("ldc.") || n.StartsWith("ldelem") ||
+            n.StartsWith("conv") || n == "nop";
     }
 
     static bool HoldsObject(Type t) {

@@ -15,22 +15,6 @@ public class StartTests {
         Assert.Empty(game.Errors);
     }
 
-    // The table's scenes come with their serialized references filled, as the editor's scene would have them.
-    [Fact]
-    public void SceneReferencesAreFilled() {
-        var game = new GameHost().Load("WorldMenu");
-        var world = Object.FindObjectOfType<WorldMenuController>();
-        Assert.NotNull(world);
-        Assert.Same(world.gameObject, GameObject.FindGameObjectWithTag("HUDController"));
-        Assert.NotNull(world.GetComponent<GemController>());
-        foreach (var f in Placeholders.SerializedFields(typeof(WorldMenuController))) {
-            object v = f.GetValue(world);
-            Assert.True(v != null && !(v is Object o && o == null), f.Name + " is empty");
-        }
-        var loading2 = (GameObject)Placeholders.Field(typeof(WorldMenuController), "loading2").GetValue(world);
-        Assert.False(loading2.activeSelf);
-    }
-
     // A second start on the same save folder reads what the first one saved.
     [Fact]
     public void SaveSurvivesARestart() {

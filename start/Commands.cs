@@ -1,6 +1,6 @@
-// The host's part, standing in for the player at the phone: typed commands that touch the screen, press keys and tap
-// NGUI buttons (a button calls a public method of a component, so `call TYPE.METHOD` does the same), and that show
-// what the screen shows (labels) and what the game saved. Used by the program and by the tests.
+// The host's part, standing in for what Unity does with the player's phone: typed commands that touch the screen,
+// press keys and tap NGUI buttons (a button calls a public method of a component, so `call TYPE.METHOD` does the same),
+// and that show what the screen shows (labels) and what the game saved. Used by the program and by the tests.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,6 +1,7 @@
 // The host's part, standing in for what the editor's scenes hold: which components sit on the object a serialized
 // field points to. Read from the game's compiled code: where a method takes `field.GetComponent<T>()` (also
-// `field[i].GetComponent<T>()`, GetComponentInChildren too), the object in that field carries a T, so its placeholder gets one.
+// `field[i].GetComponent<T>()`, GetComponentInChildren too), the object in that field carries a T, so its
+// placeholder gets one.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -14,6 +14,7 @@ public class Obj {
     readonly List<KeyValuePair<string, object[]>> values = new List<KeyValuePair<string, object[]>>();
     readonly List<Obj> children = new List<Obj>();
     readonly List<string> offFields = new List<string>();
+    readonly List<string> emptyFields = new List<string>();
     bool active = true;
     int layer = -1;
     Vector3? position;
@@ -55,6 +56,12 @@ public class Obj {
         return this;
     }
 
+    // These serialized references were left unset in the editor: they stay empty (no placeholder).
+    public Obj Empty(params string[] fields) {
+        emptyFields.AddRange(fields);
+        return this;
+    }
+
     // The objects of these fields (placeholders or set ones) start inactive.
     public Obj Off(params string[] fields) {
         offFields.AddRange(fields);
@@ -73,6 +80,10 @@ public class Obj {
         foreach (Obj c in children) c.Build(go.transform, b);
         foreach (var kv in values) Assign(go, kv.Key, kv.Value, b);
         foreach (string f in offFields) b.Off.Add(new KeyValuePair<GameObject, string>(go, f));
+        foreach (string f in emptyFields) {
+            Find(go, f, out object target, out FieldInfo fi);
+            b.Counts[Placeholders.Key(target, fi)] = 0;
+        }
         if (!active) go.SetActive(false);
         return go;
     }

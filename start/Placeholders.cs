@@ -53,7 +53,7 @@ public static class Placeholders {
                 for (int i = 0; i < list.Count; i++)
                     if (IsNull(list[i])) list[i] = Make(et, f, f.Name + i, owner, depth, chain, placed);
                 f.SetValue(o, list);
-            } else if (IsNull(v)) {
+            } else if (IsNull(v) && !(counts != null && counts.ContainsKey(Key(o, f)))) {   // not left empty
                 object nv = Make(ft, f, f.Name, owner, depth, chain, placed);
                 if (nv != null) f.SetValue(o, nv);
             }

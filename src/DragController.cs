@@ -8,7 +8,8 @@ public class DragController : MonoBehaviour {
 	public Vector3 min;
 	public Vector3 max;
 
-	// true: the axis is held, drags don't move it
+	// axes the drag moves, named as the game names them (see PerspectiveMovingSprite):
+	// vertical lets the layer move along x, horizontal along y
 	public bool horizontal;
 	public bool vertical;
 
@@ -49,9 +50,9 @@ public class DragController : MonoBehaviour {
 	// finger moved by v (UI units) since DragStart
 	public void Draging(Vector3 v) {
 		Vector3 pos = startPos + v * mag;
-		if (horizontal)
+		if (!vertical)
 			pos.x = startPos.x;
-		if (vertical)
+		if (!horizontal)
 			pos.y = startPos.y;
 		pos.z = transform.localPosition.z;
 		transform.localPosition = Clamp(pos);

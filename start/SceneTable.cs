@@ -31,20 +31,6 @@ public static partial class SceneTable {
                 .Off("aniObject"));
 
         // The later scenes: their main controllers only, as far as the code shows them (later issues complete them).
-        Scene("WorldMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
-            Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
-                typeof(HeartController), typeof(AudioSource))
-                .Set("character", Character())
-                .Set("loading", Child("Loading", null, typeof(TweenAlpha)).Off())
-                .Set("missionBalloon", Child("MissionBalloon", null, typeof(TweenAlpha)))
-                .Set("charPosList", 5)
-                .Off("tutorial", "loading2", "helperObject1", "helperObject2"));
-        Scene("MainMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
-            Root("MainMenu", "HUDController", typeof(MainMenuController), typeof(GemController),
-                typeof(HeartController), typeof(AudioSource))
-                .Set("playCharacter", Character()));
-        Scene("Loading", MainCamera(), UiRoot(),
-            Root("Loading", null, typeof(LoadingController)));
         Scene("stage_build", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("GameController", "GameController", typeof(GameController), typeof(PrefabController)),
             Root("HUD", "HUDController", typeof(HUDController), typeof(GemController), typeof(HeartController)),

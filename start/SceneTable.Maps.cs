@@ -1,0 +1,80 @@
+// The host's table, the maps' part: the world map (WorldMenu), the stage map (MainMenu), the Loading scene and the
+// prefabs they open (unlock, exit, quest with its lucky wheel, promo popups, stage buttons, stage info).
+using System;
+using UnityEngine;
+
+public static partial class SceneTable {
+    static partial void Maps() {
+        // J3, J4, J28: the world map. The islands sit on the map layer the finger drags; the five areas first, then
+        // the event islands (Halloween 5, HappyLand 6), whose star and stage labels were left unset.
+        Scene("WorldMenu", MainCamera(), MapUiRoot(), Sfx(), MapCanvas(),
+            Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
+                typeof(HeartController), typeof(AudioSource))
+                .Set("moveObject", Child("Map", null, typeof(DragController)).With(
+                    Island(0, 200, -300), Island(1, 500, 100), Island(2, 800, 400), Island(3, 1000, -200),
+                    Island(4, 1200, 300), Island(5, 300, 500).Empty("label_star", "label_stage"),
+                    Island(6, 700, -500).Empty("label_star", "label_stage")))
+                .Set("charPosList", "@WorldMenu/Map/Island0", "@WorldMenu/Map/Island1", "@WorldMenu/Map/Island2",
+                    "@WorldMenu/Map/Island3", "@WorldMenu/Map/Island4", "@WorldMenu/Map/Island5",
+                    "@WorldMenu/Map/Island6")
+                .Set("character", Character())
+                .Set("loading", Child("Loading", null, typeof(TweenAlpha)).Off())
+                .Set("missionBalloon", Child("MissionBalloon", null, typeof(TweenAlpha)))
+                .Set("tutorial", Child("Tutorial", null, typeof(TutorialTextEditer)))
+                .Off("tutorial", "loading2", "helperObject1", "helperObject2"));
+
+        // J5: the stage map of the selected area. The stage path, its buttons and the balloon scroll together.
+        Scene("MainMenu", MainCamera(), MapUiRoot(), Sfx(), MapCanvas(),
+            Root("MainMenu", "HUDController", typeof(MainMenuController), typeof(GemController),
+                typeof(HeartController), typeof(AudioSource))
+                .Set("dragList", Child("Stages", null, typeof(DragController))
+                    .With(Child("Lines", null, typeof(LineController)), Child("Buttons", null), Character()))
+                .Set("lines", "@MainMenu/Stages/Lines")
+                .Set("buttons", "@MainMenu/Stages/Buttons")
+                .Set("playCharacter", "@MainMenu/Stages/Character")
+                .Set("aba", Child("Background", null, typeof(AlphaBlandAnimation))
+                    .Set("beforeObjs", Child("Day", null, typeof(UISprite)))
+                    .Set("afterObjs", Child("Night", null, typeof(UISprite)))
+                    .Set("timer", 1))
+                .Off("loading", "dontCollider", "missionButton", "missionSprite", "missionGlow", "helperObject"));
+
+        // Loading: its controller loads the scene booked in Envirement.nextSceneName.
+        Scene("Loading", MainCamera(), UiRoot(),
+            Root("Loading", null, typeof(LoadingController)));
+
+        Prefab("Game/UI/Unlock", Root("Unlock", null, typeof(UnLockController)));
+        Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)));
+        // J11: the daily quests; the lucky wheel is copied from its template.
+        Prefab("Game/UI/Quest", Root("Quest", null, typeof(QuestController))
+            .Set("wheel", Child("Wheel", null, typeof(WheelController)))
+            .Off("tutorial"));
+        Prefab("Game/UI/PopupAD_dutyfree", Root("PopupAD_dutyfree", null, typeof(PopADController)).Set("type", "TYPE_AD1"));
+        Prefab("Game/UI/PopupAD_ticket", Root("PopupAD_ticket", null, typeof(PopADController)).Set("type", "TYPE_TICKET"));
+        Prefab("Game/UI/popup_warning", Root("popup_warning", null, typeof(warningController)));
+        Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton), typeof(UIButton))
+            .Set("_no", Child("No", null, typeof(UILabel))));
+        // four item slots
+        Prefab("Game/UI/StageInfo", Root("StageInfo", null, typeof(StageInfoController))
+            .Set("addItemBtns", 4).Set("itemIcons", 4));
+        // Opened from the maps; the shops' part completes them.
+        Prefab("Game/UI/HeartStore", Root("HeartStore", null, typeof(HeartStoreController)).Off("tutorial"));
+        Prefab("Game/UI/DutyFree", Root("DutyFree", null, typeof(DutyFreeController)).Off("tutorial"));
+    }
+
+    // One island button of the world map, at its place on the map.
+    static Obj Island(int index, float x, float y) {
+        return Child("Island" + index, null, typeof(IslandButton)).At(x, y).Off("infoObj");
+    }
+
+    // The maps' UI root: NGUI's camera, one unit a pixel, and the background the finger drags the map on.
+    static Obj MapUiRoot() {
+        return Root("UI Root", null, typeof(UIRoot)).With(
+            Child("Camera", null, typeof(Camera), typeof(UICamera)).Set("orthographic", true).Set("orthographicSize", 360),
+            Child("TouchArea", "TouchInput", typeof(BoxCollider)).Set("size", "4000,4000,1"));
+    }
+
+    // The screen-sized widget the maps scale drags by.
+    static Obj MapCanvas() {
+        return Root("Canvas", "Canvas", typeof(UISprite)).Set("mWidth", 1280).Set("mHeight", 720);
+    }
+}

@@ -56,15 +56,15 @@ public class Obj {
         return this;
     }
 
-    // These serialized references were left unset in the editor: they stay empty (no placeholder).
-    public Obj Empty(params string[] fields) {
-        emptyFields.AddRange(fields);
-        return this;
-    }
-
     // The objects of these fields (placeholders or set ones) start inactive.
     public Obj Off(params string[] fields) {
         offFields.AddRange(fields);
+        return this;
+    }
+
+    // These serialized fields stay empty (null), as the editor left them: no placeholder is made for them.
+    public Obj Empty(params string[] fields) {
+        emptyFields.AddRange(fields);
         return this;
     }
 
@@ -80,10 +80,7 @@ public class Obj {
         foreach (Obj c in children) c.Build(go.transform, b);
         foreach (var kv in values) Assign(go, kv.Key, kv.Value, b);
         foreach (string f in offFields) b.Off.Add(new KeyValuePair<GameObject, string>(go, f));
-        foreach (string f in emptyFields) {
-            Find(go, f, out object target, out FieldInfo fi);
-            b.Counts[Placeholders.Key(target, fi)] = 0;
-        }
+        foreach (string f in emptyFields) b.Empty.Add(new KeyValuePair<GameObject, string>(go, f));
         if (!active) go.SetActive(false);
         return go;
     }
@@ -166,6 +163,7 @@ class TableBuild {
     public readonly List<Ref> Refs = new List<Ref>();
     public readonly Dictionary<string, int> Counts = new Dictionary<string, int>();
     public readonly List<KeyValuePair<GameObject, string>> Off = new List<KeyValuePair<GameObject, string>>();
+    public readonly List<KeyValuePair<GameObject, string>> Empty = new List<KeyValuePair<GameObject, string>>();
 
     // Builds the roots, resolves "@path" references, then fills the empty serialized fields with placeholders.
     public static List<GameObject> Run(IEnumerable<Obj> roots) {
@@ -179,6 +177,14 @@ class TableBuild {
             else if (r.Field.GetValue(r.Target) is IList list) list[r.Index] = v;
         }
         Placeholders.Fill(b);
+        foreach (var kv in b.Empty) {
+            foreach (Component c in Placeholders.Components(kv.Key)) {
+                FieldInfo f = Placeholders.Field(c.GetType(), kv.Value);
+                if (f == null) continue;
+                f.SetValue(c, null);
+                break;
+            }
+        }
         foreach (var kv in b.Off) {
             object target; FieldInfo f;
             foreach (Component c in Placeholders.Components(kv.Key)) {

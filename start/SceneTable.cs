@@ -31,10 +31,6 @@ public static partial class SceneTable {
                 .Off("aniObject"));
 
         // The later scenes: their main controllers only, as far as the code shows them (later issues complete them).
-        Scene("stage_build", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
-            Root("GameController", "GameController", typeof(GameController), typeof(PrefabController)),
-            Root("HUD", "HUDController", typeof(HUDController), typeof(GemController), typeof(HeartController)),
-            Root("BalloonController", "balloon", typeof(BalloonController)));
         Scene("InfinityFly_build", FlyScene());
         Scene("HappyFly_build", FlyScene());
         Scene("HalloFly_build", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
@@ -49,7 +45,6 @@ public static partial class SceneTable {
         // Prefabs the game loads from Resources: the root's controller as far as the code shows it.
         Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController)));
         Prefab("Game/UI/Popup_itemstore", Root("Popup_itemstore", null, typeof(PopupController)));
-        Prefab("Game/UI/Indicator", Root("Indicator", "Indicator", typeof(IndicatorController)));
         Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)));
         Prefab("Game/UI/Option", Root("Option", null, typeof(OptionController)));
         Prefab("Game/UI/Passport", Root("Passport", null, typeof(PassportController)));
@@ -73,11 +68,8 @@ public static partial class SceneTable {
         Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton), typeof(UIButton))
             .Set("_no", Child("No", null, typeof(UILabel))));
         Prefab("Game/UI/StageInfo", Root("StageInfo", null, typeof(StageInfoController)));
-        Prefab("Game/UI/Paused", Root("Paused", null, typeof(PauseController)));
         Prefab("Game/UI/MissionPaused", Root("MissionPaused", null, typeof(PauseController)));
         Prefab("Game/UI/HalloPaused", Root("HalloPaused", null, typeof(PauseController)));
-        Prefab("Game/UI/GameOver", Root("GameOver", null, typeof(GameOverController)));
-        Prefab("Game/UI/Result", Root("Result", null, typeof(ResultController)));
         Prefab("Game/UI/MissionResult", Root("MissionResult", null, typeof(InfinityFlyResultController)));
         Prefab("Game/UI/HappyResult", Root("HappyResult", null, typeof(HappylandResultController)));
         Prefab("Game/UI/HalloResult", Root("HalloResult", null, typeof(HalloResultController)));

@@ -57,6 +57,14 @@ public static partial class SceneTable {
         Prefab("Game/Stage/MissileBox", Root("MissileBox", "Object", typeof(MissileBoxObject), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("size", "6,6")
             .Set("missiles", Missile("Missile1"), Missile("Missile2"), Missile("Missile3")));
+        // the excavator drives from its start to its end, swings its arm (which hurts) and drives back
+        Prefab("Game/Stage/Excavator", Root("Excavator", "Object", typeof(ExcavatorObject), typeof(Rigidbody2D))
+            .Set("isKinematic", true)
+            .Set("start", Child("Start", null)).Set("end", Child("End", null))
+            .Set("excavator", Child("Body", null, typeof(SpriteRenderer)).With(
+                Child("Arm", null, typeof(BoxCollider2D)).Set("isTrigger", true).Set("size", "2,0.5")))
+            .Set("arm", "@Excavator/Body/Arm")
+            .Set("wheel1", Child("Wheel1", null, typeof(TweenRotation))).Set("wheel2", Child("Wheel2", null, typeof(TweenRotation))));
         // the ground under every stage: floor, ceiling and side walls
         for (int a = 1; a <= 5; a++)
             for (int s = 1; s <= 10; s++)

@@ -83,7 +83,7 @@ public class StageTests {
         Assert.Equal(-1, saved.itemslot[0]);
     }
 
-    // J8: Escape pauses (objects and balloon frozen), resume goes on; restart from the pause spends a heart.
+    // J8: Escape pauses (objects and balloon frozen), resume goes on; focus loss pauses; restart spends a heart.
     [Fact]
     public void PauseResumeAndRestart() {
         var game = new GameHost();
@@ -105,7 +105,9 @@ public class StageTests {
         Assert.NotEqual(at, core.balloon.transform.position);
 
         int hearts = Envirement.Instance.playerInfo.heart;
-        game.Do("call HUDController.Pause");
+        Engine.SendApplicationFocus(false);   // the phone leaves the game: paused
+        game.Step();
+        Assert.True(core.isPause);
         game.Do("call PauseController.OpenReStartPopup");
         game.Do("call PopupController.Ok");
         Assert.Equal(hearts - 1, Envirement.Instance.playerInfo.heart);
@@ -307,8 +309,8 @@ public class StageTests {
         game.Step();
     }
 
-    // Obstacles: thorns hurt (damage state, faster drain), stones burst, electric wire holds then lets go,
-    // a shield keeps all of them off.
+    // Obstacles: electric wire holds then lets go, missiles hurt, a shield keeps a stone off, without it the stone
+    // bursts the balloon.
     [Fact]
     public void ObstaclesDamageKillHoldAndShield() {
         var game = new GameHost();
@@ -319,6 +321,14 @@ public class StageTests {
         b.transform.position = wire.transform.position + new Vector3(0f, -0.9f, 0f);
         Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_HOLD, 1f));
         Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_IDLE, 3f));
+
+        GameObject box = Placed("MissileBox");
+        b.SetBalloonControll(false);
+        Random.InitState(3);   // where the missiles aim, near the balloon
+        b.transform.position = box.transform.position + new Vector3(2.5f, 2.5f, 0f);
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_DAMAGE, 2f));
+        b.SetIdle();
+        b.SetBalloonControll(true);
 
         b.GetShield(5f);
         GameObject stone = Placed("Stone");

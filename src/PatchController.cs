@@ -26,6 +26,9 @@ public class PatchController : MonoBehaviour {
 	GameObject target;
 	GameObject target_error;
 	public string version_state ="1";
+	//	패치 서버 주소 (설정)
+	public string patchUrl = "http://patch.gamepatch.example/patch.php";
+	public string ftpUrl = "ftp://patch.gamepatch.example/";
 	public List<string> list_filepath = new List<string>();
 	public List<int> list_filesize = new List<int>();
 	Dictionary<string, long> localFileSizeDic = new Dictionary<string, long>();
@@ -141,7 +144,7 @@ public class PatchController : MonoBehaviour {
 		var form = new WWWForm();
 		form.AddField( "versioncode", Envirement.Instance.versioncode);
 		form.AddField( "platform", platform.ToLower());
-		WWW www = new WWW("http://patch.gamepatch.example/patch.php", form);
+		WWW www = new WWW(patchUrl, form);
 
 		yield return www;
 		
@@ -219,52 +222,52 @@ public class PatchController : MonoBehaviour {
 				}
 				else if(Envirement.Instance.languege.Equals("jap"))
 				{
-					label_network.text = string.Format("{0}mbのアップデートが存在しています。\nファイルをダウンしますか。", GetFileSize(fsize));
+					label_network.text = string.Format("{0}のアップデートが存在しています。\nファイルをダウンしますか。", GetFileSize(fsize));
 					label_network2.text = "Wi-Fi連結をお勧めします。";
 				}
 				else if(Envirement.Instance.languege.Equals("chisimp"))
 				{
-					label_network.text = string.Format("可以更新到{0} mb。要下载更新吗？", GetFileSize(fsize));
+					label_network.text = string.Format("可以更新到{0}。要下载更新吗？", GetFileSize(fsize));
 					label_network2.text = "建议连接Wi-Fi";
 				}
 				else if(Envirement.Instance.languege.Equals("chitrad"))
 				{
-					label_network.text = string.Format("可以更新到{0} mb。要下載更新嗎？", GetFileSize(fsize));
+					label_network.text = string.Format("可以更新到{0}。要下載更新嗎？", GetFileSize(fsize));
 					label_network2.text = "建議連接Wi-Fi";
 				}
 				else if(Envirement.Instance.languege.Equals("frn"))
 				{
-					label_network.text = string.Format("Il ya un fichier de mise à jour de {0} mb.\nVoulez-vous le télécharger?", GetFileSize(fsize));
+					label_network.text = string.Format("Il ya un fichier de mise à jour de {0}.\nVoulez-vous le télécharger?", GetFileSize(fsize));
 					label_network2.text = "Recommandé pour la connexion Wi-Fi";
 				}
 				else if(Envirement.Instance.languege.Equals("ger"))
 				{
-					label_network.text = string.Format("Es ist eine Updatdatei von {0} MB.\nMöchten Sie es herunterladen?", GetFileSize(fsize));
+					label_network.text = string.Format("Es ist eine Updatdatei von {0}.\nMöchten Sie es herunterladen?", GetFileSize(fsize));
 					label_network2.text = "Empfohlen für Wi-Fi-Verbindung";
 				}
 				else if(Envirement.Instance.languege.Equals("ital"))
 				{
-					label_network.text = string.Format("C'è un file di aggiornamento di {0} mb.\nVuoi scaricarlo?", GetFileSize(fsize));
+					label_network.text = string.Format("C'è un file di aggiornamento di {0}.\nVuoi scaricarlo?", GetFileSize(fsize));
 					label_network2.text = "Si consiglia per la connessione Wi-Fi";
 				}
 				else if(Envirement.Instance.languege.Equals("por"))
 				{
-					label_network.text = string.Format("Há um arquivo de atualização de {0} mb.\nVocê quer baixá-lo?", GetFileSize(fsize));
+					label_network.text = string.Format("Há um arquivo de atualização de {0}.\nVocê quer baixá-lo?", GetFileSize(fsize));
 					label_network2.text = "Recomendado para conexão Wi-Fi";
 				}
 				else if(Envirement.Instance.languege.Equals("span"))
 				{
-					label_network.text = string.Format("Hay un fichero de upgrade por {0} mb.\n¿Quiere cargarlo?", GetFileSize(fsize));
+					label_network.text = string.Format("Hay un fichero de upgrade por {0}.\n¿Quiere cargarlo?", GetFileSize(fsize));
 					label_network2.text = "Se recomienda para la conexión el Wi-Fi";
 				}
 				else if(Envirement.Instance.languege.Equals("rus"))
 				{
-					label_network.text = string.Format("В наличии файл апгрейда на {0} мб.\nХотите загрузить его?", GetFileSize(fsize));
+					label_network.text = string.Format("В наличии файл апгрейда на {0}.\nХотите загрузить его?", GetFileSize(fsize));
 					label_network2.text = "Рекомендуется для подключения Wi-Fi";
 				}
 				else
 				{
-					label_network.text = string.Format("There is an update file of {0} mb.\nWould you download it?", GetFileSize(fsize));
+					label_network.text = string.Format("There is an update file of {0}.\nWould you download it?", GetFileSize(fsize));
 					label_network2.text = "Recommended for Wi-Fi connection";
 				}
 					
@@ -285,7 +288,7 @@ public class PatchController : MonoBehaviour {
 
 	IEnumerator StartDownLoad()
 	{
-		ftp = new FTPClient("ftp://patch.gamepatch.example/", "FTP_USER", "FTP_PASSWORD");
+		ftp = new FTPClient(ftpUrl, "FTP_USER", "FTP_PASSWORD");
 		ftp.InitLap(maxFilecount);
 		ftp.ErrorEventSetting( this.gameObject, "FileDownloadFail");
 

@@ -25,7 +25,7 @@ public static partial class SceneTable {
                 .With(Particle("Particle1"), Particle("Particle2"), Particle("Particle3"), Particle("Particle4"),
                     Particle("Particle5"), Particle("Particle6")));
         Scene("Intro",
-            MainCamera(),
+            MainCamera(), Patch(),
             Root("Intro", null, typeof(IntroController)).Set("sceneName", "WorldMenu")
                 .Set("ani", Child("Animation", null, typeof(Animator)))
                 .Off("aniObject"));

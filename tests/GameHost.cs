@@ -24,6 +24,8 @@ public class GameHost {
         Engine.Output = line => {
             lock (Output) Output.Add(line);
         };
+        // the Intro's data patch asks a patch server with nothing to download (the patch's own tests serve files)
+        if (SceneTable.patchServer == null) SceneTable.patchServer = new PatchServer(Path.Combine(Path.GetTempPath(), "gametest-nopatch"));
         Engine.Scenes.Clear();
         Engine.Prefabs.Clear();
         SceneTable.Register();

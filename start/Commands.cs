@@ -76,6 +76,14 @@ public static class Commands {
             Print("[call] no active " + type.Name + (index > 0 ? "[" + index + "]" : ""));
             return;
         }
+        // a button wired to this method (in the table) is pressed instead, so its other handlers run too (toggles flip)
+        UIButton button = args.Length == 0 && obj is MonoBehaviour mb ? UnityEngine.Object.FindObjectsOfType<UIButton>()
+            .FirstOrDefault(b => b.onClick.Contains(new EventDelegate(mb, name))) : null;
+        if (button != null) {
+            button.OnClick();
+            Step();
+            return;
+        }
         ParameterInfo[] ps = m.GetParameters();
         object[] values = new object[ps.Length];
         for (int i = 0; i < ps.Length; i++)

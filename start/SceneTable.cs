@@ -49,16 +49,6 @@ public static partial class SceneTable {
             Root("GameController", "GameController", typeof(GameController), typeof(PrefabController)),
             Root("HUD", "HUDController", typeof(HUDController), typeof(GemController), typeof(HeartController)),
             Root("BalloonController", "balloon", typeof(BalloonController)));
-        Scene("InfinityFly_build", FlyScene());
-        Scene("HappyFly_build", FlyScene());
-        Scene("HalloFly_build", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
-            Root("GameController", "GameController", typeof(HalloGameController), typeof(PrefabController)),
-            Root("HUD", "HUDController", typeof(HalloHUDController), typeof(GemController), typeof(HeartController)),
-            Root("BalloonController", "balloon", typeof(HalloBalloonController)));
-        Scene("Tutorial", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
-            Root("GameController", "GameController", typeof(TutorialController)),
-            Root("HUD", "HUDController", typeof(TutorialHUDController), typeof(GemController), typeof(HeartController)),
-            Root("BalloonController", "balloon", typeof(TutorialBalloonController)));
 
         // Prefabs the game loads from Resources: the root's controller as far as the code shows it.
         Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController)));
@@ -91,22 +81,11 @@ public static partial class SceneTable {
         Prefab("Game/UI/HalloPaused", Root("HalloPaused", null, typeof(PauseController)));
         Prefab("Game/UI/GameOver", Root("GameOver", null, typeof(GameOverController)));
         Prefab("Game/UI/Result", Root("Result", null, typeof(ResultController)));
-        Prefab("Game/UI/MissionResult", Root("MissionResult", null, typeof(InfinityFlyResultController)));
-        Prefab("Game/UI/HappyResult", Root("HappyResult", null, typeof(HappylandResultController)));
-        Prefab("Game/UI/HalloResult", Root("HalloResult", null, typeof(HalloResultController)));
         for (int i = 1; i <= 5; i++)
             Prefab("Game/UI/areaObjects/Area" + i, Root("Area" + i, null, typeof(DragController)));
 
         // The parts' own lines come last, so they complete or replace the plain lines above.
         Maps(); Stage(); Shops(); Events(); Options();
-    }
-
-    // The endless mission and the HappyLand event share their controllers.
-    static Obj[] FlyScene() {
-        return new[] { MainCamera(), UiRoot(), Sfx(), CanvasTag(),
-            Root("GameController", "GameController", typeof(InfinityFlyGameController), typeof(PrefabController)),
-            Root("HUD", "HUDController", typeof(InfinityFlyHUDController), typeof(GemController), typeof(HeartController)),
-            Root("BalloonController", "balloon", typeof(InfinityFlyBalloonController)) };
     }
 
     // Lines shared by the scenes.

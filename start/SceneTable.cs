@@ -34,26 +34,21 @@ public static partial class SceneTable {
         Scene("WorldMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
                 typeof(HeartController), typeof(AudioSource))
-                .Set("character", Child("Character", null, typeof(PlayButtonController))
-                    .Set("avatar", Child("Avatar", null, typeof(Animator))))
+                .Set("character", Character())
                 .Set("loading", Child("Loading", null, typeof(TweenAlpha)).Off())
                 .Set("missionBalloon", Child("MissionBalloon", null, typeof(TweenAlpha)))
                 .Set("charPosList", 5)
                 .Off("tutorial", "loading2", "helperObject1", "helperObject2"));
         Scene("MainMenu", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("MainMenu", "HUDController", typeof(MainMenuController), typeof(GemController),
-                typeof(HeartController), typeof(AudioSource)));
+                typeof(HeartController), typeof(AudioSource))
+                .Set("playCharacter", Character()));
         Scene("Loading", MainCamera(), UiRoot(),
             Root("Loading", null, typeof(LoadingController)));
-        Scene("stage_build", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
-            Root("GameController", "GameController", typeof(GameController), typeof(PrefabController)),
-            Root("HUD", "HUDController", typeof(HUDController), typeof(GemController), typeof(HeartController)),
-            Root("BalloonController", "balloon", typeof(BalloonController)));
 
         // Prefabs the game loads from Resources: the root's controller as far as the code shows it.
         Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController)));
         Prefab("Game/UI/Popup_itemstore", Root("Popup_itemstore", null, typeof(PopupController)));
-        Prefab("Game/UI/Indicator", Root("Indicator", "Indicator", typeof(IndicatorController)));
         Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)));
         Prefab("Game/UI/Option", Root("Option", null, typeof(OptionController)));
         Prefab("Game/UI/Passport", Root("Passport", null, typeof(PassportController)));
@@ -74,13 +69,11 @@ public static partial class SceneTable {
         Prefab("Game/UI/EventHappy", Root("EventHappy", null, typeof(HappyEventController)));
         Prefab("Game/UI/Mission", Root("Mission", null));
         Prefab("Game/UI/FortuneCookie", Root("FortuneCookie", null));
-        Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton)));
+        Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton), typeof(UIButton))
+            .Set("_no", Child("No", null, typeof(UILabel))));
         Prefab("Game/UI/StageInfo", Root("StageInfo", null, typeof(StageInfoController)));
-        Prefab("Game/UI/Paused", Root("Paused", null, typeof(PauseController)));
         Prefab("Game/UI/MissionPaused", Root("MissionPaused", null, typeof(PauseController)));
         Prefab("Game/UI/HalloPaused", Root("HalloPaused", null, typeof(PauseController)));
-        Prefab("Game/UI/GameOver", Root("GameOver", null, typeof(GameOverController)));
-        Prefab("Game/UI/Result", Root("Result", null, typeof(ResultController)));
         for (int i = 1; i <= 5; i++)
             Prefab("Game/UI/areaObjects/Area" + i, Root("Area" + i, null, typeof(DragController)));
 
@@ -91,6 +84,10 @@ public static partial class SceneTable {
     // Lines shared by the scenes.
     static Obj MainCamera() { return Root("Main Camera", "MainCamera", typeof(Camera), typeof(AudioListener)); }
     static Obj UiRoot() { return Root("UI Root", null, typeof(UIRoot)).With(Child("Camera", null, typeof(Camera), typeof(UICamera))); }
+    // The player's balloon on the maps: a button with an animated avatar.
+    static Obj Character() {
+        return Child("Character", null, typeof(PlayButtonController)).Set("avatar", Child("Avatar", null, typeof(Animator)));
+    }
     static Obj Sfx() { return Root("SFX", "SFX", typeof(SFXController)); }
     static Obj CanvasTag() { return Root("Canvas", "Canvas", typeof(UISprite)); }
     static Obj Particle(string name) { return Child(name, null, typeof(RectTransform), typeof(Image), typeof(IntroParticle)); }

@@ -57,7 +57,8 @@ public static partial class SceneTable {
             Root("BalloonController", "balloon", typeof(TutorialBalloonController)));
 
         // Prefabs the game loads from Resources: the root's controller as far as the code shows it.
-        Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController)));
+        Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController), typeof(TweenScale))
+            .Set("TweenScale.from", "0.5,0.5,1").Set("TweenScale.to", "1,1,1").Set("TweenScale.duration", 0.2f));
         Prefab("Game/UI/Popup_itemstore", Root("Popup_itemstore", null, typeof(PopupController)));
         Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)));
         Prefab("Game/UI/Option", Root("Option", null, typeof(OptionController)));

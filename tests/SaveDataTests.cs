@@ -25,8 +25,10 @@ public class SaveDataTests {
         Assert.False(again.isHack);
     }
 
+    // The world map then warns in the popup every screen opens (Game/UI/Popup); its OK, pressed after the popup's
+    // tween, runs the SetOKEvent callback, which quits.
     [Fact]
-    public void TamperedValueTakesTheErrorPath() {
+    public void TamperedValueTakesTheErrorPathAndThePopupQuits() {
         var first = new GameHost();
         Envirement.Instance.playerInfo.gem = 10;
         PlayerPrefs.SetString("GEM", PlayerPrefs.GetString("GEM").Substring(1) + "A");
@@ -35,7 +37,14 @@ public class SaveDataTests {
         var second = new GameHost(first.SaveFolder).Load("WorldMenu");
         Assert.Equal(0, Envirement.Instance.playerInfo.gem);
         Assert.True(Envirement.Instance.isHack);
-        second.Wait(1f);
-        Assert.NotNull(Object.FindObjectOfType<PopupController>());
+        PopupController popup = null;
+        Assert.True(second.WaitFor(() => (popup = Object.FindObjectOfType<PopupController>()) != null, 1f));
+        var tween = popup.GetComponent<TweenScale>();
+        Assert.True(second.WaitFor(() => !tween.enabled, 1f));
+        Assert.Equal(Vector3.one, popup.transform.localScale);
+        Assert.False(Engine.QuitRequested);
+        second.Do("call PopupController.Ok");
+        Assert.True(Engine.QuitRequested);
+        Assert.True(popup == null);
     }
 }

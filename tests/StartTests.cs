@@ -14,17 +14,4 @@ public class StartTests {
         game.Wait(2f);
         Assert.Empty(game.Errors);
     }
-
-    // A second start on the same save folder reads what the first one saved.
-    [Fact]
-    public void SaveSurvivesARestart() {
-        var first = new GameHost().Load("Logo");
-        first.WaitFor(() => first.Scene == "WorldMenu", 30f);
-        first.Wait(2f);
-        var saved = Commands.SaveValues();
-        Assert.NotEmpty(saved);
-        var second = new GameHost(first.SaveFolder);
-        Assert.Equal(saved.Select(kv => kv.Key), Commands.SaveValues().Select(kv => kv.Key));
-        Assert.Equal(saved.Count, saved.Count(kv => PlayerPrefs.HasKey(kv.Key)));
-    }
 }

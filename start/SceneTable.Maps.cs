@@ -7,7 +7,7 @@ public static partial class SceneTable {
     static partial void Maps() {
         // J3, J4, J28: the world map. The islands sit on the map layer the finger drags; the five areas first, then
         // the event islands (Halloween 5, HappyLand 6), whose star and stage labels were left unset.
-        Scene("WorldMenu", MainCamera(), MapUiRoot(), Sfx(), MapCanvas(),
+        Scene("WorldMenu", MainCamera(), MapUiRoot(), Sfx(), MapCanvas(), ZalnorelAds(),
             Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
                 typeof(HeartController), typeof(AudioSource))
                 .Set("moveObject", Child("Map", null, typeof(DragController)).With(

@@ -178,6 +178,21 @@ public class ShopTests {
         Assert.Empty(game.Errors);
     }
 
+    [Fact]
+    public void J24_CrossPromotionOpensTheStoreAndRests30Minutes() {
+        var game = World();
+        Assert.Equal(3, Object.FindObjectsOfType<ZalnorelAdsButton>().Length);
+        game.Do("call ZalnorelAdsButton.ClickEvent");
+        Assert.Single(Engine.OpenedUrls, u => u.StartsWith("market://details?id=com."));
+        Assert.Equal(1, Player.gem);
+        Assert.Equal(2, Object.FindObjectsOfType<ZalnorelAdsButton>().Length);
+        Assert.Contains(Commands.SaveValues(), kv => kv.Key.StartsWith("XLABTIMER"));
+        Assert.Empty(game.Errors);
+
+        new GameHost(game.SaveFolder).Load("WorldMenu").Step();
+        Assert.Equal(2, Object.FindObjectsOfType<ZalnorelAdsButton>().Length);
+    }
+
     // Rules: too few gems or mileage, an owned character or a full capacity give the refusal, and nothing is spent.
     [Fact]
     public void RefusalsSpendNothing() {

@@ -1,0 +1,228 @@
+// The host's part for the event modes (issue 7): the flight tutorial, the endless mission, the HappyLand 60-second event
+// and the Halloween event - their scenes, tiles and the prefabs they load, as far as the code shows them.
+// Positions are world units (the main camera at z -9 sees about 18 x 10.4 of them).
+using System;
+using UnityEngine;
+
+public static partial class SceneTable {
+    static partial void Events() {
+        // J2: the flight tutorial (Intro -> Tutorial -> WorldMenu).
+        Scene("Tutorial", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
+            Root("GameController", "GameController", typeof(TutorialController))
+                .Set("bgm", Child("BGM", null, typeof(AudioSource)))
+                .Set("textediter", "@HUD/TextBox")
+                // [0] the flower and the water drop, [1] the air drops shown from step 15
+                .Set("EventObjects",
+                    Child("FlowerArea", null).With(
+                        EvTutorialFlower("Flower", -6f, -4f, 1),
+                        EvDrop("Water", typeof(TutorialWaterItem), -3f, -1f)),
+                    Child("AirArea", null).With(
+                        EvDrop("Air1", typeof(TutorialAirItem), 6f, 2.5f),
+                        EvDrop("Air2", typeof(TutorialAirItem), 6f, 3.5f)))
+                // where the balloon must go: [0] the ground (steps 3 and 11), [1] right, [2] left, [3] up, [4] the air
+                .Set("boxColliderList", EvZone("Ground", 0f, -4f, 6f, 2f), EvZone("Right", 6f, -3f, 3f, 4f),
+                    EvZone("Left", -6f, -3f, 3f, 4f), EvZone("Up", 0f, 3f, 6f, 2f), EvZone("AirZone", 6f, 3f, 3f, 3f))
+                .With(EvWall("Floor", 0f, -5f, 40f, 1f), EvWall("Ceiling", 0f, 6f, 40f, 1f),
+                    EvWall("LeftWall", -10f, 0f, 1f, 20f), EvWall("RightWall", 10f, 0f, 1f, 20f)),
+            Root("HUD", "HUDController", typeof(TutorialHUDController), typeof(GemController), typeof(HeartController))
+                .With(Child("TextBox", null, typeof(TutorialTextEditer)))
+                .Set("air", EvGauge("Air")).Set("water", EvGauge("Water"))
+                .With(Child("MissionParent", null).With(EvMissionGauge("Mission")))
+                .Set("mission", "@HUD/MissionParent/Mission")
+                .Set("object_letsploat", EvFade("LetsFloat").Off())
+                .Set("effects", Child("Effects", null, typeof(TweenPosition), typeof(TweenAlpha)).Off())
+                .Set("textEffect", Child("TextEffect", null, typeof(UISprite)).Off())
+                .Set("iconEffect", Child("IconEffect", null, typeof(UISprite)).Off())
+                .Set("arrow", EvFade("Arrow")).Set("arrow_r", EvFade("ArrowR"))
+                .Set("object_loading2", Child("Loading2", null).Off())
+                .Off("pause"),
+            EvBalloon(typeof(TutorialBalloonController), 0f, 0f));
+        Prefab("Game/Effectes/get_flower_01", Root("get_flower_01", null, typeof(ParticleSystem)));
+        for (int i = 2; i <= 5; i++)
+            Prefab("Game/Effectes/gitter_flower_0" + i, Root("gitter_flower_0" + i, null, typeof(ParticleSystem)));
+
+        // J20, J21: the endless mission and the HappyLand event share their scene and controllers.
+        Scene("InfinityFly_build", EvFlyScene("TYPE_INFINITY"));
+        Scene("HappyFly_build", EvFlyScene("TYPE_HAPPY"));
+        Prefab("Game/Mission/Point", Root("Point", null, typeof(InfinityFlyPoint), typeof(CircleCollider2D))
+            .Set("isTrigger", true).Set("sprite", EvSprite("Sprite")));
+        Prefab("Game/UI/MissionResult", Root("MissionResult", null, typeof(InfinityFlyResultController))
+            .Set("loadObj", EvFade("Load").Off()).Set("avatarObj", Child("Avatar", null, typeof(Animator)))
+            .Off("infoObj", "missionObj", "resultObj", "lightsObj", "rewardObj", "buttonObj"));
+        Prefab("Game/UI/HappyResult", Root("HappyResult", null, typeof(HappylandResultController))
+            .Set("loadObj", EvFade("Load").Off()).Set("avatarObj", Child("Avatar", null, typeof(Animator)))
+            .Off("gameover", "rewardObj", "buttonObj"));
+
+        // J22: the Halloween event, flying to the right.
+        Scene("HalloFly_build", Root("CameraParent", null).With(
+                Child("Main Camera", "MainCamera", typeof(Camera), typeof(AudioListener))),
+            UiRoot(), Sfx(), CanvasTag(),
+            Root("GameController", "GameController", typeof(HalloGameController), typeof(PrefabController))
+                .Set("tilegroup", Child("TileGroup", null))
+                .Set("tileObjects", Child("TileObjects", null).With(
+                    EvHalloTile("HalloTile0"),
+                    EvHalloTile("HalloA1"), EvHalloTile("HalloA2"), EvHalloTile("HalloA3"), EvHalloTile("HalloA4"),
+                    EvHalloTile("HalloB1"), EvHalloTile("HalloB2"), EvHalloTile("HalloB3"), EvHalloTile("HalloB4"),
+                    EvHalloTile("HalloC1"), EvHalloTile("HalloC2"), EvHalloTile("HalloC3"), EvHalloTile("HalloC4"),
+                    EvHalloTile("HalloD1"), EvHalloTile("HalloD2"), EvHalloTile("HalloD3"), EvHalloTile("HalloD4")))
+                .Set("defaultTile", "@GameController/TileObjects/HalloTile0")
+                .Set("TileGroupA", EvTiles("Hallo", "A")).Set("TileGroupB", EvTiles("Hallo", "B"))
+                .Set("TileGroupC", EvTiles("Hallo", "C")).Set("TileGroupD", EvTiles("Hallo", "D"))
+                .Set("TileList", 0)
+                .Set("bgm", Child("BGM", null, typeof(AudioSource)))
+                // the ghosts at the left edge: touching them empties the air
+                .Set("deadGhost", Child("DeadGhost", "Object", typeof(HalloDeathGhostObject), typeof(BoxCollider2D))
+                    .Set("isTrigger", true).Set("size", "2,12")
+                    .With(Child("Ghost1", null, typeof(TweenScale)), Child("Ghost2", null, typeof(TweenScale))))
+                .With(EvWall("Floor", 0f, -6f, 60f, 1f), EvWall("Ceiling", 0f, 6f, 60f, 1f)),
+            EvHud(typeof(HalloHUDController)).Set("air", EvGauge("Air")),
+            EvBalloon(typeof(HalloBalloonController), 0f, 0f));
+        Prefab("Game/UI/HalloResult", Root("HalloResult", null, typeof(HalloResultController))
+            .Set("loadObj", EvFade("Load").Off()).Set("avatarObj", Child("Avatar", null, typeof(Animator)))
+            .Off("gameover", "infoObj", "rewardObj", "buttonObj"));
+    }
+
+    // The endless mission / HappyLand scene: tiles scroll down past the balloon; the bottom edge is deadly.
+    static Obj[] EvFlyScene(string type) {
+        Obj hud = EvHud(typeof(InfinityFlyHUDController))
+            .Set("gem_happy", Child("GemHappy", null, typeof(UILabel)))
+            .Set("gempiece_happy", EvFade("GemPieceHappy1"), EvFade("GemPieceHappy2"), EvFade("GemPieceHappy3"),
+                EvFade("GemPieceHappy4"), EvFade("GemPieceHappy5"), EvFade("GemPieceHappy6"))
+            .Set("label_gem_happy", EvEffect("LabelGemHappy"))
+            .Set("infoUI", Child("InfoMission", null), Child("InfoHappy", null))
+            .Set("bgPattern", EvPattern("Pattern0", 0), EvPattern("Pattern1", 2), EvPattern("Pattern2", 4),
+                EvPattern("Pattern3", 5), EvPattern("Pattern4", 6));
+        return new[] { MainCamera(), UiRoot(), Sfx(), CanvasTag(),
+            Root("GameController", "GameController", typeof(InfinityFlyGameController), typeof(PrefabController))
+                .Set("game_type", type)
+                .Set("tilegroup", Child("TileGroup", null))
+                .Set("tileObjects", Child("TileObjects", null).With(
+                    EvFlyTile("FlyTile0"),
+                    EvFlyTile("FlyA1"), EvFlyTile("FlyA2"), EvFlyTile("FlyA3"), EvFlyTile("FlyA4"),
+                    EvFlyTile("FlyB1"), EvFlyTile("FlyB2"), EvFlyTile("FlyB3"), EvFlyTile("FlyB4"),
+                    EvFlyTile("FlyC1"), EvFlyTile("FlyC2"), EvFlyTile("FlyC3"), EvFlyTile("FlyC4"),
+                    EvFlyTile("FlyD1"), EvFlyTile("FlyD2"), EvFlyTile("FlyD3"), EvFlyTile("FlyD4"),
+                    EvFlyTile("FlyE1"), EvFlyTile("FlyE2"), EvFlyTile("FlyE3"), EvFlyTile("FlyE4")))
+                .Set("defaultTile", "@GameController/TileObjects/FlyTile0")
+                .Set("TileGroupA", EvTiles("Fly", "A")).Set("TileGroupB", EvTiles("Fly", "B"))
+                .Set("TileGroupC", EvTiles("Fly", "C")).Set("TileGroupD", EvTiles("Fly", "D"))
+                .Set("TileGroupE", EvTiles("Fly", "E"))
+                .Set("TileList", 0)
+                .Set("bgm", Child("BGM", null, typeof(AudioSource)))
+                .Set("collider_top", Child("Top", null, typeof(BoxCollider2D)).Set("size", "40,1"))
+                .Set("collider_bottom", Child("Bottom", "DeathCollider", typeof(BoxCollider2D)).Set("size", "40,1")),
+            hud,
+            EvBalloon(typeof(InfinityFlyBalloonController), 0f, 0f) };
+    }
+
+    // "@GameController/TileObjects/<prefix><group>1..4"
+    static object[] EvTiles(string prefix, string group) {
+        object[] refs = new object[4];
+        for (int i = 0; i < 4; i++) refs[i] = "@GameController/TileObjects/" + prefix + group + (i + 1);
+        return refs;
+    }
+
+    // An endless-mission tile, its left edge at x -9.75 of the tile group: gem pieces and a heart shown when the game
+    // asks; the air points come from the data (Date/InfinityFly_build).
+    static Obj EvFlyTile(string name) {
+        return Child(name, null, typeof(InfinityFlyBlock)).Set("height", 10.4f).Set("pointList", 0)
+            .Set("gemPieceList", EvFlyGem(name + "Gem1", 6.75f, 2f), EvFlyGem(name + "Gem2", 12.75f, -2f))
+            .Set("heartList", Child(name + "Heart", null, typeof(InfinityFlyHeart), typeof(CircleCollider2D))
+                .At(9.75f, 4f).Set("isTrigger", true).Set("sprite", EvSprite("Sprite")));
+    }
+
+    static Obj EvFlyGem(string name, float x, float y) {
+        return Child(name, null, typeof(InfinityFlyGemPiece), typeof(CircleCollider2D)).At(x, y)
+            .Set("isTrigger", true).Set("sprites", EvSprite("Gem"), EvSprite("Glow"));
+    }
+
+    // A Halloween tile (width 20, its top-left corner at y 9.75 of the tile group): one air row of three drops,
+    // gem pieces and a heart shown when the game asks.
+    static Obj EvHalloTile(string name) {
+        return Child(name, null, typeof(HalloBlock)).Set("width", 20f).Set("objects", 0)
+            .Set("airList", Child(name + "Airs", null, typeof(HalloAirTile)).With(
+                EvHalloAir(name + "Air1", 6f, -9.75f), EvHalloAir(name + "Air2", 10f, -8.75f), EvHalloAir(name + "Air3", 14f, -10.75f)))
+            .Set("gemPieceList", Child(name + "Gem", null, typeof(HalloGemPiece), typeof(CircleCollider2D))
+                .At(8f, -7.75f).Set("isTrigger", true).Set("sprites", EvSprite("Gem"), EvSprite("Glow")))
+            .Set("heartList", Child(name + "Heart", null, typeof(HalloHeart), typeof(CircleCollider2D))
+                .At(12f, -11.75f).Set("isTrigger", true).Set("sprite", EvSprite("Sprite")));
+    }
+
+    static Obj EvHalloAir(string name, float x, float y) {
+        return Child(name, null, typeof(HalloAirItem), typeof(CircleCollider2D), typeof(Animation)).At(x, y)
+            .Set("isTrigger", true).Set("effobj", Child("Eff", null, typeof(TweenPosition), typeof(TweenAlpha)).Off());
+    }
+
+    // The balloon: a light body with some drag, on the "Balloon" layer.
+    static Obj EvBalloon(Type controller, float x, float y) {
+        Obj o = Root("BalloonController", "balloon", controller, typeof(Rigidbody2D), typeof(CircleCollider2D),
+                typeof(Animator), typeof(SpriteRenderer), typeof(RageConstraint), typeof(TweenScale), typeof(TweenAlpha))
+            .Layer("Balloon").At(x, y)
+            .Set("gravityScale", 0.2f).Set("drag", 1f)
+            .Set("airbubble1", Child("AirBubble", null, typeof(TweenPosition), typeof(TweenAlpha)))
+            .Set("effectObject", Child("Effects", null))
+            .Set("Follower", Child("Follower", null));
+        if (typeof(BalloonController).IsAssignableFrom(controller))
+            o.Set("airEffect", Child("AirEffect", null, typeof(ParticleSystem)))
+                .Set("waterEffect", Child("WaterEffect", null, typeof(ParticleSystem)));
+        return o;
+    }
+
+    // The HUD of the endless and Halloween runs.
+    static Obj EvHud(Type controller) {
+        return Root("HUD", "HUDController", controller, typeof(GemController), typeof(HeartController))
+            .Set("object_letsploat", EvFade("LetsFloat").Off())
+            .Set("gempiece", EvFade("GemPiece1"), EvFade("GemPiece2"), EvFade("GemPiece3"), EvFade("GemPiece4"),
+                EvFade("GemPiece5"), EvFade("GemPiece6"))
+            .Set("label_gem", EvEffect("LabelGem")).Set("label_point", EvEffect("LabelPoint"))
+            .Set("arrow", EvFade("Arrow")).Set("arrow_r", EvFade("ArrowR"));
+    }
+
+    // A tutorial flower needing `water` drops; clearing it drops a tile box.
+    static Obj EvTutorialFlower(string name, float x, float y, int water) {
+        return Child(name, "flower", typeof(TutorialFlowerObject), typeof(CircleCollider2D), typeof(Animation)).At(x, y)
+            .Set("isTrigger", true).Set("needWater", water)
+            .Set("word", Child("Word", null, typeof(SpriteCount)).Set("countObjects", 0)
+                .Set("spriteobj", Child("Digit", null, typeof(SpriteRenderer)).Off()))
+            .Set("wordRScale", Child("WordScale", null, typeof(TweenScale)))
+            .Set("sound_trigger", Child("Sona", null, typeof(TriggerCheck), typeof(CircleCollider2D))
+                .Set("isTrigger", true).Set("radius", 3f).Set("layer", "Balloon"))
+            .Set("list_eventObjs", Child("TileBox", null, typeof(TileBox), typeof(TweenScale), typeof(BoxCollider2D)).At(0f, 1f));
+    }
+
+    static Obj EvDrop(string name, Type item, float x, float y) {
+        return Child(name, null, item, typeof(CircleCollider2D), typeof(Animation)).At(x, y)
+            .Set("isTrigger", true).Set("effobj", Child("Eff", null, typeof(TweenPosition), typeof(TweenAlpha)).Off());
+    }
+
+    // A trigger zone the tutorial waits for the balloon in.
+    static Obj EvZone(string name, float x, float y, float w, float h) {
+        return Child(name, null, typeof(BoxCollider2D), typeof(TriggerCheck)).At(x, y)
+            .Set("isTrigger", true).Set("size", w + "," + h).Set("layer", "Balloon");
+    }
+
+    static Obj EvWall(string name, float x, float y, float w, float h) {
+        return Child(name, null, typeof(BoxCollider2D)).At(x, y).Set("size", w + "," + h);
+    }
+
+    // An air or water gauge of a HUD.
+    static Obj EvGauge(string name) {
+        return Child(name, null, typeof(AirWaterController)).Set("labelEffect", EvEffect("Effect").Off());
+    }
+
+    static Obj EvMissionGauge(string name) {
+        return Child(name, null, typeof(MissionRound)).Set("isTutorial", true)
+            .Set("bg", EvFade("Bg")).Set("spriteNumber", EvFade("Number"))
+            .Set("sprite_icon", Child("Icon", null, typeof(UISprite), typeof(TweenAlpha), typeof(TweenRotation)));
+    }
+
+    static Obj EvPattern(string name, int state) {
+        return Child(name, null, typeof(BackgroundPatternEffect)).Set("state", state).Set("list_firework", 0)
+            .Set("patterns", Child("Pattern", null, typeof(UISprite), typeof(FireWorkObject)).Off(),
+                Child("Pattern2", null, typeof(UISprite)).Off());
+    }
+
+    static Obj EvFade(string name) { return Child(name, null, typeof(TweenAlpha)); }
+    static Obj EvEffect(string name) { return Child(name, null, typeof(UILabel), typeof(TweenPosition), typeof(TweenAlpha)); }
+    static Obj EvSprite(string name) { return Child(name, null, typeof(SpriteRenderer), typeof(TweenPosition), typeof(TweenAlpha)); }
+}

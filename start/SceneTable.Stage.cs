@@ -49,11 +49,23 @@ public static partial class SceneTable {
                 .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()).Off()));
         Prefab("Game/Stage/Flower", Flower("Flower", 2));
         Prefab("Game/Stage/Flower3", Flower("Flower3", 3));
-        // obstacles: thorns hurt, stones kill, electric wires hold, fire hurts, missiles hurt
+        // obstacles: thorns hurt, stones kill, electric wires hold, fire hurts, ice freezes, drums spill oil, missiles hurt
         Prefab("Game/Stage/Thorn", Obstacle("Thorn", typeof(DamageObject)));
         Prefab("Game/Stage/Stone", Obstacle("Stone", typeof(DamageObject)).Set("isDeath", true));
         Prefab("Game/Stage/Electric", Obstacle("Electric", typeof(DamageObject)).Set("isShock", true).Set("shockTime", 2f));
         Prefab("Game/Stage/Fire", Obstacle("Fire", typeof(FireObject), typeof(Animation)).Set("CircleCollider2D.isTrigger", true));
+        Prefab("Game/Stage/IceFire", Root("IceFire", "Object", typeof(IceFireObject), typeof(Animation), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.8f));
+        // an oil drum: touched, it tips over and drops oil from its spout for a while
+        Prefab("Game/Stage/Drum", Root("Drum", "Object", typeof(DrumObject), typeof(Animation), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("size", "1.2,1.6")
+            .Set("drumCollider", "@Drum")
+            .Set("spawnerObject", Child("Spawner", null)).Set("oil", "@Drum/Templates/Oil")
+            .Off("oilFloor")
+            .With(Child("Templates", null).Off().With(
+                Child("Oil", null, typeof(OilObject), typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(SpriteRenderer),
+                        typeof(TweenScale))
+                    .Set("radius", 0.3f).Set("ptc", Child("Splash", null, typeof(ParticleSystem))))));
         Prefab("Game/Stage/MissileBox", Root("MissileBox", "Object", typeof(MissileBoxObject), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("size", "6,6")
             .Set("missiles", Missile("Missile1"), Missile("Missile2"), Missile("Missile3")));

@@ -347,6 +347,34 @@ public class StageTests {
         Assert.Equal(0, core.air);
     }
 
+    // Ice freezes the balloon for a while; a touched drum drops oil that makes the balloon refuse water.
+    [Fact]
+    public void IceFreezesAndOilSlicks() {
+        var game = new GameHost();
+        GameController core = Play(game, 2, 1);   // area 3: ice
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+        b.transform.position = Placed("IceFire").transform.position;
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_FROZEN, 1f));
+        game.Wait(2f);
+        Assert.Equal(BalloonController.BalloonState.STATE_FROZEN, b._state);
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_IDLE, 6f));
+
+        game = new GameHost();
+        core = Play(game, 1, 2);   // area 2: a drum
+        b = core.balloon;
+        b.SetBalloonControll(false);
+        GameObject drum = Placed("Drum");
+        b.transform.position = drum.transform.position;
+        game.Step();
+        b.transform.position = drum.transform.position + new Vector3(0f, -1.5f, 0f);
+        Assert.True(game.WaitFor(() => b.isOil, 5f));
+        Assert.False(core.GetWater(1));
+        b.transform.position = drum.transform.position + new Vector3(-4f, -1.5f, 0f);   // out from under the spout
+        Assert.True(game.WaitFor(() => !b.isOil, 6f));
+        Assert.True(core.GetWater(1));
+    }
+
     // Triggers: a drop counts only the balloon's own collider (not the magnet reach); a flower wants enough water.
     [Fact]
     public void TriggerDispatch() {

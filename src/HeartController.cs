@@ -78,8 +78,11 @@ public class HeartController : MonoBehaviour {
 
 	private void LoadTimer() {
 		isLoad = true;
-		if (!PlayerPrefs.HasKey("HEART_TIMER"))
+		// no saved timer yet: the 20 minutes start now
+		if (!PlayerPrefs.HasKey("HEART_TIMER")) {
+			SetTimer(DateTime.Now);
 			return;
+		}
 
 		string val = CryptoStringDecrypt.GetString(PlayerPrefs.GetString("HEART_TIMER"));
 		long bin;

@@ -116,6 +116,9 @@ public class WheelController : MonoBehaviour {
 		if (hud != null && hud.GetComponent<MainMenuController>() != null) {
 			hud.GetComponent<MainMenuController>().SetQuestButton();
 		}
+		if (hud != null && hud.GetComponent<WorldMenuController>() != null) {
+			hud.GetComponent<WorldMenuController>().SetQuestButton();
+		}
 		Destroy(gameObject);
 	}
 }

@@ -45,20 +45,33 @@ public static partial class SceneTable {
         Prefab("Game/UI/Unlock", Root("Unlock", null, typeof(UnLockController)));
         Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)));
         // J11: the daily quests; the lucky wheel is copied from its template.
-        Prefab("Game/UI/Quest", Root("Quest", null, typeof(QuestController))
-            .Set("wheel", Child("Wheel", null, typeof(WheelController)))
-            .Off("tutorial"));
+        Prefab("Game/UI/Wheel", Root("Wheel", null, typeof(WheelController)));
+        Prefab("Game/UI/Quest", Root("Quest", null, typeof(QuestController)).Empty("wheel").Off("tutorial"));
+        Asset("Game/UI/Quest", typeof(QuestController), "wheel", "Game/UI/Wheel");
         Prefab("Game/UI/PopupAD_dutyfree", Root("PopupAD_dutyfree", null, typeof(PopADController)).Set("type", "TYPE_AD1"));
         Prefab("Game/UI/PopupAD_ticket", Root("PopupAD_ticket", null, typeof(PopADController)).Set("type", "TYPE_TICKET"));
         Prefab("Game/UI/popup_warning", Root("popup_warning", null, typeof(warningController)));
         Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton), typeof(UIButton))
-            .Set("_no", Child("No", null, typeof(UILabel))));
+            .Set("_no", Child("No", null, typeof(UILabel)))
+            .Set("_star", Child("Star1", null, typeof(UISprite)).Off(), Child("Star2", null, typeof(UISprite)).Off(),
+                Child("Star3", null, typeof(UISprite)).Off()));
         // four item slots
         Prefab("Game/UI/StageInfo", Root("StageInfo", null, typeof(StageInfoController))
             .Set("addItemBtns", 4).Set("itemIcons", 4));
         // Opened from the maps; the shops' part completes them.
         Prefab("Game/UI/HeartStore", Root("HeartStore", null, typeof(HeartStoreController)).Off("tutorial"));
         Prefab("Game/UI/DutyFree", Root("DutyFree", null, typeof(DutyFreeController)).Off("tutorial"));
+    }
+
+    // A prefab's field that points to another prefab (an asset, not a copy): set when the prefab is built.
+    static void Asset(string path, Type component, string field, string assetPath) {
+        Func<GameObject> build = Engine.Prefabs[path];
+        Engine.Prefabs[path] = () => {
+            GameObject go = build();
+            Placeholders.Field(component, field).SetValue(go.GetComponent(component),
+                Resources.Load(assetPath, typeof(GameObject)));
+            return go;
+        };
     }
 
     // One island button of the world map, at its place on the map.

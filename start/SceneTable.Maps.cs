@@ -58,9 +58,6 @@ public static partial class SceneTable {
         // four item slots
         Prefab("Game/UI/StageInfo", Root("StageInfo", null, typeof(StageInfoController))
             .Set("addItemBtns", 4).Set("itemIcons", 4));
-        // Opened from the maps; the shops' part completes them.
-        Prefab("Game/UI/HeartStore", Root("HeartStore", null, typeof(HeartStoreController)).Off("tutorial"));
-        Prefab("Game/UI/DutyFree", Root("DutyFree", null, typeof(DutyFreeController)).Off("tutorial"));
     }
 
     // A prefab's field that points to another prefab (an asset, not a copy): set when the prefab is built.

@@ -181,6 +181,9 @@ class TableBuild {
             foreach (Component c in Placeholders.Components(kv.Key)) {
                 FieldInfo f = Placeholders.Field(c.GetType(), kv.Value);
                 if (f == null) continue;
+                // the placeholder Fill made for it goes too (a game component on it would run)
+                if (f.GetValue(c) is Component made && made != null && !b.Explicit.Contains(made.gameObject))
+                    UnityEngine.Object.DestroyImmediate(made.gameObject);
                 f.SetValue(c, null);
                 break;
             }

@@ -10,11 +10,6 @@ using UnityEngine;
 
 public static partial class SceneTable {
     static partial void Shops() {
-        // Fields of these types point, at run time, to the screen that opened the prefab; saved prefabs leave them empty.
-        foreach (System.Type t in new[] { typeof(MyBalloonController), typeof(BuildUpController), typeof(ResultController),
-                typeof(HalloResultController), typeof(InfinityFlyResultController) })
-            Placeholders.SceneTypes.Add(t);
-
         // J13, J15: gems for money (billing), two free-gem ad buttons.
         Prefab("Game/UI/GemStore",
             Root("GemStore", null, typeof(InAppStoreController), typeof(GemStoreController))
@@ -60,7 +55,8 @@ public static partial class SceneTable {
                     .Set("gemplusefflabel", Child("plus", null, typeof(UILabel), typeof(TweenPosition), typeof(TweenAlpha)).Off()))
                 .Set("tutorial", Tutorial()));
 
-        // J16: the costume list, one row (a copy of tableItem) per character for sale.
+        // J16: the costume list, one row (a copy of tableItem) per character for sale. The screens that open it (and
+        // My Balloon) set the references to themselves.
         Prefab("Game/UI/Costume",
             Root("Costume", null, typeof(CostumeController))
                 .Set("costumeTable", Child("table", null, typeof(UITable)))
@@ -73,6 +69,7 @@ public static partial class SceneTable {
                 .Set("abilityInfo", Child("abilityInfo", null).Off())
                 .Set("ability_item", Child("ability_item", null, typeof(AbilityInfoItem)).Off())
                 .Set("list_abilityinfo", 0)
+                .Empty("myballoon", "result", "h_result", "m_result")
                 .Off("ability_airbag", "scrollviewCollider")
                 .Set("tutorial", Tutorial()));
 
@@ -87,6 +84,7 @@ public static partial class SceneTable {
                     .Set("abilityInfo", Child("abilityInfo", null).Off())
                     .Set("ability_item", Child("ability_item", null, typeof(AbilityInfoItem)).Off())
                     .Set("list_abilityinfo", 0)
+                    .Empty("airbuildup", "result", "h_result", "m_result")
                     .Off("ability_airbag")
                     .With(System.Enum.GetNames(typeof(Envirement.ItemInfo)).Select(n =>
                         Child("item_" + n, null, typeof(MyBalloonItem)).Set("itemIndex", n).Set("myballoon", "@MyBalloon")).ToArray())

@@ -47,6 +47,11 @@ public static partial class SceneTable {
             .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 1)
             .Set("CountEffect", Child("CountEffect", null, typeof(SpriteCount), typeof(TweenPosition))
                 .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()).Off()));
+        // free items found in the stage: used at once, no slot spent
+        foreach (string item in new[] { "AIR_CHARGER", "BOOSTER", "SHIELD", "TIMESTOP", "RADAR", "MAGNET" })
+            Prefab("Game/Stage/Reward_" + item, Root("Reward_" + item, "Item", typeof(GameRewardItem), typeof(SpriteRenderer),
+                    typeof(CircleCollider2D))
+                .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("type", item));
         Prefab("Game/Stage/Flower", Flower("Flower", 2));
         Prefab("Game/Stage/Flower3", Flower("Flower3", 3));
         // obstacles: thorns hurt, stones kill, electric wires hold, fire hurts, ice freezes, drums spill oil, missiles hurt

@@ -309,6 +309,19 @@ public class StageTests {
         game.Step();
     }
 
+    // An item found in the stage works at once and spends nothing saved.
+    [Fact]
+    public void FoundItemIsFree() {
+        var game = new GameHost();
+        GameController core = Play(game, 0, 4);
+        core.balloon.SetBalloonControll(false);
+        GameObject shield = Placed("Reward_SHIELD");
+        core.balloon.transform.position = shield.transform.position;
+        Assert.True(game.WaitFor(() => core.balloon.isShield, 1f));
+        Assert.False(shield.activeSelf);
+        Assert.Equal(0, Envirement.Instance.playerInfo.GetItemCount(Envirement.ItemInfo.SHIELD));
+    }
+
     // Obstacles: electric wire holds then lets go, missiles hurt, a shield keeps a stone off, without it the stone
     // bursts the balloon.
     [Fact]

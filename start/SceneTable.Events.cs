@@ -57,7 +57,7 @@ public static partial class SceneTable {
         Scene("HalloFly_build", Root("CameraParent", null).With(
                 Child("Main Camera", "MainCamera", typeof(Camera), typeof(AudioListener))),
             UiRoot(), Sfx(), CanvasTag(),
-            Root("GameController", "GameController", typeof(HalloGameController), typeof(PrefabController))
+            Root("GameController", "GameController", typeof(HalloGameController), typeof(PrefabController), typeof(ShareSNS))
                 .Set("tilegroup", Child("TileGroup", null))
                 .Set("tileObjects", Child("TileObjects", null).With(
                     EvHalloTile("HalloTile0"),
@@ -93,7 +93,7 @@ public static partial class SceneTable {
             .Set("bgPattern", EvPattern("Pattern0", 0), EvPattern("Pattern1", 2), EvPattern("Pattern2", 4),
                 EvPattern("Pattern3", 5), EvPattern("Pattern4", 6));
         return new[] { MainCamera(), UiRoot(), Sfx(), CanvasTag(),
-            Root("GameController", "GameController", typeof(InfinityFlyGameController), typeof(PrefabController))
+            Root("GameController", "GameController", typeof(InfinityFlyGameController), typeof(PrefabController), typeof(ShareSNS))
                 .Set("game_type", type)
                 .Set("tilegroup", Child("TileGroup", null))
                 .Set("tileObjects", Child("TileObjects", null).With(

@@ -8,7 +8,7 @@ public static partial class SceneTable {
     static partial void Stage() {
         Scene("stage_build", UiRoot(), Sfx(), CanvasTag(),
             Root("CameraParent", null).With(MainCamera()),
-            Root("GameController", "GameController", typeof(GameController), typeof(PrefabController))
+            Root("GameController", "GameController", typeof(GameController), typeof(PrefabController), typeof(ShareSNS))
                 .Set("flowers", 0).Set("area1_tiles", 0).Set("area2_tiles", 0).Set("area3_tiles", 0)
                 .Set("area4_tiles", 0).Set("area5_tiles", 0),
             StageHud(),

@@ -10,7 +10,7 @@ public static partial class SceneTable {
             .Set("bgm", Toggle("BGM")).Set("sfx", Toggle("SFX")).Set("push", Toggle("Push")).Set("vibrate", Toggle("Vibrate"))
             .Set("bgsetBtn", Toggle("DayNight"), Toggle("DayOnly"), Toggle("NightOnly"), Toggle("Random"))
             .Set("voiceBtn", Toggle("Voice1"), Toggle("Voice2"))
-            .With(Child("Title", null, typeof(UILabel), typeof(LanguegeChange)).Set("label_text", "@Option/Title")
+            .With(Child("Title", null, typeof(UILabel), typeof(LanguegeChange)).Set("label_text", "@Option/Title").Empty("sprite_text")
                     .Set("kor", "옵션").Set("jap", "オプション").Set("chi_trad", "選項").Set("chi_simp", "选项").Set("eng", "Option")
                     .Set("fr", "Options").Set("gm", "Optionen").Set("it", "Opzioni").Set("pt", "Opções").Set("sp", "Opciones")
                     .Set("ru", "Настройки"),

@@ -1095,6 +1095,15 @@ public class TutorialController : MonoBehaviour
         playTutorial = false;
     }
 
+    // 공기가 다 떨어졌을 때: 풍선이 떨어지는 동안 기다린 뒤 멈추고 게임오버 창을 띄운다
+    System.Collections.IEnumerator GameOver()
+    {
+        yield return new WaitForSeconds(5f);
+        bgm.volume = 0.7f;
+        PauseGame(true);
+        hud.SetGameOver();
+    }
+
     public void TutorialStep22()
     {
         StartCoroutine("ExitTutorial");

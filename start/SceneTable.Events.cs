@@ -17,11 +17,11 @@ public static partial class SceneTable {
                         EvTutorialFlower("Flower", -6f, -4f, 1),
                         EvDrop("Water", typeof(TutorialWaterItem), -3f, -1f)),
                     Child("AirArea", null).With(
-                        EvDrop("Air1", typeof(TutorialAirItem), 6f, 2.5f),
-                        EvDrop("Air2", typeof(TutorialAirItem), 6f, 3.5f)))
+                        EvDrop("Air1", typeof(TutorialAirItem), 6f, 0f),
+                        EvDrop("Air2", typeof(TutorialAirItem), 6f, 1.2f)))
                 // where the balloon must go: [0] the ground (steps 3 and 11), [1] right, [2] left, [3] up, [4] the air
-                .Set("boxColliderList", EvZone("Ground", 0f, -4f, 6f, 2f), EvZone("Right", 6f, -3f, 3f, 4f),
-                    EvZone("Left", -6f, -3f, 3f, 4f), EvZone("Up", 0f, 3f, 6f, 2f), EvZone("AirZone", 6f, 3f, 3f, 3f))
+                .Set("boxColliderList", EvZone("Ground", 0f, -4f, 20f, 2f), EvZone("Right", 7f, -2f, 5f, 6f),
+                    EvZone("Left", -7f, -2f, 5f, 6f), EvZone("Up", 0f, 3.5f, 20f, 2f), EvZone("AirZone", 6f, 3.5f, 3f, 2f))
                 .With(EvWall("Floor", 0f, -5f, 40f, 1f), EvWall("Ceiling", 0f, 6f, 40f, 1f),
                     EvWall("LeftWall", -10f, 0f, 1f, 20f), EvWall("RightWall", 10f, 0f, 1f, 20f)),
             Root("HUD", "HUDController", typeof(TutorialHUDController), typeof(GemController), typeof(HeartController))
@@ -186,8 +186,8 @@ public static partial class SceneTable {
                 .Set("spriteobj", Child("Digit", null, typeof(SpriteRenderer)).Off()))
             .Set("wordRScale", Child("WordScale", null, typeof(TweenScale)))
             .Set("sound_trigger", Child("Sona", null, typeof(TriggerCheck), typeof(CircleCollider2D))
-                .Set("isTrigger", true).Set("radius", 3f).Set("layer", "Balloon"))
-            .Set("list_eventObjs", Child("TileBox", null, typeof(TileBox), typeof(TweenScale), typeof(BoxCollider2D)).At(0f, 1f));
+                .Set("CircleCollider2D.isTrigger", true).Set("radius", 3f).Set("layer", "Balloon"))
+            .Set("list_eventObjs", Child("TileBox", null, typeof(TileBox), typeof(TweenScale), typeof(BoxCollider2D)).At(0f, 4f));
     }
 
     static Obj EvDrop(string name, Type item, float x, float y) {

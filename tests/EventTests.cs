@@ -15,6 +15,19 @@ public class EventTests {
         return "touch " + (p.x + dx).ToString("0") + " " + (p.y + dy).ToString("0");
     }
 
+    // Steers the balloon to (x, y) as a player does - a finger on the far side of it - until it is within 0.6.
+    static bool FlyTo(GameHost game, float x, float y, float seconds = 8f, Func<bool> until = null) {
+        Transform b = GameObject.FindGameObjectWithTag("balloon").transform;
+        for (int i = 0; i < seconds * 60; i++) {
+            Vector2 d = new Vector2(x - b.position.x, y - b.position.y);
+            if (d.magnitude < 0.6f || (until != null && until())) { game.Do("release"); return true; }
+            d.Normalize();
+            game.Do(TouchBy(-d.x * 150f, -d.y * 150f));
+        }
+        game.Do("release");
+        return false;
+    }
+
     static string Trace(GameHost game) {
         return "scenes: " + string.Join(" -> ", game.Scenes) + "\n" + string.Join("\n", game.Errors);
     }
@@ -36,6 +49,43 @@ public class EventTests {
         game.Wait(10f);
         game.Do("call InfinityFlyResultController.WorldMap");
         Assert.True(game.WaitFor(() => game.Scene == "WorldMenu", 5f), Trace(game));
+        Assert.Empty(game.Errors);
+    }
+
+    // J2: the tutorial's 22 steps, each text closed by a tap and each flight task flown with a finger; the watered
+    // flower ends it, and the world map follows.
+    [Fact]
+    public void TutorialStepsToTheWorldMap() {
+        var game = new GameHost().Load("Tutorial");
+        var core = UnityEngine.Object.FindObjectOfType<TutorialController>();
+        Func<int, bool> at = n => game.WaitFor(() => core.tStep == n, 12f);
+        Action tap = () => { game.Wait(0.6f); game.Do("call TutorialTextEditer.Click"); };
+        Assert.True(at(1), Trace(game));
+        tap(); tap();                                   // steps 2, 3: the balloon drops to the ground
+        Assert.True(at(4), Trace(game));
+        tap(); FlyTo(game, 7f, -4f, 8f, () => core.tStep == 6);    // 5: right
+        Assert.True(at(6), Trace(game));
+        tap(); FlyTo(game, -7f, -4f, 8f, () => core.tStep == 8);   // 7: left
+        Assert.True(at(8), Trace(game));
+        tap(); FlyTo(game, -7f, 4f, 8f, () => core.tStep == 10);   // 9: up
+        Assert.True(at(10), Trace(game));
+        tap();                                          // 11: down, by letting it sink
+        Assert.True(at(12), Trace(game));
+        tap();                                          // 13: free flight until the air runs low
+        Assert.True(at(14), Trace(game));
+        tap(); FlyTo(game, 6f, 0.6f); FlyTo(game, 6f, 3.5f, 8f, () => core.tStep == 16);   // 15: the air drops
+        Assert.True(at(16), Trace(game));
+        Assert.True(core.getAir > 0, "no air drop taken");
+        tap(); tap();                                   // 17, 18: then the flower picture for 4 s
+        Assert.True(at(19), Trace(game));
+        tap();                                          // 20: water, then the flower
+        FlyTo(game, -3f, -1f);
+        Assert.Equal(1, core.water);
+        FlyTo(game, -6f, -4f, 8f, () => core.GetClearNum() == 1);
+        Assert.Equal(1, core.GetClearNum());
+        game.Wait(0.6f);
+        tap();                                          // 21 -> 22
+        Assert.True(game.WaitFor(() => game.Scene == "WorldMenu", 6f), Trace(game));
         Assert.Empty(game.Errors);
     }
 }

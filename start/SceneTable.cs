@@ -25,7 +25,7 @@ public static partial class SceneTable {
                 .With(Particle("Particle1"), Particle("Particle2"), Particle("Particle3"), Particle("Particle4"),
                     Particle("Particle5"), Particle("Particle6")));
         Scene("Intro",
-            MainCamera(),
+            MainCamera(), Patch(),
             Root("Intro", null, typeof(IntroController)).Set("sceneName", "WorldMenu")
                 .Set("ani", Child("Animation", null, typeof(Animator)))
                 .Off("aniObject"));
@@ -33,7 +33,8 @@ public static partial class SceneTable {
         // The later scenes: their main controllers only, as far as the code shows them (later issues complete them).
 
         // Prefabs the game loads from Resources: the root's controller as far as the code shows it.
-        Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController)));
+        Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController), typeof(TweenScale))
+            .Set("TweenScale.from", "0.5,0.5,1").Set("TweenScale.to", "1,1,1").Set("TweenScale.duration", 0.2f));
         Prefab("Game/UI/Popup_itemstore", Root("Popup_itemstore", null, typeof(PopupController)));
         Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)));
         Prefab("Game/UI/Option", Root("Option", null, typeof(OptionController)));

@@ -16,7 +16,7 @@ public static partial class SceneTable {
     static partial void Options();
 
     public static void Register() {
-        // J1: the start. Logo -> Intro -> the next scene.
+        // J1: the start. Logo -> Intro -> the flight tutorial (J2), which ends in the world map.
         Scene("Logo",
             MainCamera(),
             Root("Logo", null, typeof(RectTransform), typeof(Logo)).Set("sceneName", "Intro")
@@ -26,7 +26,7 @@ public static partial class SceneTable {
                     Particle("Particle5"), Particle("Particle6")));
         Scene("Intro",
             MainCamera(), Patch(),
-            Root("Intro", null, typeof(IntroController)).Set("sceneName", "WorldMenu")
+            Root("Intro", null, typeof(IntroController)).Set("sceneName", "Tutorial")
                 .Set("ani", Child("Animation", null, typeof(Animator)))
                 .Off("aniObject"));
 

@@ -6,11 +6,11 @@ using Xunit;
 
 public class StartTests {
     [Fact]
-    public void LogoThenIntroThenWorldMenu() {
+    public void LogoThenIntroThenTutorial() {
         var game = new GameHost().Load("Logo");
-        bool reached = game.WaitFor(() => game.Scene == "WorldMenu", 30f);
+        bool reached = game.WaitFor(() => game.Scene == "Tutorial", 30f);
         Assert.True(reached, "scenes: " + string.Join(" -> ", game.Scenes) + "\n" + string.Join("\n", game.Errors));
-        Assert.Equal(new List<string> { "Logo", "Intro", "WorldMenu" }, game.Scenes);
+        Assert.Equal(new List<string> { "Logo", "Intro", "Tutorial" }, game.Scenes);
         game.Wait(2f);
         Assert.Empty(game.Errors);
     }

@@ -21,7 +21,14 @@ public static partial class SceneTable {
                 .Set("loading", Child("Loading", null, typeof(TweenAlpha)).Off())
                 .Set("missionBalloon", Child("MissionBalloon", null, typeof(TweenAlpha)))
                 .Set("tutorial", Child("Tutorial", null, typeof(TutorialTextEditer)))
-                .Off("tutorial", "loading2", "helperObject1", "helperObject2"));
+                .Set("geminfo", Child("GemInfo", null, typeof(GemInfo)))
+                .Set("heartinfo", Child("HeartInfo", null, typeof(HeartInfo)))
+                .Off("tutorial", "loading2", "helperObject1", "helperObject2"),
+            // the far clouds shift a little as the map moves
+            Root("Clouds", null, typeof(PerspectiveMovingSprite)).Set("parents", "@WorldMenu/Map")
+                .Set("pminPos", "-1280,-800,0").Set("pmaxPos", "0,800,0").Set("minPos", "-100,-60,0")
+                .Set("maxPos", "100,60,0").Set("horizon", true),
+            Root("TopBar", null, typeof(WorldHelper)).Set("gem", "@WorldMenu/GemInfo").Set("heart", "@WorldMenu/HeartInfo"));
 
         // J5: the stage map of the selected area. The stage path, its buttons and the balloon scroll together.
         Scene("MainMenu", MainCamera(), MapUiRoot(), Sfx(), MapCanvas(),
@@ -36,6 +43,8 @@ public static partial class SceneTable {
                     .Set("beforeObjs", Child("Day", null, typeof(UISprite)))
                     .Set("afterObjs", Child("Night", null, typeof(UISprite)))
                     .Set("timer", 1))
+                .With(Child("NightStars", null, typeof(StarController))
+                    .With(Child("Star1", null, typeof(UISprite)), Child("Star2", null, typeof(UISprite))))
                 .Off("loading", "dontCollider", "missionButton", "missionSprite", "missionGlow", "helperObject"));
 
         // Loading: its controller loads the scene booked in Envirement.nextSceneName.

@@ -40,12 +40,15 @@ public class MapTests {
     public void WorldMapDragsAndTheSelectedIslandOpensTheStageMap() {
         var game = World();
         var map = UnityEngine.Object.FindObjectOfType<DragController>().transform;
+        var clouds = GameObject.Find("Clouds").transform;
+        Vector3 cloudsBefore = clouds.localPosition;
         Assert.Equal(new Vector3(-200, 300, 0), map.localPosition);   // island 0 in the middle
         game.Do("touch 640 360");
         game.Do("touch 540 260");
         game.Do("release");
         game.Wait(1f);
         Assert.True(map.localPosition.x <= -300 && map.localPosition.y <= 200, "map at " + map.localPosition);
+        Assert.True(clouds.localPosition.x < cloudsBefore.x && clouds.localPosition.y < cloudsBefore.y);
 
         game.Do("call WorldMenuController.NextArea");
         game.Wait(1f);
@@ -57,6 +60,22 @@ public class MapTests {
         Assert.Equal(new Vector3(-200, 300, 0), map.localPosition);
         Assert.Equal("WorldMenu", game.Scene);
         game.Do("call IslandButton[0].ClickEvent");
+        Assert.True(game.WaitFor(() => game.Scene == "MainMenu", 3f));
+        NoErrors(game);
+    }
+
+    // J3: the first visit shows the ticket tutorial; two taps on it lead to the stage map.
+    [Fact]
+    public void FirstVisitTutorialLeadsToTheStageMap() {
+        var game = new GameHost().Load("WorldMenu");
+        game.Wait(4.5f);
+        var tutorial = UnityEngine.Object.FindObjectOfType<TutorialTextEditer>();
+        Assert.Contains("Free Pass Ticket", tutorial.label_text.text);
+        Assert.Equal(1, Player.TutorialState);
+        game.Do("call TutorialTextEditer.Click");
+        game.Wait(0.5f);
+        Assert.Contains("Dry Dry Land", tutorial.label_text.text);
+        game.Do("call TutorialTextEditer.Click");
         Assert.True(game.WaitFor(() => game.Scene == "MainMenu", 3f));
         NoErrors(game);
     }
@@ -147,6 +166,41 @@ public class MapTests {
         Assert.True(game.WaitFor(() => game.Scene == "stage_build", 3f));
         Assert.Equal(new[] { "MainMenu", "Loading", "stage_build" }, game.Scenes);
         Assert.Equal(0, Envirement.Instance.GetArea(0).selectStage);
+    }
+
+    // J5: the finger drags the stage path along x; the area's background follows over its own width.
+    [Fact]
+    public void StageMapDragsAlongItsPath() {
+        var game = Started().Load("MainMenu");
+        game.Wait(2.5f);
+        var menu = UnityEngine.Object.FindObjectOfType<MainMenuController>();
+        var drags = Field<System.Collections.Generic.List<DragController>>(menu, "dragList");
+        Transform stages = drags[0].transform, area = drags[1].transform;
+        Assert.Equal(10, UnityEngine.Object.FindObjectOfType<LineController>().lines.Count);
+        Assert.Equal(-20f, stages.localPosition.x);                      // stage 1's balloon in view
+        float areaBefore = area.localPosition.x;
+        game.Do("touch 640 360");
+        game.Do("touch 440 300");
+        game.Do("release");
+        game.Wait(1f);
+        Assert.True(stages.localPosition.x <= -220f && stages.localPosition.x >= drags[0].min.x, "at " + stages.localPosition);
+        Assert.Equal(0f, stages.localPosition.y);
+        Assert.Equal(areaBefore + (stages.localPosition.x + 20f) * drags[1].mag, area.localPosition.x, 1);
+        NoErrors(game);
+    }
+
+    // J5: the night background shows the stars; the day hides them.
+    [Fact]
+    public void NightShowsTheStars() {
+        var game = Started();
+        Envirement.Instance.isBackground = 2;
+        game.Load("MainMenu");
+        game.Wait(0.5f);
+        Assert.False(UnityEngine.Object.FindObjectOfType<MainMenuController>().isday);
+        Assert.True(GameObject.Find("NightStars").transform.GetChild(0).gameObject.activeSelf);
+        Envirement.Instance.isBackground = 1;                            // the options' "day"
+        game.Wait(0.1f);
+        Assert.False(GameObject.Find("NightStars").transform.GetChild(0).gameObject.activeSelf);
     }
 
     // J5: with no heart, Start opens a popup whose OK opens the heart store; no heart is spent, no stage loads.

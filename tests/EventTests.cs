@@ -49,7 +49,7 @@ public class EventTests {
         game.Wait(10f);
         game.Do("call InfinityFlyResultController.WorldMap");
         Assert.True(game.WaitFor(() => game.Scene == "WorldMenu", 5f), Trace(game));
-        Assert.Empty(game.Errors);
+        Assert.True(game.Errors.Count == 0, Trace(game));
     }
 
     // J2: the tutorial's 22 steps, each text closed by a tap and each flight task flown with a finger; the watered
@@ -86,6 +86,60 @@ public class EventTests {
         game.Wait(0.6f);
         tap();                                          // 21 -> 22
         Assert.True(game.WaitFor(() => game.Scene == "WorldMenu", 6f), Trace(game));
-        Assert.Empty(game.Errors);
+        Assert.True(game.Errors.Count == 0, Trace(game));
+    }
+
+    // J21: HappyLand from the world map's event window: a heart spent, a 60-second run kept aloft by a held finger,
+    // the result, and a replay for another heart.
+    [Fact]
+    public void HappyLandSixtySecondsAndReplayForAHeart() {
+        var game = new GameHost().Load("WorldMenu");
+        game.Wait(3f);
+        int hearts = Env.playerInfo.heart;
+        game.Do("call WorldMenuController.OpenHappyGame");
+        game.Do("call HappyEventController.Play");
+        game.Do("call PopupController.Ok");
+        Assert.True(game.WaitFor(() => game.Scene == "HappyFly_build", 5f), Trace(game));
+        Assert.Equal(hearts - 1, Env.playerInfo.heart);
+        var core = UnityEngine.Object.FindObjectOfType<InfinityFlyGameController>();
+        Assert.Equal(InfinityFlyGameController.MissionType.TYPE_HAPPY, core.game_type);
+        Assert.True(game.WaitFor(() => core.isStart, 10f), Trace(game));
+        game.Do("touch 640 60");
+        Assert.False(game.WaitFor(() => !core.isStart, 59f));       // still flying before the minute is out
+        Assert.True(game.WaitFor(() => !core.isStart, 2f));
+        game.Do("release");
+        Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<HappylandResultController>() != null, 7f), Trace(game));
+        game.Wait(2f);
+        hearts = Env.playerInfo.heart;
+        game.Do("call HappylandResultController.Restart");
+        game.Do("call PopupController.Ok");
+        Assert.True(game.WaitFor(() => game.Scene == "HappyFly_build" && !UnityEngine.Object.FindObjectOfType<InfinityFlyGameController>().isStart, 5f), Trace(game));
+        Assert.Equal(hearts - 1, Env.playerInfo.heart);
+        Assert.True(game.Errors.Count == 0, Trace(game));
+    }
+
+    // J22: Halloween from the world map's event window: the balloon keeps to the middle and drinks the air drops the
+    // tiles bring, then, left alone, runs out of air; the result pays out and the world map follows.
+    [Fact]
+    public void HalloweenRunsOutOfAirToResultAndBack() {
+        var game = new GameHost().Load("WorldMenu");
+        game.Wait(3f);
+        int hearts = Env.playerInfo.heart;
+        game.Do("call WorldMenuController.OpenHalloGame");
+        game.Do("call HalloEventController.Play");
+        game.Do("call PopupController.Ok");
+        Assert.True(game.WaitFor(() => game.Scene == "HalloFly_build", 5f), Trace(game));
+        Assert.Equal(hearts - 1, Env.playerInfo.heart);
+        var core = UnityEngine.Object.FindObjectOfType<HalloGameController>();
+        Assert.True(game.WaitFor(() => core.isStart, 10f), Trace(game));
+        for (int i = 0; i < 40 && core.getAir == 0; i++) { FlyTo(game, 0f, 0f, 0.5f); game.Wait(0.5f); }
+        Assert.True(core.getAir > 0, "no air drop taken");
+        Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<HalloResultController>() != null, 90f), Trace(game));
+        Assert.Equal(0, core.air);
+        Assert.Equal(core.getAir * 10 + (int)core.mitter, Env.playerInfo.missionScore);
+        game.Wait(12f);
+        game.Do("call HalloResultController.WorldMap");
+        Assert.True(game.WaitFor(() => game.Scene == "WorldMenu", 5f), Trace(game));
+        Assert.True(game.Errors.Count == 0, Trace(game));
     }
 }

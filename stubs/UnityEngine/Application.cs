@@ -21,11 +21,13 @@ namespace UnityEngine {
             Engine.QuitRequested = true;
             Engine.Print("[quit]");
         }
-        // Writes a placeholder image file (no renderer here); relative names go under persistentDataPath as on a phone.
+        // Writes a placeholder image file, a blank 1x1 PNG (no renderer here); relative names go under
+        // persistentDataPath as on a phone.
         public static void CaptureScreenshot(string filename) {
             string path = Path.IsPathRooted(filename) ? filename : Path.Combine(persistentDataPath, filename);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllBytes(path, new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A });
+            File.WriteAllBytes(path, System.Convert.FromBase64String(
+                "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII="));
         }
     }
 }

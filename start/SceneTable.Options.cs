@@ -50,10 +50,18 @@ public static partial class SceneTable {
             .Set("popup_network", Child("Network", null).Off()
                 .With(Child("Text", null, typeof(UILabel)), Child("Text2", null, typeof(UILabel))))
             .Set("label_network", "@Patch/Network/Text").Set("label_network2", "@Patch/Network/Text2")
-            .Set("pogressObj", Child("Progress", null).Off()
+            .Set("pogressObj", Child("Progress", null, typeof(RealTimeFrames)).Off()
                 .With(Child("Gage", null, typeof(UISprite)), Child("Count", null, typeof(UILabel))))
             .Set("gage", "@Patch/Progress/Gage").Set("label_text", "@Patch/Progress/Count")
             .Set("label_coment", Child("Comment", null, typeof(UILabel)).Off())
             .Off("indicator");
+    }
+
+    // The phone's frame clock while the patch shows its progress: the files come over the network in real time, so
+    // these frames take real time too (1/60 s each), as on a phone, also when the commands come piped.
+    public class RealTimeFrames : MonoBehaviour {
+        void Update() {
+            System.Threading.Thread.Sleep(1000 / 60);
+        }
     }
 }

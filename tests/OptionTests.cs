@@ -1,10 +1,8 @@
 // J19, J25, J26, J29: the Option window, sharing a screenshot, the data patch and the date picker, run as the program
 // runs them; then the rules they rest on (language, notification times, what the patch downloads and when it asks).
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -146,13 +144,11 @@ public class OptionTests {
         return patch;
     }
 
-    // Steps frames while real time passes too (the files come over the network), until done or 20 s.
+    // Steps until done or 15 s of game time (the patch's progress frames take real time, as on a phone).
     static bool Until(GameHost game, Func<bool> done, Action each = null) {
-        var clock = Stopwatch.StartNew();
-        while (!done() && clock.Elapsed.TotalSeconds < 20) {
+        for (int i = 0; i < 15 * Commands.Fps && !done(); i++) {
             game.Step();
             each?.Invoke();
-            Thread.Sleep(2);
         }
         return done();
     }

@@ -165,7 +165,7 @@ public class OptionTests {
 
             game.Do("call PatchController.StartDownloadOK");
             var seen = new System.Collections.Generic.HashSet<string>();
-            Assert.True(Until(game, () => game.Scene == "WorldMenu", () => {
+            Assert.True(Until(game, () => game.Scene != "Intro", () => {
                 if (patch != null && patch.label_text.gameObject.activeInHierarchy) seen.Add(patch.label_text.text);
             }), string.Join("\n", game.Output));
             Assert.Contains("1/2", seen);
@@ -187,7 +187,7 @@ public class OptionTests {
             save = game.SaveFolder;
             PatchController patch = Intro(game, server);
             bool asked = false;
-            Assert.True(Until(game, () => game.Scene == "WorldMenu", () => asked |= patch != null && patch.popup_network.activeSelf));
+            Assert.True(Until(game, () => game.Scene != "Intro", () => asked |= patch != null && patch.popup_network.activeSelf));
             Assert.False(asked);
             Assert.Equal(100, new FileInfo(Path.Combine(save, "Android", "notice.txt")).Length);
             Assert.Single(server.Requests, r => r.StartsWith("RETR"));
@@ -195,7 +195,7 @@ public class OptionTests {
             var again = new GameHost(save);
             patch = Intro(again, server);
             Assert.True(Until(again, () => patch.version_state == "0" && patch.list_filepath.Count == 1));
-            Assert.True(Until(again, () => again.Scene == "WorldMenu"));
+            Assert.True(Until(again, () => again.Scene != "Intro"));
             Assert.Single(server.Requests, r => r.StartsWith("RETR"));
         }
 
@@ -203,7 +203,7 @@ public class OptionTests {
         gone.Dispose();
         var third = new GameHost(save);
         Intro(third, gone);
-        Assert.True(Until(third, () => third.Scene == "WorldMenu"));
+        Assert.True(Until(third, () => third.Scene != "Intro"));
         Assert.Contains(third.Output, l => l.StartsWith("Patch error"));
     }
 

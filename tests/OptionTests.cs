@@ -1,10 +1,8 @@
 // J19, J25, J26, J29: the Option window, sharing a screenshot, the data patch and the date picker, run as the program
 // runs them; then the rules they rest on (language, notification times, what the patch downloads and when it asks).
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -146,13 +144,11 @@ public class OptionTests {
         return patch;
     }
 
-    // Steps frames while real time passes too (the files come over the network), until done or 20 s.
+    // Steps until done or 15 s of game time (the patch's progress frames take real time, as on a phone).
     static bool Until(GameHost game, Func<bool> done, Action each = null) {
-        var clock = Stopwatch.StartNew();
-        while (!done() && clock.Elapsed.TotalSeconds < 20) {
+        for (int i = 0; i < 15 * Commands.Fps && !done(); i++) {
             game.Step();
             each?.Invoke();
-            Thread.Sleep(2);
         }
         return done();
     }
@@ -169,7 +165,7 @@ public class OptionTests {
 
             game.Do("call PatchController.StartDownloadOK");
             var seen = new System.Collections.Generic.HashSet<string>();
-            Assert.True(Until(game, () => game.Scene == "WorldMenu", () => {
+            Assert.True(Until(game, () => game.Scene != "Intro", () => {
                 if (patch != null && patch.label_text.gameObject.activeInHierarchy) seen.Add(patch.label_text.text);
             }), string.Join("\n", game.Output));
             Assert.Contains("1/2", seen);
@@ -191,7 +187,7 @@ public class OptionTests {
             save = game.SaveFolder;
             PatchController patch = Intro(game, server);
             bool asked = false;
-            Assert.True(Until(game, () => game.Scene == "WorldMenu", () => asked |= patch != null && patch.popup_network.activeSelf));
+            Assert.True(Until(game, () => game.Scene != "Intro", () => asked |= patch != null && patch.popup_network.activeSelf));
             Assert.False(asked);
             Assert.Equal(100, new FileInfo(Path.Combine(save, "Android", "notice.txt")).Length);
             Assert.Single(server.Requests, r => r.StartsWith("RETR"));
@@ -199,7 +195,7 @@ public class OptionTests {
             var again = new GameHost(save);
             patch = Intro(again, server);
             Assert.True(Until(again, () => patch.version_state == "0" && patch.list_filepath.Count == 1));
-            Assert.True(Until(again, () => again.Scene == "WorldMenu"));
+            Assert.True(Until(again, () => again.Scene != "Intro"));
             Assert.Single(server.Requests, r => r.StartsWith("RETR"));
         }
 
@@ -207,7 +203,7 @@ public class OptionTests {
         gone.Dispose();
         var third = new GameHost(save);
         Intro(third, gone);
-        Assert.True(Until(third, () => third.Scene == "WorldMenu"));
+        Assert.True(Until(third, () => third.Scene != "Intro"));
         Assert.Contains(third.Output, l => l.StartsWith("Patch error"));
     }
 

@@ -142,4 +142,110 @@ public class EventTests {
         Assert.True(game.WaitFor(() => game.Scene == "WorldMenu", 5f), Trace(game));
         Assert.True(game.Errors.Count == 0, Trace(game));
     }
+
+    // Starts a run of the scene, its balloon held still (no fall), and returns the game controller.
+    static T Started<T>(GameHost game, string scene, Func<T, bool> isStart) where T : UnityEngine.Object {
+        game.Load(scene);
+        T core = UnityEngine.Object.FindObjectOfType<T>();
+        Assert.True(game.WaitFor(() => isStart(core), 10f), Trace(game));
+        GameObject.FindGameObjectWithTag("balloon").GetComponent<Rigidbody2D>().gravityScale = 0f;
+        return core;
+    }
+
+    // The tiles that follow come from the groups of the level the distance has reached: A only at first, never A or
+    // B past 4500 m in the endless mission; A only at first, never A past 1300 m in the Halloween run.
+    [Fact]
+    public void TilesComeFromTheGroupsOfTheLevel() {
+        var game = new GameHost();
+        var fly = Started<InfinityFlyGameController>(game, "InfinityFly_build", c => c.isStart);
+        var flyTiles = Placeholders.Field(typeof(InfinityFlyGameController), "TileList");
+        Func<System.Collections.Generic.List<string>> flyNames = () =>
+            ((System.Collections.Generic.List<InfinityFlyBlock>)flyTiles.GetValue(fly)).Select(t => t.name).ToList();
+        fly.tileMoveSpeed = 100f;
+        var seen = new System.Collections.Generic.HashSet<string>();
+        for (int i = 0; i < 120; i++) { game.Step(); seen.UnionWith(flyNames()); }
+        Assert.Contains(seen, n => n.StartsWith("FlyA"));
+        Assert.All(seen, n => Assert.True(n.StartsWith("FlyA") || n.StartsWith("FlyTile0"), n));
+        fly.mitter = 4600f;
+        game.Wait(0.5f);
+        seen.Clear();
+        for (int i = 0; i < 120; i++) { game.Step(); seen.UnionWith(flyNames().Skip(1)); }
+        Assert.Contains(seen, n => n.StartsWith("FlyE"));
+        Assert.All(seen, n => Assert.True(n.StartsWith("FlyC") || n.StartsWith("FlyD") || n.StartsWith("FlyE"), n));
+
+        var hallo = Started<HalloGameController>(game, "HalloFly_build", c => c.isStart);
+        var halloTiles = Placeholders.Field(typeof(HalloGameController), "TileList");
+        Func<System.Collections.Generic.List<string>> halloNames = () =>
+            ((System.Collections.Generic.List<HalloBlock>)halloTiles.GetValue(hallo)).Select(t => t.name).ToList();
+        hallo.tileMoveSpeed = 150f;
+        hallo.air = 1000;
+        seen.Clear();
+        for (int i = 0; i < 60; i++) { game.Step(); seen.UnionWith(halloNames()); }
+        Assert.All(seen, n => Assert.True(n.StartsWith("HalloA") || n.StartsWith("HalloTile0"), n));
+        hallo.mitter = 1400f;
+        game.Wait(0.3f);
+        seen.Clear();
+        for (int i = 0; i < 60; i++) { game.Step(); seen.UnionWith(halloNames().Skip(1)); }
+        Assert.Contains(seen, n => n.StartsWith("HalloD"));
+        Assert.DoesNotContain(seen, n => n.StartsWith("HalloA"));
+        Assert.True(game.Errors.Count == 0, Trace(game));
+    }
+
+    // The result pays a gem for each six gem pieces and each heart caught, and keeps the best score: a poorer run
+    // leaves it. Replaying the endless mission takes an ad.
+    [Fact]
+    public void ResultPaysPiecesAndKeepsTheBestScore() {
+        var game = new GameHost();
+        var core = Started<InfinityFlyGameController>(game, "InfinityFly_build", c => c.isStart);
+        int gems = Env.playerInfo.gem, hearts = Env.playerInfo.heart;
+        core.point = 3; core.mitter = 250.7f; core.gempicec = 13; core.heartCount = 2;
+        core.SetGameOver();
+        Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<InfinityFlyResultController>() != null, 6f), Trace(game));
+        Assert.Equal(280, Env.playerInfo.missionScore);
+        Assert.Equal(gems + 2, Env.playerInfo.gem);
+        Assert.Equal(hearts + 2, Env.playerInfo.heart);
+        game.Wait(12f);
+        game.Do("call InfinityFlyResultController.Restart");
+        game.Do("call PopupController.Ok");
+        Assert.True(game.WaitFor(() => game.Scene == "InfinityFly_build" && UnityEngine.Object.FindObjectOfType<InfinityFlyResultController>() == null, 10f), Trace(game));
+
+        core = UnityEngine.Object.FindObjectOfType<InfinityFlyGameController>();
+        Assert.True(game.WaitFor(() => core.isStart, 10f), Trace(game));
+        core.point = 1; core.mitter = 20f;
+        core.SetGameOver();
+        Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<InfinityFlyResultController>() != null, 6f), Trace(game));
+        Assert.Equal(280, Env.playerInfo.missionScore);
+        Assert.True(game.Errors.Count == 0, Trace(game));
+    }
+
+    // Ways a run ends: the Halloween ghosts at the left edge empty the air; HappyLand's replay without a heart opens
+    // the heart store instead; the tutorial out of air stops after its fall.
+    [Fact]
+    public void DeathPaths() {
+        var game = new GameHost();
+        var hallo = Started<HalloGameController>(game, "HalloFly_build", c => c.isStart);
+        Assert.True(hallo.air > 10);
+        FlyTo(game, -9.5f, 0f, 8f, () => hallo.air == 0);
+        Assert.Equal(0, hallo.air);
+        Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<HalloResultController>() != null, 7f), Trace(game));
+
+        var happy = Started<InfinityFlyGameController>(game, "HappyFly_build", c => c.isStart);
+        happy.PlayTime = 0.5f;
+        Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<HappylandResultController>() != null, 7f), Trace(game));
+        Env.playerInfo.heart = 0;
+        game.Do("call HappylandResultController.Restart");
+        game.Do("call PopupController.Ok");
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<HeartStoreController>());
+        Assert.Equal("HappyFly_build", game.Scene);
+
+        var tutorial = Started<TutorialController>(game, "Tutorial", c => c.tStep == 1);
+        tutorial.playTutorial = true;
+        tutorial.air = 0;
+        game.Wait(1f);
+        Assert.Equal(BalloonController.BalloonState.STATE_DEATH, tutorial.balloon._state);
+        Assert.False(tutorial.isPause);
+        game.Wait(5f);
+        Assert.True(tutorial.isPause);
+        Assert.True(game.Errors.Count == 0, Trace(game));
+    }
 }

@@ -2,7 +2,8 @@
 // started by the run that needs it, serving the files of one folder (<folder>/Android/..., <folder>/IOS/...).
 // HTTP: POST /patch.php (form fields versioncode, platform) answers the JSON PatchController reads - version_state
 // ("0" up to date, "1" to patch), server_versioncode, filelist, filesize - computed from the platform's files.
-// FTP: a small responder (login, PWD, CWD, TYPE, PASV/EPSV, SIZE, RETR, QUIT) that serves those same files.
+// FTP: a small responder (login, PWD, TYPE, passive RETR, QUIT: what the game's FTP download sends) serving those
+// same files.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -59,7 +60,7 @@ public class PatchServer : IDisposable {
     }
 
     // The platform's files: paths from the folder with '/' ("Android/Date/a.txt") and their sizes, in name order.
-    public List<KeyValuePair<string, long>> Files(string platform) {
+    List<KeyValuePair<string, long>> Files(string platform) {
         var list = new List<KeyValuePair<string, long>>();
         if (!Directory.Exists(Folder)) return list;
         string dir = Directory.GetDirectories(Folder)
@@ -85,7 +86,7 @@ public class PatchServer : IDisposable {
     }
 
     // The answer to the version check.
-    public string Answer(string versioncode, string platform) {
+    string Answer(string versioncode, string platform) {
         var files = Files(platform);
         string version = Version(platform);
         return JsonSerializer.Serialize(new Dictionary<string, object> {
@@ -133,11 +134,10 @@ public class PatchServer : IDisposable {
         s.Write(data, 0, data.Length);
     }
 
-    // FTP control connection: passive data connections, read-only.
+    // FTP control connection: the files are fetched from the root over passive data connections.
     void Ftp(TcpClient c) {
         var r = new StreamReader(c.GetStream(), Encoding.UTF8);
         var w = new StreamWriter(c.GetStream(), new UTF8Encoding(false)) { NewLine = "\r\n", AutoFlush = true };
-        string cwd = "/";
         TcpListener data = null;
         w.WriteLine("220 patch server stand-in");
         try {
@@ -145,38 +145,22 @@ public class PatchServer : IDisposable {
             while ((line = r.ReadLine()) != null) {
                 int sp = line.IndexOf(' ');
                 string cmd = (sp < 0 ? line : line.Substring(0, sp)).ToUpperInvariant();
-                string arg = sp < 0 ? "" : line.Substring(sp + 1);
-                string path = arg.StartsWith("/") ? arg : cwd.TrimEnd('/') + "/" + arg;
-                string local = Local(path);
+                string path = "/" + (sp < 0 ? "" : line.Substring(sp + 1)).TrimStart('/');
                 switch (cmd) {
                     case "USER": w.WriteLine("331 password please"); break;
                     case "PASS": w.WriteLine("230 logged in"); break;
-                    case "OPTS": case "TYPE": case "NOOP": w.WriteLine("200 ok"); break;
-                    case "SYST": w.WriteLine("215 UNIX Type: L8"); break;
-                    case "PWD": case "XPWD": w.WriteLine("257 \"" + cwd + "\" is the current directory"); break;
-                    case "CWD":
-                        if (local != null && Directory.Exists(local)) {
-                            cwd = "/" + Path.GetRelativePath(Folder, local).Replace('\\', '/').TrimStart('.');
-                            w.WriteLine("250 ok");
-                        } else {
-                            w.WriteLine("550 no such directory");
-                        }
-                        break;
+                    case "OPTS": case "TYPE": w.WriteLine("200 ok"); break;
+                    case "PWD": w.WriteLine("257 \"/\" is the current directory"); break;
                     case "PASV":
-                    case "EPSV":
                         data?.Stop();
                         data = new TcpListener(IPAddress.Loopback, 0);
                         data.Start();
                         int port = ((IPEndPoint)data.LocalEndpoint).Port;
-                        w.WriteLine(cmd == "PASV" ? "227 Entering Passive Mode (127,0,0,1," + (port >> 8) + "," + (port & 255) + ")"
-                            : "229 Entering Extended Passive Mode (|||" + port + "|)");
-                        break;
-                    case "SIZE":
-                        if (local != null && File.Exists(local)) w.WriteLine("213 " + new FileInfo(local).Length);
-                        else w.WriteLine("550 no such file");
+                        w.WriteLine("227 Entering Passive Mode (127,0,0,1," + (port >> 8) + "," + (port & 255) + ")");
                         break;
                     case "RETR":
                         Note("RETR " + path);
+                        string local = Local(path);
                         if (local == null || !File.Exists(local) || data == null) {
                             w.WriteLine(data == null ? "425 use PASV first" : "550 no such file");
                             break;

@@ -266,6 +266,8 @@ public class MapTests {
             Enumerable.Range(0, 6).Sum(i => Player.GetItemCount((Envirement.ItemInfo)i)) - items);
         game.Wait(3.5f);
         Assert.Equal(reward.text, Field<UILabel>(wheel, "label_reward").text);
+        Assert.Equal(Player.gem.ToString(), Field<UILabel>(Field<GemInfo>(world, "geminfo"), "count").text);
+        Assert.Equal(Player.heart.ToString(), Field<UILabel>(Field<HeartInfo>(world, "heartinfo"), "count").text);
         game.Do("call WheelController.Close");
         Assert.False(Field<GameObject>(world, "questButton").activeSelf);
         game.Do("call QuestController.Quest1Open");
@@ -353,12 +355,13 @@ public class MapTests {
         NoErrors(game);
     }
 
-    // J28: the first world map of a run shows the duty-free promo; "don't show" is saved for the day, so the next
-    // run asks for notices instead (there are none).
+    // J3, J28: the first world map of the day shows the fortune cookie and of a run the duty-free promo; "don't show"
+    // is saved for the day, so the next run shows neither and asks for notices instead (there are none).
     [Fact]
     public void PromoPopupAndNotices() {
         var game = Started().Load("WorldMenu");
         game.Wait(2f);
+        Assert.NotNull(GameObject.Find("FortuneCookie(Clone)"));              // the day's first visit
         var promo = UnityEngine.Object.FindObjectOfType<PopADController>();
         Assert.Equal(PopADController.Type.TYPE_AD1, promo.type);
         game.Do("call PopADController.DontShow");
@@ -371,6 +374,7 @@ public class MapTests {
         var again = new GameHost(game.SaveFolder).Load("WorldMenu");
         again.Wait(2f);
         Assert.Null(UnityEngine.Object.FindObjectOfType<PopADController>());
+        Assert.Null(GameObject.Find("FortuneCookie(Clone)"));
         Assert.Equal(1, UnityEngine.Object.FindObjectOfType<NaNooController>().postCount);
         NoErrors(again);
     }

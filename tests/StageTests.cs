@@ -83,7 +83,8 @@ public class StageTests {
         Assert.Equal(-1, saved.itemslot[0]);
     }
 
-    // J8: Escape pauses (objects and balloon frozen), resume goes on; focus loss pauses; restart spends a heart.
+    // J8: Escape pauses (objects and balloon frozen), music toggles, resume goes on; focus loss pauses; restart
+    // spends a heart.
     [Fact]
     public void PauseResumeAndRestart() {
         var game = new GameHost();
@@ -97,6 +98,11 @@ public class StageTests {
         game.Wait(2f);
         Assert.Equal(at, core.balloon.transform.position);
         Assert.Equal(air, core.air);
+
+        bool bgm = Envirement.Instance.isBGM;
+        var toggle = (ToggleButton)Placeholders.Field(typeof(PauseController), "bgm").GetValue(Find<PauseController>());
+        toggle.GetComponent<UIButton>().OnClick();   // the music toggle
+        Assert.Equal(!bgm, Envirement.Instance.isBGM);
 
         game.Do("call PauseController.Close");
         Assert.False(core.isPause);
@@ -360,11 +366,11 @@ public class StageTests {
         Assert.Equal(0, core.air);
     }
 
-    // Ice freezes the balloon for a while; a touched drum drops oil that makes the balloon refuse water.
+    // Ice freezes the balloon for a while, fire hurts; a touched drum drops oil that makes the balloon refuse water.
     [Fact]
     public void IceFreezesAndOilSlicks() {
         var game = new GameHost();
-        GameController core = Play(game, 2, 1);   // area 3: ice
+        GameController core = Play(game, 2, 2);   // area 3: ice and fire
         BalloonController b = core.balloon;
         b.SetBalloonControll(false);
         b.transform.position = Placed("IceFire").transform.position;
@@ -372,6 +378,8 @@ public class StageTests {
         game.Wait(2f);
         Assert.Equal(BalloonController.BalloonState.STATE_FROZEN, b._state);
         Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_IDLE, 6f));
+        b.transform.position = Placed("Fire").transform.position;
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_DAMAGE, 1f));
 
         game = new GameHost();
         core = Play(game, 1, 2);   // area 2: a drum

@@ -379,6 +379,20 @@ public class MapTests {
         NoErrors(again);
     }
 
+    // J3: a warning booked for the world map shows once, before the promos, and closes itself.
+    [Fact]
+    public void WarningPopupShowsOnce() {
+        var game = Started();
+        Envirement.Instance.isPopupWarning = true;
+        game.Load("WorldMenu");
+        game.Wait(0.5f);
+        Assert.Null(UnityEngine.Object.FindObjectOfType<PopADController>());
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<warningController>());
+        game.Do("call warningController.ExitObject");
+        Assert.Null(UnityEngine.Object.FindObjectOfType<warningController>());
+        Assert.False(Envirement.Instance.isPopupWarning);
+    }
+
     // J28: with mileage for a ticket and a locked area left, the entry popup offers the ticket page.
     [Fact]
     public void TicketPromoWhenMileageAllows() {

@@ -77,6 +77,9 @@ public static partial class SceneTable {
                 .With(EvWall("Floor", 0f, -6f, 60f, 1f), EvWall("Ceiling", 0f, 6f, 60f, 1f)),
             EvHud(typeof(HalloHUDController)).Set("air", EvGauge("Air")),
             EvBalloon(typeof(HalloBalloonController), 0f, 0f));
+        // the Halloween obstacles the data (Date/HalloFly_build) puts into the tiles, and what they spawn
+        foreach (Type t in HalloObjects)
+            Prefab("Game/Hallo/" + t.Name, EvHalloObject(t));
         Prefab("Game/UI/HalloResult", Root("HalloResult", null, typeof(HalloResultController))
             .Set("loadObj", EvFade("Load").Off()).Set("avatarObj", Child("Avatar", null, typeof(Animator)))
             .Off("gameover", "infoObj", "rewardObj", "buttonObj"));
@@ -152,6 +155,35 @@ public static partial class SceneTable {
         return Child(name, null, typeof(HalloAirItem), typeof(CircleCollider2D), typeof(Animation)).At(x, y)
             .Set("isTrigger", true).Set("effobj", Child("Eff", null, typeof(TweenPosition), typeof(TweenAlpha)).Off());
     }
+
+    // The Halloween obstacles placed into the tiles (Date/HalloFly_build).
+    static readonly Type[] HalloObjects = {
+        typeof(HalloBandegeObject), typeof(HalloBirdObject), typeof(HalloCanonObject), typeof(HalloDamageObject),
+        typeof(HalloDeathPortObject), typeof(HalloDraculaObject), typeof(HalloFireObject), typeof(HalloFlowerObject),
+        typeof(HalloForgeObject), typeof(HalloGhostObject), typeof(HalloGhostShipObject), typeof(HalloIcccleObject),
+        typeof(HalloMonkeyObject), typeof(HalloMudWaterFallObject), typeof(HalloPumpkinObject), typeof(HalloSkeletonObject),
+        typeof(HalloSpiderObject), typeof(HalloSpiderWebObject), typeof(HalloTissueObject), typeof(HalloTrapObject),
+        typeof(HalloTreeObject), typeof(HalloVoltageStickObject), typeof(HalloWolfObject)
+    };
+
+    // An obstacle: its controller on a sprite with a trigger, the animation and tweens its code drives.
+    static Obj EvHalloObject(Type t) {
+        Obj o = Root(t.Name, "Object", t, typeof(SpriteRenderer), typeof(BoxCollider2D), typeof(Animation), typeof(Animator),
+                typeof(TweenScale), typeof(TweenAlpha), typeof(TweenPosition), typeof(TweenRotation))
+            .Set("BoxCollider2D.isTrigger", true);
+        if (t == typeof(HalloCanonObject))
+            o.Set("skeletons", Child("Skeleton1", null, typeof(Animation)), Child("Skeleton2", null, typeof(Animation)))
+                .Set("canonBody", Child("Body", null, typeof(TweenScale)))
+                .Set("ball", Child("Ball", null, typeof(HalloCanonBallObject), typeof(Rigidbody2D), typeof(CircleCollider2D)).Off());
+        if (t == typeof(HalloMudWaterFallObject))
+            o.Set("redEye", EvFadeSprite("RedEye1"), EvFadeSprite("RedEye2"))
+                .Set("mudBubble", Child("MudBubble", "Object", typeof(HalloOilObject), typeof(Rigidbody2D), typeof(CircleCollider2D),
+                    typeof(SpriteRenderer), typeof(TweenScale)).Off()
+                    .Set("ptc", Child("Particle", null, typeof(ParticleSystem))));
+        return o;
+    }
+
+    static Obj EvFadeSprite(string name) { return Child(name, null, typeof(SpriteRenderer), typeof(TweenAlpha)); }
 
     // The balloon: a light body with some drag, on the "Balloon" layer.
     static Obj EvBalloon(Type controller, float x, float y) {

@@ -82,6 +82,11 @@ public static partial class SceneTable {
                 Child("Arm", null, typeof(BoxCollider2D)).Set("isTrigger", true).Set("size", "2,0.5")))
             .Set("arm", "@Excavator/Body/Arm")
             .Set("wheel1", Child("Wheel1", null, typeof(TweenRotation))).Set("wheel2", Child("Wheel2", null, typeof(TweenRotation))));
+        // a helper's range: when the balloon flies in, the HUD's helper crosses the sky and parachutes drop gifts
+        Prefab("Game/Stage/Helper", Root("Helper", null, typeof(Helper))
+            .Set("triggers", Child("Range", null, typeof(TriggerCheck), typeof(BoxCollider2D))
+                .Set("layer", "Balloon").Set("BoxCollider2D.isTrigger", true).Set("size", "4,8"))
+            .Set("helpItems", Gift("Gift1").At(-1f, 6f), Gift("Gift2").At(1f, 7f)));
         // the ground under every stage: floor, ceiling and side walls
         for (int a = 1; a <= 5; a++)
             for (int s = 1; s <= 10; s++)
@@ -94,6 +99,7 @@ public static partial class SceneTable {
     static Obj StageBalloon() {
         return Root("BalloonController", "balloon", typeof(BalloonController), typeof(Rigidbody2D), typeof(CircleCollider2D),
                 typeof(SpriteRenderer), typeof(Animator), typeof(RageConstraint), typeof(TweenScale), typeof(TweenAlpha))
+            .Layer("Balloon")
             .Set("Rigidbody2D.bodyMass", 0.2f).Set("drag", 2f).Set("radius", 0.5f)
             .Set("collider", "@BalloonController").Set("Follower", "@CameraParent")
             .Set("magnetTrigger", Child("MagnetTrigger", null, typeof(MagnetController), typeof(CircleCollider2D))
@@ -193,6 +199,14 @@ public static partial class SceneTable {
         all[types.Length] = typeof(CircleCollider2D);
         all[types.Length + 1] = typeof(SpriteRenderer);
         return Root(name, "Object", all).Set("CircleCollider2D.radius", 0.7f);
+    }
+
+    // A gift under a parachute: falls slowly once the helper lets it go, a random item for the balloon.
+    static Obj Gift(string name) {
+        return Child(name, "Object", typeof(HelpItem), typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(TweenRotation))
+            .Set("isKinematic", true).Set("gravityScale", 0.2f).Set("drag", 1f).Set("CircleCollider2D.isTrigger", true)
+            .Set("radius", 0.6f)
+            .Set("parachuit", Child("Parachute", null, typeof(TweenScale)));
     }
 
     static Obj Missile(string name) {

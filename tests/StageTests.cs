@@ -328,6 +328,19 @@ public class StageTests {
         Assert.Equal(0, Envirement.Instance.playerInfo.GetItemCount(Envirement.ItemInfo.SHIELD));
     }
 
+    // A helper's range: the balloon flies in, the gifts parachute down, one caught gives an item.
+    [Fact]
+    public void HelperDropsGifts() {
+        var game = new GameHost();
+        GameController core = Play(game, 0, 2);
+        Helper helper = Find<Helper>();
+        Placeholders.Field(typeof(Helper), "isHelper").SetValue(helper, true);   // the helper shows up (a coin flip)
+        core.balloon.SetBalloonControll(false);
+        core.balloon.transform.position = helper.transform.position + new Vector3(-1f, 2f, 0f);
+        Assert.True(game.WaitFor(() => Object.FindObjectsOfType<HelpItem>().Length == 2, 1f));
+        Assert.True(game.WaitFor(() => Object.FindObjectsOfType<HelpItem>().Length == 1, 5f));
+    }
+
     // Obstacles: electric wire holds then lets go, missiles hurt, a shield keeps a stone off, without it the stone
     // bursts the balloon.
     [Fact]

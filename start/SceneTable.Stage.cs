@@ -85,7 +85,7 @@ public static partial class SceneTable {
         // a helper's range: when the balloon flies in, the HUD's helper crosses the sky and parachutes drop gifts
         Prefab("Game/Stage/Helper", Root("Helper", null, typeof(Helper))
             .Set("triggers", Child("Range", null, typeof(TriggerCheck), typeof(BoxCollider2D))
-                .Set("layer", "Balloon").Set("BoxCollider2D.isTrigger", true).Set("size", "4,8"))
+                .Set("layer", "Balloon").Set("BoxCollider2D.isTrigger", true).Set("size", "3,8"))
             .Set("helpItems", Gift("Gift1").At(-1f, 6f), Gift("Gift2").At(1f, 7f)));
         // the ground under every stage: floor, ceiling and side walls
         for (int a = 1; a <= 5; a++)

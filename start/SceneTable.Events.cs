@@ -175,12 +175,22 @@ public static partial class SceneTable {
             o.Set("skeletons", Child("Skeleton1", null, typeof(Animation)), Child("Skeleton2", null, typeof(Animation)))
                 .Set("canonBody", Child("Body", null, typeof(TweenScale)))
                 .Set("ball", Child("Ball", null, typeof(HalloCanonBallObject), typeof(Rigidbody2D), typeof(CircleCollider2D)).Off());
+        if (t == typeof(HalloIcccleObject)) o = EvIcicle(t.Name);
+        if (t == typeof(HalloWolfObject)) o.Set("icccles", EvIcicle("Icicle1"), EvIcicle("Icicle2"));
+        if (t == typeof(HalloSpiderWebObject))
+            o.Set("spider", Child("Spider", null, typeof(HalloSpiderObject), typeof(Animation), typeof(Animator)));
         if (t == typeof(HalloMudWaterFallObject))
             o.Set("redEye", EvFadeSprite("RedEye1"), EvFadeSprite("RedEye2"))
                 .Set("mudBubble", Child("MudBubble", "Object", typeof(HalloOilObject), typeof(Rigidbody2D), typeof(CircleCollider2D),
                     typeof(SpriteRenderer), typeof(TweenScale)).Off()
                     .Set("ptc", Child("Particle", null, typeof(ParticleSystem))));
         return o;
+    }
+
+    // An icicle: a body held until it drops.
+    static Obj EvIcicle(string name) {
+        return Root(name, "Object", typeof(HalloIcccleObject), typeof(SpriteRenderer), typeof(PolygonCollider2D),
+            typeof(Rigidbody2D), typeof(Animation)).Set("PolygonCollider2D.isTrigger", true).Set("isKinematic", true);
     }
 
     static Obj EvFadeSprite(string name) { return Child(name, null, typeof(SpriteRenderer), typeof(TweenAlpha)); }

@@ -186,7 +186,7 @@ public class EventTests {
         game.Wait(0.3f);
         seen.Clear();
         for (int i = 0; i < 60; i++) { game.Step(); seen.UnionWith(halloNames().Skip(1)); }
-        Assert.Contains(seen, n => n.StartsWith("HalloD"));
+        Assert.True(seen.Any(n => n.StartsWith("HalloD")), Trace(game));
         Assert.DoesNotContain(seen, n => n.StartsWith("HalloA"));
         Assert.True(game.Errors.Count == 0, Trace(game));
     }

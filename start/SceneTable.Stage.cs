@@ -82,6 +82,12 @@ public static partial class SceneTable {
                 Child("Arm", null, typeof(BoxCollider2D)).Set("isTrigger", true).Set("size", "2,0.5")))
             .Set("arm", "@Excavator/Body/Arm")
             .Set("wheel1", Child("Wheel1", null, typeof(TweenRotation))).Set("wheel2", Child("Wheel2", null, typeof(TweenRotation))));
+        // a trap: the balloon flying over its range sets it off after its wait; its body hurts on touch
+        Prefab("Game/Stage/Trap", Root("Trap", "Object", typeof(TrapObject), typeof(Animation), typeof(BoxCollider2D),
+                typeof(CircleCollider2D), typeof(SpriteRenderer))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "2,6").Set("BoxCollider2D.offset", "0,3")
+            .Set("CircleCollider2D.radius", 0.7f)
+            .Set("ptc", Child("Spark", null, typeof(ParticleSystem))));
         // a helper's range: when the balloon flies in, the HUD's helper crosses the sky and parachutes drop gifts
         Prefab("Game/Stage/Helper", Root("Helper", null, typeof(Helper))
             .Set("triggers", Child("Range", null, typeof(TriggerCheck), typeof(BoxCollider2D))

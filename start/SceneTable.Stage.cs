@@ -88,6 +88,10 @@ public static partial class SceneTable {
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "2,6").Set("BoxCollider2D.offset", "0,3")
             .Set("CircleCollider2D.radius", 0.7f)
             .Set("ptc", Child("Spark", null, typeof(ParticleSystem))));
+        // a bird: the balloon flying near wakes it; it chases the balloon a while, hurts on touch, and flies home
+        Prefab("Game/Stage/Bird", Root("Bird", "Object", typeof(BirdObject), typeof(Animation), typeof(CircleCollider2D),
+                typeof(BoxCollider2D), typeof(SpriteRenderer))
+            .Set("CircleCollider2D.isTrigger", true).Set("CircleCollider2D.radius", 3f).Set("BoxCollider2D.size", "1,0.8"));
         // a helper's range: when the balloon flies in, the HUD's helper crosses the sky and parachutes drop gifts
         Prefab("Game/Stage/Helper", Root("Helper", null, typeof(Helper))
             .Set("triggers", Child("Range", null, typeof(TriggerCheck), typeof(BoxCollider2D))

@@ -379,6 +379,22 @@ public class StageTests {
         Assert.Equal(0, core.air);
     }
 
+    // A bird woken by the balloon flying near chases it and hurts it on touch, then flies home.
+    [Fact]
+    public void BirdChasesAndHurts() {
+        var game = new GameHost();
+        GameController core = Play(game, 0, 2);
+        BalloonController b = core.balloon;
+        GameObject bird = Placed("Bird");
+        Vector3 home = bird.transform.position;
+        b.transform.position = home + new Vector3(1.5f, 0f, 0f);
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_DAMAGE, 2f), "bird at " + bird.transform.position);
+        Assert.NotEqual(home, bird.transform.position);
+        b.transform.position = home + new Vector3(-20f, -6f, 0f);
+        Assert.True(game.WaitFor(() => bird.transform.position == home, 8f), "bird at " + bird.transform.position);
+        Assert.Empty(game.Errors);
+    }
+
     // Ice freezes the balloon for a while, fire hurts; a touched drum drops oil that makes the balloon refuse water.
     [Fact]
     public void IceFreezesAndOilSlicks() {

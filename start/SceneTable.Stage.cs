@@ -92,6 +92,12 @@ public static partial class SceneTable {
         Prefab("Game/Stage/Bird", Root("Bird", "Object", typeof(BirdObject), typeof(Animation), typeof(CircleCollider2D),
                 typeof(BoxCollider2D), typeof(SpriteRenderer))
             .Set("CircleCollider2D.isTrigger", true).Set("CircleCollider2D.radius", 3f).Set("BoxCollider2D.size", "1,0.8"));
+        // a mouse: runs to and fro along the floor of its area, and after the balloon while it flies over
+        Prefab("Game/Stage/Mouse", Root("Mouse", "Object", typeof(MouseObject), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "6,6").Set("BoxCollider2D.offset", "0,3")
+            .Set("moveArea", "@Mouse")
+            .Set("mouseTrans", Child("Body", null, typeof(Animation), typeof(SpriteRenderer)))
+            .Set("mouseAni", "@Mouse/Body"));
         // a helper's range: when the balloon flies in, the HUD's helper crosses the sky and parachutes drop gifts
         Prefab("Game/Stage/Helper", Root("Helper", null, typeof(Helper))
             .Set("triggers", Child("Range", null, typeof(TriggerCheck), typeof(BoxCollider2D))

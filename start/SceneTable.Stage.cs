@@ -98,6 +98,10 @@ public static partial class SceneTable {
             .Set("moveArea", "@Mouse")
             .Set("mouseTrans", Child("Body", null, typeof(Animation), typeof(SpriteRenderer)))
             .Set("mouseAni", "@Mouse/Body"));
+        // a tornado: drifts by the data's offset over its time, spinning, a solid body in the way
+        Prefab("Game/Stage/Tonado", Root("Tonado", "Object", typeof(TonadoObject), typeof(SpriteRenderer), typeof(TweenPosition),
+                typeof(TweenScale), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.radius", 1f).Set("effects", Child("Dust", null, typeof(ParticleSystem))));
         // a helper's range: when the balloon flies in, the HUD's helper crosses the sky and parachutes drop gifts
         Prefab("Game/Stage/Helper", Root("Helper", null, typeof(Helper))
             .Set("triggers", Child("Range", null, typeof(TriggerCheck), typeof(BoxCollider2D))

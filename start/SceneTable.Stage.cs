@@ -102,6 +102,11 @@ public static partial class SceneTable {
         Prefab("Game/Stage/Tonado", Root("Tonado", "Object", typeof(TonadoObject), typeof(SpriteRenderer), typeof(TweenPosition),
                 typeof(TweenScale), typeof(CircleCollider2D))
             .Set("CircleCollider2D.radius", 1f).Set("effects", Child("Dust", null, typeof(ParticleSystem))));
+        // a hammer: the balloon in its range makes it swing from its start angle to its end angle and back; the head hurts
+        Prefab("Game/Stage/Hammer", Root("Hammer", "Object", typeof(HammerObject), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "5,5")
+            .Set("hammerTrans", Child("Arm", null).With(
+                Obstacle("Head", typeof(DamageObject)).At(0f, 2f).Set("CircleCollider2D.radius", 0.6f))));
         // a helper's range: when the balloon flies in, the HUD's helper crosses the sky and parachutes drop gifts
         Prefab("Game/Stage/Helper", Root("Helper", null, typeof(Helper))
             .Set("triggers", Child("Range", null, typeof(TriggerCheck), typeof(BoxCollider2D))

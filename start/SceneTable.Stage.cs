@@ -107,6 +107,14 @@ public static partial class SceneTable {
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "5,5")
             .Set("hammerTrans", Child("Arm", null).With(
                 Obstacle("Head", typeof(DamageObject)).At(0f, 2f).Set("CircleCollider2D.radius", 0.6f))));
+        // a bumper car: drives to and fro along the floor of its area
+        Prefab("Game/Stage/Bumpercar", Root("Bumpercar", "Object", typeof(BumpercarObject), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "8,4").Set("BoxCollider2D.offset", "0,2")
+            .Set("moveArea", "@Bumpercar")
+            .Set("carTrans", Child("Car", null, typeof(SpriteRenderer), typeof(BoxCollider2D)).Set("BoxCollider2D.size", "1.5,1"))
+            .Set("stick", Child("Stick", null, typeof(TweenRotation)))
+            .Set("effect", Child("Effect", null, typeof(TweenAlpha), typeof(TweenScale)))
+            .Set("ptc", Child("Spark", null, typeof(ParticleSystem))));
         // a helper's range: when the balloon flies in, the HUD's helper crosses the sky and parachutes drop gifts
         Prefab("Game/Stage/Helper", Root("Helper", null, typeof(Helper))
             .Set("triggers", Child("Range", null, typeof(TriggerCheck), typeof(BoxCollider2D))

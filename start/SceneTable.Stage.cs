@@ -115,6 +115,9 @@ public static partial class SceneTable {
             .Set("stick", Child("Stick", null, typeof(TweenRotation)))
             .Set("effect", Child("Effect", null, typeof(TweenAlpha), typeof(TweenScale)))
             .Set("ptc", Child("Spark", null, typeof(ParticleSystem))));
+        // a hurdle: its bar turns by its angle at its speed after each wait, a solid bar in the way
+        Prefab("Game/Stage/Hurdle", Root("Hurdle", "Object", typeof(HurdleObject))
+            .Set("rotateTrans", Child("Bar", null, typeof(SpriteRenderer), typeof(BoxCollider2D)).Set("BoxCollider2D.size", "0.4,4")));
         // a helper's range: when the balloon flies in, the HUD's helper crosses the sky and parachutes drop gifts
         Prefab("Game/Stage/Helper", Root("Helper", null, typeof(Helper))
             .Set("triggers", Child("Range", null, typeof(TriggerCheck), typeof(BoxCollider2D))

@@ -5,6 +5,16 @@ using System;
 using UnityEngine;
 
 public static partial class SceneTable {
+    // The areas' own objects, one file a part (SceneTable.<Part>.cs): each part's prefabs and the stages that hold them.
+    static partial void Temple();
+    static partial void Desert();
+    static partial void Jungle();
+    static partial void Forest();
+    static partial void Ice();
+    static partial void Works();
+    static partial void Street();
+    static partial void Park();
+
     static partial void Stage() {
         Scene("stage_build", UiRoot(), Sfx(), CanvasTag(),
             Root("CameraParent", null).With(MainCamera()),
@@ -129,6 +139,7 @@ public static partial class SceneTable {
                 Prefab(string.Format("Stage Date/{0}{1:00}_build_SDate", a, s), Root("Ground", null).With(
                     Wall("Floor", "15,-6", "60,1"), Wall("Ceiling", "15,9", "60,1"),
                     Wall("LeftWall", "-10,1.5", "1,16"), Wall("RightWall", "40,1.5", "1,16")));
+        Temple(); Desert(); Jungle(); Forest(); Ice(); Works(); Street(); Park();
     }
 
     // The balloon: body, collider, look, the camera rig following it, the effects it shows and the magnet's reach.

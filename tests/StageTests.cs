@@ -7,7 +7,7 @@ using Xunit;
 
 public class StageTests {
     // A fresh game on stage (area, stage) of the table, the first-play HUD helper already seen, flight started.
-    static GameController Play(GameHost game, int area = 0, int stage = 0) {
+    internal static GameController Play(GameHost game, int area = 0, int stage = 0) {
         Envirement env = Envirement.Instance;
         env.playerInfo.HelperHUD = 1;
         env.SetSelectArea(area);
@@ -18,9 +18,9 @@ public class StageTests {
         return core;
     }
 
-    static T Find<T>() where T : Object { return Object.FindObjectOfType<T>(); }
+    internal static T Find<T>() where T : Object { return Object.FindObjectOfType<T>(); }
 
-    static GameObject Placed(string name) {
+    internal static GameObject Placed(string name) {
         return Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
             .First(g => g.name == name + "(Clone)" && g.activeInHierarchy);
     }

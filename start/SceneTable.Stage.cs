@@ -14,6 +14,7 @@ public static partial class SceneTable {
     static partial void Works();
     static partial void Street();
     static partial void Park();
+    static partial void Sky();
 
     static partial void Stage() {
         Scene("stage_build", UiRoot(), Sfx(), CanvasTag(),
@@ -139,7 +140,7 @@ public static partial class SceneTable {
                 Prefab(string.Format("Stage Date/{0}{1:00}_build_SDate", a, s), Root("Ground", null).With(
                     Wall("Floor", "15,-6", "60,1"), Wall("Ceiling", "15,9", "60,1"),
                     Wall("LeftWall", "-10,1.5", "1,16"), Wall("RightWall", "40,1.5", "1,16")));
-        Temple(); Desert(); Jungle(); Forest(); Ice(); Works(); Street(); Park();
+        Temple(); Desert(); Jungle(); Forest(); Ice(); Works(); Street(); Park(); Sky();
     }
 
     // The balloon: body, collider, look, the camera rig following it, the effects it shows and the magnet's reach.

@@ -54,15 +54,21 @@ public static partial class SceneTable {
             .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f)
             .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off())
             .Set("sprites", "@WaterItem"));
-        Prefab("Game/Stage/GemItem", Root("GemItem", "Item", typeof(GemItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
-            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 1)
-            .Set("CountEffect", Child("CountEffect", null, typeof(SpriteCount), typeof(TweenPosition))
-                .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()).Off()));
+        Prefab("Game/Stage/GemItem", Gem("GemItem"));
         // free items found in the stage: used at once, no slot spent
         foreach (string item in new[] { "AIR_CHARGER", "BOOSTER", "SHIELD", "TIMESTOP", "RADAR", "MAGNET" })
-            Prefab("Game/Stage/Reward_" + item, Root("Reward_" + item, "Item", typeof(GameRewardItem), typeof(SpriteRenderer),
-                    typeof(CircleCollider2D))
-                .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("type", item));
+            Prefab("Game/Stage/Reward_" + item, FoundItem(item));
+        // an item box (kept at random): touched, it opens and lifts out one of the found items (or air), which can be
+        // taken once the lift ends
+        Prefab("Game/Stage/ItemBox", Root("ItemBox", null, typeof(ItemBox), typeof(Animator), typeof(BoxCollider2D))
+            .Set("isTrigger", true).Set("size", "1.2,1.2")
+            .Set("spawner", Child("Spawner", null, typeof(TweenPosition), typeof(TweenScale))
+                .Set("TweenPosition.to", "0,1.5,0").Set("TweenPosition.duration", 0.5f).Set("TweenPosition.m_enabled", false)
+                .Set("TweenScale.from", "0.5,0.5,1").Set("TweenScale.duration", 0.5f).Set("TweenScale.m_enabled", false))
+            .Set("rewards", FoundItem("AIR_CHARGER").Off(), FoundItem("BOOSTER").Off(), FoundItem("SHIELD").Off(),
+                FoundItem("TIMESTOP").Off(), FoundItem("RADAR").Off(), FoundItem("MAGNET").Off(), Gem("Gem").Off())
+            .Set("defaultreward", AirItem("Air", 5, "ItemBox/Air").Off()));
+        Finished("Game/Stage/ItemBox", "Spawner", "TriggerEventFinish");
         Prefab("Game/Stage/Flower", Flower("Flower", 2));
         Prefab("Game/Stage/Flower3", Flower("Flower3", 3));
         // obstacles: thorns hurt, stones kill, electric wires hold, fire hurts, ice freezes, drums spill oil, missiles hurt
@@ -169,7 +175,8 @@ public static partial class SceneTable {
                 Child("CountEffect", null, typeof(SpriteCount), typeof(TweenPosition))
                     .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()),
                 Child("ChargerEffect", null, typeof(Animator)),
-                Child("SpeedUpEffect", null, typeof(Animator)),
+                Child("SpeedUpEffect", null, typeof(Animator), typeof(SpeedEffect)).Set("sprite", 16)
+                    .Set("balloonGlow", Child("Glow", null, typeof(SpriteRenderer))),
                 Child("ShieldEffect", null, typeof(Animator)),
                 Child("TimeStopEffect", null, typeof(Animator)),
                 Child("MagnetEffect", null, typeof(Animator)),
@@ -217,11 +224,35 @@ public static partial class SceneTable {
             .Set("clouds", 2);
     }
 
-    static Obj AirItem(string name, int air) {
+    // A free item found in the stage: used at once, no slot spent.
+    static Obj FoundItem(string item) {
+        return Root("Reward_" + item, "Item", typeof(GameRewardItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("type", item);
+    }
+
+    // A prefab whose child's tween, at its end, calls a method of the component on the prefab's root (the tween's
+    // On Finished list, set in the editor).
+    static void Finished(string prefab, string child, string method) {
+        Func<GameObject> build = Engine.Prefabs[prefab];
+        Engine.Prefabs[prefab] = () => {
+            GameObject go = build();
+            go.transform.Find(child).GetComponent<UITweener>().onFinished.Add(new EventDelegate(go.GetComponent<MonoBehaviour>(), method));
+            return go;
+        };
+    }
+
+    static Obj Gem(string name) {
+        return Root(name, "Item", typeof(GemItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 1)
+            .Set("CountEffect", Child("CountEffect", null, typeof(SpriteCount), typeof(TweenPosition))
+                .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()).Off());
+    }
+
+    static Obj AirItem(string name, int air, string path = null) {
         return Root(name, "Item", typeof(AirItem), typeof(SpriteRenderer), typeof(Animation), typeof(CircleCollider2D))
             .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("airCount", air)
             .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off())
-            .Set("sprites", "@" + name);
+            .Set("sprites", "@" + (path ?? name));
     }
 
     // A flower that needs `water` drops: its trigger, the "need n" word, the sound range, and the air it gives back.

@@ -328,6 +328,28 @@ public class StageTests {
         Assert.Equal(0, Envirement.Instance.playerInfo.GetItemCount(Envirement.ItemInfo.SHIELD));
     }
 
+    // An item box (stage 5-8) opens at the balloon's touch and lifts out an item, which can be taken only once the
+    // lift ends.
+    [Fact]
+    public void ItemBoxLiftsOutAnItem() {
+        var game = new GameHost();
+        Random.InitState(2);   // the box is kept (a box stays or goes at random)
+        GameController core = Play(game, 4, 7);
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+        GameObject box = Placed("ItemBox");
+        b.transform.position = box.transform.position;
+        GameObject item = null;
+        Assert.True(game.WaitFor(() => (item = box.transform.Find("Spawner").GetComponentInChildren<ItemController>()?.gameObject) != null, 1f));
+        Assert.False(item.GetComponent<Collider2D>().enabled);
+        b.transform.position = box.transform.position + new Vector3(-3f, 0f, 0f);
+        game.Wait(0.6f);
+        Assert.True(item.GetComponent<Collider2D>().enabled);
+        b.transform.position = item.transform.position;
+        Assert.True(game.WaitFor(() => !item.activeSelf, 2.5f));   // taken: its effect plays, then it goes
+        Assert.Empty(game.Errors);
+    }
+
     // A helper's range: the balloon flies in, the gifts parachute down, one caught gives an item.
     [Fact]
     public void HelperDropsGifts() {

@@ -156,6 +156,9 @@ public static partial class SceneTable {
             .Layer("Balloon")
             .Set("Rigidbody2D.bodyMass", 0.2f).Set("drag", 2f).Set("radius", 0.5f)
             .Set("collider", "@BalloonController").Set("Follower", "@CameraParent")
+            // notes the balloon against the ground (a rock rolling onto it there crushes it)
+            .Set("tileCheck", Child("TileCheck", null, typeof(TriggerCheck), typeof(CircleCollider2D))
+                .Set("layer", "Tile").Set("CircleCollider2D.isTrigger", true).Set("radius", 0.7f))
             .Set("magnetTrigger", Child("MagnetTrigger", null, typeof(MagnetController), typeof(CircleCollider2D))
                 .Set("CircleCollider2D.isTrigger", true).Set("radius", 3f).Off())
             .Set("airbubble1", Child("AirBubble", null, typeof(TweenPosition), typeof(TweenAlpha)))
@@ -294,6 +297,6 @@ public static partial class SceneTable {
     }
 
     static Obj Wall(string name, string pos, string size) {
-        return Child(name, null, typeof(BoxCollider2D)).Set("size", size).Set("offset", pos);
+        return Child(name, null, typeof(BoxCollider2D)).Layer("Tile").Set("size", size).Set("offset", pos);
     }
 }

@@ -143,7 +143,6 @@ public class DesertObjectTests {
         Vector3 rest = rock.transform.position;
         game.Wait(1f);
         Assert.Equal(rest, rock.transform.position);
-        b.tileCheck.isTrigger = true;   // the balloon against the ground (the balloon's tile check is not in the table)
         b.transform.position = rest + new Vector3(3f, 0f, 0f);
         Assert.True(game.WaitFor(() => rock.transform.position.x > rest.x + 0.5f, 2f), "rock at " + rock.transform.position);
         Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_DEATH, 3f), "rock at " + rock.transform.position);

@@ -54,6 +54,7 @@ public class ForestObjectTests {
     [Fact]
     public void PondOilsAndSmokesAndFlamingosShowOff() {
         var game = new GameHost();
+        Random.InitState(3);   // where the smoke puffs rise
         GameController core = Play(game, 1, 5);
         BalloonController b = core.balloon;
         b.SetBalloonControll(false);

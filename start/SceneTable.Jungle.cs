@@ -1,0 +1,237 @@
+// The host's table for the jungle's own objects (area 2, stages 2-1, 2-2, 2-4, 2-5): the bee house and its bees, the
+// banana tree's gorilla, the anaconda, the angry monkey, the coconut tree, the budoo, the trees, the thorn bushes and
+// the animals; plus the stand-in for the Animator clips these objects' code waits on.
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public static partial class SceneTable {
+    static partial void Jungle() {
+        // a bee house: the balloon flying near sends its bees after it for a while; a bee that stings hurts the
+        // balloon and the swarm flies home
+        Prefab("Game/Stage/BeeHouse", Root("BeeHouse", "Object", typeof(BeeHouseObject), typeof(SpriteRenderer),
+                typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("size", "6,6")
+            .Set("bees", JungleBee("Bee1", -0.5f, -0.4f), JungleBee("Bee2", 0.5f, 0.3f)));
+
+        // a banana tree with a gorilla: the balloon near shows the water it wants; the balloon at the tree with that
+        // much water gives it, a banana falls and the gorilla throws out a reward (mostly air, sometimes an item)
+        JungleWired("Game/Stage/BananatreeGorilla", Root("BananatreeGorilla", "RewardObject",
+                    typeof(BananatreeGorilla), typeof(SpriteRenderer), typeof(BoxCollider2D))
+                .Set("BoxCollider2D.isTrigger", true).Set("size", "8,8").Set("needWater", 1)
+                .Set("ani", Child("Gorilla", null, typeof(Animator), typeof(SpriteRenderer)).At(1.5f, -1f))
+                .Set("bananaAni", Child("Banana", null, typeof(Animator), typeof(SpriteRenderer), typeof(JungleClip)).At(0f, 2f)
+                    .Set("animator", "@BananatreeGorilla/Banana").Set("starts", "banana fruit")
+                    .Set("keyTime", 0.5f).Set("length", 1f).Set("show", "@BananatreeGorilla/Banana/Value").Set("keep", true)
+                    .With(Child("Value", null, typeof(SpriteRenderer)).Off()))
+                .Set("bananaValue", "@BananatreeGorilla/Banana/Value")
+                .Set("exclamation", Child("Exclamation", null, typeof(TweenPosition)).At(0f, 3.5f)
+                    .Set("from", "0,3.5,0").Set("to", "0,4,0").Set("duration", 0.3f).Set("m_enabled", false)
+                    .With(Child("Air", null, typeof(SpriteRenderer)), Child("Water", null, typeof(SpriteRenderer)),
+                        Child("Count", null, typeof(TextMesh))))
+                .Set("airIcon", "@BananatreeGorilla/Exclamation/Air").Set("waterIcon", "@BananatreeGorilla/Exclamation/Water")
+                .Set("countText", "@BananatreeGorilla/Exclamation/Count")
+                .Set("switchObj", Child("Switch", null, typeof(TriggerCheck), typeof(BoxCollider2D)).At(0f, -1f)
+                    .Set("layer", "Balloon").Set("BoxCollider2D.isTrigger", true).Set("size", "2,3"))
+                .Set("spawner", Child("Spawner", null, typeof(TweenPosition), typeof(TweenScale)).At(1.5f, 0f)
+                    .Set("TweenPosition.from", "1.5,0,0").Set("TweenPosition.to", "3.5,1,0").Set("TweenPosition.m_enabled", false)
+                    .Set("TweenScale.from", "0.5,0.5,1").Set("TweenScale.to", "1,1,1").Set("TweenScale.m_enabled", false))
+                .Set("defaultreward", JungleAir("Reward", 10).Off())
+                .Set("rewardItems", JungleItem("AIR_CHARGER"), JungleItem("BOOSTER"), JungleItem("SHIELD"),
+                    JungleItem("TIMESTOP"), JungleItem("RADAR"), JungleItem("MAGNET"),
+                    Child("Gem", "Item", typeof(GemItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
+                        .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 3).Off()),
+            // the exclamation hidden when it has slid back; the reward catchable once it is out
+            "Exclamation", "TweenPosition", "ExclamationFinish", "Spawner", "TweenPosition", "TriggerEventFinish");
+
+        // an anaconda: the balloon in its range makes its eyes glow and it strikes; caught in the strike, the balloon
+        // is held in its mouth and burst
+        Prefab("Game/Stage/Anaconda", Root("Anaconda", "Object", typeof(AnacondaObject), typeof(SpriteRenderer),
+                typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "6,5").Set("BoxCollider2D.offset", "2,0")
+            .Set("_ani", Child("Body", null, typeof(Animator), typeof(JungleClip))
+                .Set("animator", "@Anaconda/Body").Set("starts", "anaconda_attack")
+                .Set("keyTime", 0.2f).Set("length", 1.2f).Set("show", "@Anaconda/Bite").Set("colliderOnly", true))
+            .Set("headCol", Child("Head", null, typeof(PolygonCollider2D)).At(0.6f, 0.3f))
+            // the strike's reach: its collider is on only while the attack clip strikes
+            .Set("damageTrigger", Child("Bite", null, typeof(TriggerCheck), typeof(CircleCollider2D)).At(2.5f, 0f)
+                .Set("layer", "Balloon").Set("CircleCollider2D.isTrigger", true).Set("radius", 1.2f)
+                .Set("CircleCollider2D.m_enabled", false))
+            .Set("spawner", Child("Mouth", null).At(2.5f, 0f))
+            .Set("balloonPos", Child("BalloonPos", null).At(3f, -1f))
+            .Set("redEye", Child("RedEye", null, typeof(SpriteRenderer)).Set("color", "1,1,1,0")));
+
+        // an angry monkey: the balloon in its range makes it throw fruit at it, which knocks the balloon away
+        Prefab("Game/Stage/AngryMonkey", Root("AngryMonkey", "Object", typeof(AngrymonkeyObject), typeof(SpriteRenderer),
+                typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "10,8").Set("BoxCollider2D.offset", "0,3")
+            .Set("_ani", Child("Body", null, typeof(Animator), typeof(JungleClip))
+                .Set("animator", "@AngryMonkey/Body").Set("starts", "rightThrow", "leftThrow")
+                .Set("keyTime", 0.3f).Set("length", 0.6f).Set("target", "@AngryMonkey").Set("flag", "shottiming"))
+            .Set("shotPointer", Child("Hand", null).At(0f, 1f))
+            .Set("fruit", "@AngryMonkey/Templates/Fruit")
+            .With(Child("Templates", null).Off().With(
+                Child("Fruit", null, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(SpriteRenderer))
+                    .Set("gravityScale", 0.5f).Set("radius", 0.3f))));
+
+        // a coconut tree: the balloon brushing it shakes coconuts down
+        Prefab("Game/Stage/CoconutTree", Root("CoconutTree", "Object", typeof(CoconutTreeObject), typeof(Animation),
+                typeof(SpriteRenderer), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "3,6").Set("BoxCollider2D.offset", "0,3")
+            .Set("_ani", "@CoconutTree")
+            .Set("ptc", JungleFall("Coconuts", 0f, 5f)));
+
+        // a budoo: the balloon in its range makes its eyes glow and it puffs poison gas that hurts; it stops when the
+        // balloon leaves
+        Prefab("Game/Stage/Budoo", Root("Budoo", "Object", typeof(BudooObject), typeof(Animation), typeof(SpriteRenderer),
+                typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 3f)
+            .Set("_ani", "@Budoo")
+            .Set("damageArea", Child("Gas", "Object", typeof(DamageObject), typeof(CircleCollider2D))
+                .Set("CircleCollider2D.isTrigger", true).Set("radius", 1.5f))
+            .Set("redEye", Child("RedEye", null, typeof(SpriteRenderer)).Set("color", "1,1,1,0"))
+            .Set("ptc", Child("GasPuffs", null, typeof(ParticleSystem))));
+
+        // a tree: the balloon brushing it shakes it and its leaves fall
+        Prefab("Game/Stage/Tree", Root("Tree", "Object", typeof(TreeObject), typeof(SpriteRenderer), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "3,5").Set("BoxCollider2D.offset", "0,2.5")
+            .Set("treeAni", Child("Crown", null, typeof(Animator), typeof(SpriteRenderer)).At(0f, 3f))
+            .Set("triggerName", "shake")
+            .Empty("treeAnimation")
+            .Set("particle", JungleFall("Leaves", 0f, 3f)));
+
+        // a big tree: the balloon brushing it makes its leaves fall
+        Prefab("Game/Stage/BigTree", Root("BigTree", "Object", typeof(BigTreeObject), typeof(Animator), typeof(SpriteRenderer),
+                typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "5,8").Set("BoxCollider2D.offset", "0,4")
+            .Set("particle", JungleFall("Leaves", 0f, 6f)));
+
+        // a thorn bush on the ground: a solid body that hurts the balloon touching it, puffing dust now and then
+        Prefab("Game/Stage/Bush", JungleBush(Root("Bush", "Object", typeof(BushObject), typeof(Rigidbody2D),
+            typeof(CircleCollider2D), typeof(SpriteRenderer))));
+        // a rolling thorn bush: rolls along the ground, turning when it stops, and hurts the balloon touching it
+        Prefab("Game/Stage/Bush2", JungleBush(Root("Bush2", "Object", typeof(Bush2Object), typeof(Rigidbody2D),
+            typeof(CircleCollider2D), typeof(SpriteRenderer)).Set("drag", 1f)));
+
+        // a rabbit: the balloon near makes it jump, shows a heart and the camera zooms out a moment
+        Prefab("Game/Stage/Rabbit", JungleAnimal(Root("Rabbit", "Object", typeof(RabbitObject), typeof(SpriteRenderer),
+            typeof(BoxCollider2D))).Set("animalTrigger", "jump"));
+        // an animal: now and then does one of its moves; the balloon near shows a heart and the camera zooms out a moment
+        Prefab("Game/Stage/Animal", JungleAnimal(Root("Animal", "Object", typeof(AnimalObject), typeof(SpriteRenderer),
+            typeof(BoxCollider2D))).Set("animalTrigger", "look", "eat"));
+    }
+
+    // A bee of the house: a small solid body that flies after the balloon and stings.
+    static Obj JungleBee(string name, float x, float y) {
+        return Child(name, "Object", typeof(BeeObject), typeof(Animation), typeof(CircleCollider2D), typeof(SpriteRenderer))
+            .At(x, y).Set("radius", 0.3f).Set("ani", "@BeeHouse/" + name);
+    }
+
+    // An air item kept in an object for a reward (inactive until given).
+    static Obj JungleAir(string name, int air) {
+        return Child(name, "Item", typeof(AirItem), typeof(SpriteRenderer), typeof(Animation), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("airCount", air)
+            .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off());
+    }
+
+    // A free item kept in an object for a reward.
+    static Obj JungleItem(string item) {
+        return Child("Reward_" + item, "Item", typeof(GameRewardItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("type", item).Off();
+    }
+
+    // Falling things (leaves, coconuts) shaken off: a particle burst that doesn't play until the tree is touched.
+    static Obj JungleFall(string name, float x, float y) {
+        return Child(name, null, typeof(ParticleSystem)).At(x, y).Set("loop", false).Set("duration", 2f).Set("playing", false);
+    }
+
+    // A thorn bush's body on the ground and the dust it puffs (copied into the stage's effects).
+    static Obj JungleBush(Obj bush) {
+        string name = bush.Name;
+        return bush.Set("radius", 0.8f).Set("smoke", "@" + name + "/Templates/Dust")
+            .With(Child("Templates", null).Off().With(
+                Child("Dust", null, typeof(DirtObject), typeof(Rigidbody2D))
+                    .Set("aniCurve", new AnimationCurve(new Keyframe(0f, 0.3f), new Keyframe(2f, 1f)))));
+    }
+
+    // An animal's range with its body's and its heart's animators.
+    static Obj JungleAnimal(Obj animal) {
+        return animal.Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "4,4").Set("BoxCollider2D.offset", "0,1")
+            .Set("animal_ani", Child("Body", null, typeof(Animator), typeof(SpriteRenderer)))
+            .Set("heart_ani", Child("Heart", null, typeof(Animator), typeof(SpriteRenderer)).At(0f, 1.5f));
+    }
+
+    // A prefab whose tweens call a method of its root's component when they finish (the editor's On Finished lists):
+    // triples of child name, tween type and method.
+    static void JungleWired(string path, Obj root, params string[] wires) {
+        Prefab(path, root);
+        System.Func<GameObject> build = Engine.Prefabs[path];
+        Engine.Prefabs[path] = () => {
+            GameObject go = build();
+            MonoBehaviour target = go.GetComponent<MonoBehaviour>();
+            for (int i = 0; i < wires.Length; i += 3)
+                ((UITweener)go.transform.Find(wires[i]).GetComponent(wires[i + 1])).onFinished
+                    .Add(new EventDelegate(target, wires[i + 2]));
+            return go;
+        };
+    }
+}
+
+// Stands in for one clip of an Animator (no state machine runs in the stand-in engine): the clip starts when the
+// animator is told to play its state or one of its triggers is set; `keyTime` seconds in (at the animator's speed) it
+// keys on `show` (the object, or only its collider) or the bool `flag` of `target` (an animated property); at `length`
+// the key goes back (unless `keep`) and the animator is back in its default state.
+public class JungleClip : MonoBehaviour {
+    public Animator animator;
+    public string[] starts;
+    public float keyTime;
+    public float length = 1f;
+    public GameObject show;
+    public bool colliderOnly;
+    public bool keep;
+    public MonoBehaviour target;
+    public string flag;
+
+    // The stand-in Animator keeps the state played and the triggers set; this reads them back.
+    static readonly FieldInfo stateField = typeof(Animator).GetField("stateName", BindingFlags.Instance | BindingFlags.NonPublic);
+    static readonly FieldInfo boolsField = typeof(Animator).GetField("bools", BindingFlags.Instance | BindingFlags.NonPublic);
+
+    float time = -1f;
+    bool keyed, byState;
+
+    void Update() {
+        if (time < 0f && !Begin()) return;
+        time += Time.deltaTime * animator.speed;
+        if (!keyed && time >= keyTime) {
+            keyed = true;
+            Key(true);
+        }
+        if (time >= length) {
+            if (!keep) Key(false);
+            if (byState) animator.Stop();
+            time = -1f;
+        }
+    }
+
+    bool Begin() {
+        var bools = (Dictionary<int, bool>)boolsField.GetValue(animator);
+        foreach (string s in starts) {
+            bool trigger;
+            byState = (string)stateField.GetValue(animator) == s;
+            if (!byState && !(bools.TryGetValue(Animator.StringToHash(s), out trigger) && trigger)) continue;
+            if (!byState) animator.SetBool(s, false);   // a trigger is used up by the transition it starts
+            time = 0f;
+            keyed = false;
+            return true;
+        }
+        return false;
+    }
+
+    void Key(bool on) {
+        if (show != null) {
+            if (colliderOnly) show.GetComponent<Collider2D>().enabled = on;
+            else show.SetActive(on);
+        }
+        if (target != null && !string.IsNullOrEmpty(flag)) target.GetType().GetField(flag).SetValue(target, on);
+    }
+}

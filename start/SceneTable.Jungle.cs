@@ -83,9 +83,8 @@ public static partial class SceneTable {
 
         // a budoo: the balloon in its range makes its eyes glow and it puffs poison gas that hurts; it stops when the
         // balloon leaves
-        Prefab("Game/Stage/Budoo", Root("Budoo", "Object", typeof(BudooObject), typeof(Animation), typeof(SpriteRenderer),
-                typeof(CircleCollider2D))
-            .Set("CircleCollider2D.isTrigger", true).Set("radius", 3f)
+        Prefab("Game/Stage/Budoo", Obstacle("Budoo", typeof(BudooObject), typeof(Animation))
+            .Set("CircleCollider2D.isTrigger", true).Set("CircleCollider2D.radius", 3f)
             .Set("_ani", "@Budoo")
             .Set("damageArea", Child("Gas", "Object", typeof(DamageObject), typeof(CircleCollider2D))
                 .Set("CircleCollider2D.isTrigger", true).Set("radius", 1.5f))
@@ -107,11 +106,9 @@ public static partial class SceneTable {
             .Set("particle", JungleFall("Leaves", 0f, 6f)));
 
         // a thorn bush on the ground: a solid body that hurts the balloon touching it, puffing dust now and then
-        Prefab("Game/Stage/Bush", JungleBush(Root("Bush", "Object", typeof(BushObject), typeof(Rigidbody2D),
-            typeof(CircleCollider2D), typeof(SpriteRenderer))));
+        Prefab("Game/Stage/Bush", JungleBush(Obstacle("Bush", typeof(BushObject), typeof(Rigidbody2D))));
         // a rolling thorn bush: rolls along the ground, turning when it stops, and hurts the balloon touching it
-        Prefab("Game/Stage/Bush2", JungleBush(Root("Bush2", "Object", typeof(Bush2Object), typeof(Rigidbody2D),
-            typeof(CircleCollider2D), typeof(SpriteRenderer)).Set("drag", 1f)));
+        Prefab("Game/Stage/Bush2", JungleBush(Obstacle("Bush2", typeof(Bush2Object), typeof(Rigidbody2D)).Set("drag", 1f)));
 
         // a rabbit: the balloon near makes it jump, shows a heart and the camera zooms out a moment
         Prefab("Game/Stage/Rabbit", JungleAnimal(Root("Rabbit", "Object", typeof(RabbitObject), typeof(SpriteRenderer),
@@ -123,8 +120,8 @@ public static partial class SceneTable {
 
     // A bee of the house: a small solid body that flies after the balloon and stings.
     static Obj JungleBee(string name, float x, float y) {
-        return Child(name, "Object", typeof(BeeObject), typeof(Animation), typeof(CircleCollider2D), typeof(SpriteRenderer))
-            .At(x, y).Set("radius", 0.3f).Set("ani", "@BeeHouse/" + name);
+        return Obstacle(name, typeof(BeeObject), typeof(Animation))
+            .At(x, y).Set("CircleCollider2D.radius", 0.3f).Set("ani", "@BeeHouse/" + name);
     }
 
     // An air item kept in an object for a reward (inactive until given).
@@ -148,7 +145,7 @@ public static partial class SceneTable {
     // A thorn bush's body on the ground and the dust it puffs (copied into the stage's effects).
     static Obj JungleBush(Obj bush) {
         string name = bush.Name;
-        return bush.Set("radius", 0.8f).Set("smoke", "@" + name + "/Templates/Dust")
+        return bush.Set("CircleCollider2D.radius", 0.8f).Set("smoke", "@" + name + "/Templates/Dust")
             .With(Child("Templates", null).Off().With(
                 Child("Dust", null, typeof(DirtObject), typeof(Rigidbody2D))
                     .Set("aniCurve", new AnimationCurve(new Keyframe(0f, 0.3f), new Keyframe(2f, 1f)))));

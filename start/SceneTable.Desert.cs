@@ -21,7 +21,7 @@ public static partial class SceneTable {
             .Set("RewardClip.animator", "@Wagon").Set("RewardClip.target", "@Wagon")
             .Empty("defaultreward", "rewardItems"));
         Rewards<Wagon>("Game/Stage/Wagon", "Game/Stage/GemItem", ItemPrefabs);
-        Finished<Wagon>("Game/Stage/Wagon", "Exclamation", "ExclamationFinish");
+        Finished("Game/Stage/Wagon", "Exclamation", "ExclamationFinish");
         // the second wagon: the same deal; its animal (on the wagon) jumps while the reward comes out
         Prefab("Game/Stage/WagonVer2", Root("WagonVer2", "RewardObject", typeof(WagonVer2), typeof(Animator),
                 typeof(BoxCollider2D))
@@ -37,7 +37,7 @@ public static partial class SceneTable {
             .Set("spawner", RewardSpawner()).Set("light", Child("Light", null, typeof(SpriteRenderer)))
             .Empty("defaultreward", "rewardItems"));
         Rewards<WagonVer2>("Game/Stage/WagonVer2", "Game/Stage/GemItem", ItemPrefabs);
-        Finished<WagonVer2>("Game/Stage/WagonVer2", "Exclamation", "ExclamationFinish");
+        Finished("Game/Stage/WagonVer2", "Exclamation", "ExclamationFinish");
         // a well: the same deal; a reward comes up out of the well
         Prefab("Game/Stage/Well", Root("Well", "RewardObject", typeof(Well), typeof(Animator), typeof(BoxCollider2D),
                 typeof(RewardClip))
@@ -192,11 +192,6 @@ public static partial class SceneTable {
         });
     }
 
-    // A tween of the prefab's child calls a method of the root's component when it ends (wired in the editor).
-    static void Finished<T>(string prefab, string child, string method) where T : MonoBehaviour {
-        Wire(prefab, go => go.transform.Find(child).GetComponent<TweenPosition>()
-            .AddOnFinished(new EventDelegate(go.GetComponent<T>(), method)));
-    }
 
     // A prefab line finished in code, for what the table's words can't say.
     static void Wire(string prefab, Action<GameObject> wire) {

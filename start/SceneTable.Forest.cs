@@ -12,10 +12,10 @@ public static partial class SceneTable {
         // it and sprays a reward out of the pond (mostly air, sometimes an item or a gem)
         Prefab("Game/Stage/ElephantPond", Giver("ElephantPond", typeof(ElephantPond), 2f)
             .Set("particle", Child("Spray", null, typeof(ParticleSystem)).Off()));
-        WireFinished("Game/Stage/ElephantPond", "Exclamation", "ExclamationFinish", "Spawner", "TriggerEventFinish");
+        Finished("Game/Stage/ElephantPond", "Exclamation", "ExclamationFinish", "Spawner", "TriggerEventFinish");
         // a rabbit: the same deal as the elephant, the reward hops out of its burrow
         Prefab("Game/Stage/RewardRabbit", Giver("RewardRabbit", typeof(RewardRabbit), 1.5f));
-        WireFinished("Game/Stage/RewardRabbit", "Exclamation", "ExclamationFinish", "Spawner", "TriggerEventFinish");
+        Finished("Game/Stage/RewardRabbit", "Exclamation", "ExclamationFinish", "Spawner", "TriggerEventFinish");
         // flamingos: the balloon flying near makes them show off (the camera zooms out), 5 s later they settle
         Prefab("Game/Stage/PondFlamingo", Root("PondFlamingo", "Object", typeof(PondFlamingo), typeof(CircleCollider2D))
             .Set("CircleCollider2D.isTrigger", true).Set("radius", 2.5f)
@@ -149,19 +149,6 @@ public static partial class SceneTable {
             .Set("spider", Child("Spider", "Object", typeof(SpiderObject), typeof(Animation), typeof(CircleCollider2D),
                     typeof(SpriteRenderer)).At(0f, 2.5f)
                 .Set("isTrigger", true).Set("radius", 0.5f));
-    }
-
-    // Tweens of a prefab whose finish calls a method of its root's script, as wired in the editor: pairs of child
-    // name and method name.
-    static void WireFinished(string prefab, params string[] pairs) {
-        Func<GameObject> build = Engine.Prefabs[prefab];
-        Engine.Prefabs[prefab] = () => {
-            GameObject go = build();
-            MonoBehaviour target = go.GetComponent<MonoBehaviour>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                go.transform.Find(pairs[i]).GetComponent<TweenPosition>().onFinished.Add(new EventDelegate(target, pairs[i + 1]));
-            return go;
-        };
     }
 
     // Stands in for a clip of the object's animator that animates a number of its script (the clip's clock, which

@@ -16,7 +16,7 @@ public static partial class SceneTable {
 
         // a banana tree with a gorilla: the balloon near shows the water it wants; the balloon at the tree with that
         // much water gives it, a banana falls and the gorilla throws out a reward (mostly air, sometimes an item)
-        JungleWired("Game/Stage/BananatreeGorilla", Root("BananatreeGorilla", "RewardObject",
+        Prefab("Game/Stage/BananatreeGorilla", Root("BananatreeGorilla", "RewardObject",
                     typeof(BananatreeGorilla), typeof(SpriteRenderer), typeof(BoxCollider2D))
                 .Set("BoxCollider2D.isTrigger", true).Set("size", "8,8").Set("needWater", 1)
                 .Set("ani", Child("Gorilla", null, typeof(Animator), typeof(SpriteRenderer)).At(1.5f, -1f))
@@ -40,9 +40,9 @@ public static partial class SceneTable {
                 .Set("rewardItems", JungleItem("AIR_CHARGER"), JungleItem("BOOSTER"), JungleItem("SHIELD"),
                     JungleItem("TIMESTOP"), JungleItem("RADAR"), JungleItem("MAGNET"),
                     Child("Gem", "Item", typeof(GemItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
-                        .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 3).Off()),
-            // the exclamation hidden when it has slid back; the reward catchable once it is out
-            "Exclamation", "TweenPosition", "ExclamationFinish", "Spawner", "TweenPosition", "TriggerEventFinish");
+                        .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 3).Off()));
+        // the exclamation hidden when it has slid back; the reward catchable once it is out
+        Finished("Game/Stage/BananatreeGorilla", "Exclamation", "ExclamationFinish", "Spawner", "TriggerEventFinish");
 
         // an anaconda: the balloon in its range makes its eyes glow and it strikes; caught in the strike, the balloon
         // is held in its mouth and burst
@@ -156,21 +156,6 @@ public static partial class SceneTable {
         return animal.Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "4,4").Set("BoxCollider2D.offset", "0,1")
             .Set("animal_ani", Child("Body", null, typeof(Animator), typeof(SpriteRenderer)))
             .Set("heart_ani", Child("Heart", null, typeof(Animator), typeof(SpriteRenderer)).At(0f, 1.5f));
-    }
-
-    // A prefab whose tweens call a method of its root's component when they finish (the editor's On Finished lists):
-    // triples of child name, tween type and method.
-    static void JungleWired(string path, Obj root, params string[] wires) {
-        Prefab(path, root);
-        System.Func<GameObject> build = Engine.Prefabs[path];
-        Engine.Prefabs[path] = () => {
-            GameObject go = build();
-            MonoBehaviour target = go.GetComponent<MonoBehaviour>();
-            for (int i = 0; i < wires.Length; i += 3)
-                ((UITweener)go.transform.Find(wires[i]).GetComponent(wires[i + 1])).onFinished
-                    .Add(new EventDelegate(target, wires[i + 2]));
-            return go;
-        };
     }
 }
 

@@ -233,13 +233,15 @@ public static partial class SceneTable {
             .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("type", item);
     }
 
-    // A prefab whose child's tween, at its end, calls a method of the component on the prefab's root (the tween's
-    // On Finished list, set in the editor).
-    static void Finished(string prefab, string child, string method) {
+    // A prefab whose children's position tweens, when they end, call methods of the script on its root (the tweens'
+    // On Finished lists, set in the editor): pairs of child name and method name.
+    static void Finished(string prefab, params string[] pairs) {
         Func<GameObject> build = Engine.Prefabs[prefab];
         Engine.Prefabs[prefab] = () => {
             GameObject go = build();
-            go.transform.Find(child).GetComponent<UITweener>().onFinished.Add(new EventDelegate(go.GetComponent<MonoBehaviour>(), method));
+            MonoBehaviour target = go.GetComponent<MonoBehaviour>();
+            for (int i = 0; i < pairs.Length; i += 2)
+                go.transform.Find(pairs[i]).GetComponent<TweenPosition>().onFinished.Add(new EventDelegate(target, pairs[i + 1]));
             return go;
         };
     }

@@ -28,8 +28,7 @@ public static partial class SceneTable {
             .Set("defaultreward", "@Coffin/Templates/Air")
             .Set("rewardItems", TempleRewardPaths("Coffin")));
         // what its animations call in the editor: the "!" hides when it has slid back, the reward is catchable once up
-        TempleWhenDone("Game/Stage/Coffin", "Exclamation", typeof(TweenPosition), typeof(Coffin), "ExclamationFinish");
-        TempleWhenDone("Game/Stage/Coffin", "Spawner", typeof(TweenPosition), typeof(Coffin), "TriggerEventFinish");
+        Finished("Game/Stage/Coffin", "Exclamation", "ExclamationFinish", "Spawner", "TriggerEventFinish");
 
         // the pharaoh's coffin: touched, it opens and lashes its bandages out to the sides; a bandage holds the
         // balloon where it caught it and bursts it after 3 s
@@ -128,17 +127,6 @@ public static partial class SceneTable {
     static Obj TempleStopped(Obj o, params Type[] tweens) {
         foreach (Type t in tweens) o.Set(t.Name + ".m_enabled", false);
         return o;
-    }
-
-    // A tween of the prefab calls a method of its root's component when it finishes (the editor's onFinished).
-    static void TempleWhenDone(string prefab, string child, Type tween, Type target, string method) {
-        Func<GameObject> build = Engine.Prefabs[prefab];
-        Engine.Prefabs[prefab] = () => {
-            GameObject go = build();
-            ((UITweener)go.transform.Find(child).GetComponent(tween)).onFinished
-                .Add(new EventDelegate((MonoBehaviour)go.GetComponent(target), method));
-            return go;
-        };
     }
 
     // What a reward object copies (prefabs in the editor), under an inactive holder: the plain air drop, the six free

@@ -1,0 +1,156 @@
+// The host's table for the ice area's objects (area 3): penguins, the reward places (ice hall, whale, the area's
+// reward), snowman, statue, harp, icicles, yeti, mammoth, seals and the trees; and the stages of area 3 that hold them.
+// Where the editor's animator clips key the scripts' fields (no state machine runs here), a small clip stand-in
+// (IceClip) takes the animator's trigger and keys them as the clip would.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static partial class SceneTable {
+    static partial void Ice() {
+        // a penguin: walks to and fro across its area; the balloon in the area ahead of it makes it slide at the
+        // balloon, which hurts on touch
+        Prefab("Game/Stage/Penguin", Root("Penguin", "Object", typeof(PenguinObject), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "8,3").Set("BoxCollider2D.offset", "0,1")
+            .Set("penguinObj", Child("Body", null, typeof(SpriteRenderer), typeof(Animator), typeof(TriggerCheck))
+                .Set("layer", "Balloon"))
+            .Set("penguinAni", "@Penguin/Body").Set("col", "@Penguin/Body")
+            .Set("polygon_col", "@Penguin/Shapes/Stand", "@Penguin/Shapes/Slide")
+            // the two outlines the body's collider takes: standing, and lying on its belly
+            .With(Child("Shapes", null).Off().With(
+                Child("Stand", null, typeof(PolygonCollider2D)).Set("path", "-0.4,-0.5", "0.4,-0.5", "0.4,0.5", "-0.4,0.5"),
+                Child("Slide", null, typeof(PolygonCollider2D)).Set("path", "-0.6,-0.5", "0.6,-0.5", "0.6,0", "-0.6,0"))));
+
+        // the reward places: the balloon near shows the "!" a while; in the switch with the air or water asked it
+        // pays, and the reward (most often an air drop, else a free item or a gem) rises from the spawner, to be
+        // taken once the rise ends
+        // an ice hall: the bears stand up, the hearts fly, the fish turns
+        Prefab("Game/Stage/Icehall", IceReward("Icehall", typeof(Icehall), 0, 1)
+            .Set("bearbabyAni", Child("BearBaby", null, typeof(SpriteRenderer), typeof(Animator)))
+            .Set("bearAni", Child("Bear", null, typeof(SpriteRenderer), typeof(Animator)))
+            .Set("fishAni", Child("Fish", null, typeof(SpriteRenderer), typeof(Animator)))
+            .Set("hearts", Child("Heart1", null, typeof(Animator)), Child("Heart2", null, typeof(Animator))));
+        IceRewardLinks("Game/Stage/Icehall");
+        // a whale: its reward clip (IceWhaleClip) runs the reward's timer up before the item rises
+        Prefab("Game/Stage/SeaWhale", IceReward("SeaWhale", typeof(SeaWhale), 5, 0)
+            .With(Child("Body", null, typeof(SpriteRenderer), typeof(Animator), typeof(IceWhaleClip)))
+            .Set("ani", "@SeaWhale/Body").Set("particle", Child("Spout", null, typeof(ParticleSystem))));
+        IceRewardLinks("Game/Stage/SeaWhale");
+        // the area's reward: an animal by its object, the object's light goes out once the reward is taken
+        Prefab("Game/Stage/Area3Reward", IceReward("Area3Reward", typeof(Area3Reward), 0, 2)
+            .Set("animalAni", Child("Animal", null, typeof(SpriteRenderer), typeof(Animator)))
+            .Set("objectAni", Child("Object", null, typeof(SpriteRenderer), typeof(Animator)))
+            .Set("heartAni", Child("Heart", null, typeof(Animator)))
+            .Set("light", Child("Light", null, typeof(SpriteRenderer))));
+        IceRewardLinks("Game/Stage/Area3Reward");
+    }
+
+    // A reward place of area 3: its "!" range, the switch, the "!", the asked count, the spawner the reward rises
+    // from (its tweens wait for the reward); reward prefabs and the tweens' ends are linked by IceRewardLinks.
+    static Obj IceReward(string name, Type type, int needAir, int needWater) {
+        return Root(name, "RewardObject", type, typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "8,6").Set("BoxCollider2D.offset", "0,2")
+            .Set("needAir", needAir).Set("needWater", needWater)
+            .Set("switchObj", Child("Switch", null, typeof(TriggerCheck), typeof(BoxCollider2D)).At(0f, 1f)
+                .Set("layer", "Balloon").Set("BoxCollider2D.isTrigger", true).Set("size", "2,2"))
+            .Set("exclamation", IceTween("Exclamation", typeof(TweenPosition), "0,2.5,0", "0,3,0").At(0f, 2.5f))
+            .Set("spawner", Child("Spawner", null, typeof(TweenPosition), typeof(TweenScale)).At(0f, 1f)
+                .Set("TweenPosition.m_enabled", false).Set("TweenPosition.from", "0,1,0").Set("TweenPosition.to", "0,3,0")
+                .Set("TweenScale.m_enabled", false).Set("TweenScale.from", "0.3,0.3,1").Set("TweenScale.to", "1,1,1"))
+            .Set("airIcon", Child("AirIcon", null, typeof(SpriteRenderer)))
+            .Set("waterIcon", Child("WaterIcon", null, typeof(SpriteRenderer)))
+            .Set("countText", Child("Count", null, typeof(TextMesh)))
+            .Empty("defaultreward", "rewardItems");
+    }
+
+    // The reward prefabs (an air drop by default; the free items and a gem) and the tweens' ends: the spawner's
+    // rise lets the reward be taken, the "!" going back hides it.
+    static void IceRewardLinks(string prefab) {
+        IceAssets(prefab, "defaultreward", "Game/Stage/AirItem");
+        IceAssets(prefab, "rewardItems", "Game/Stage/Reward_AIR_CHARGER", "Game/Stage/Reward_BOOSTER",
+            "Game/Stage/Reward_SHIELD", "Game/Stage/Reward_TIMESTOP", "Game/Stage/Reward_RADAR",
+            "Game/Stage/Reward_MAGNET", "Game/Stage/GemItem");
+        IceOnFinished(prefab, "Spawner", "TriggerEventFinish");
+        IceOnFinished(prefab, "Exclamation", "ExclamationFinish");
+    }
+
+    // A child with a tween of the given type and its from/to, waiting (disabled) until the code plays it.
+    static Obj IceTween(string name, Type tween, string from, string to) {
+        return Child(name, null, typeof(SpriteRenderer), tween)
+            .Set(tween.Name + ".m_enabled", false).Set(tween.Name + ".from", from).Set(tween.Name + ".to", to);
+    }
+
+    // The built prefab, then more done to it (what the editor links that the table's words can't say).
+    static void IceAfter(string prefab, Action<GameObject> more) {
+        Func<GameObject> build = Engine.Prefabs[prefab];
+        Engine.Prefabs[prefab] = () => {
+            GameObject go = build();
+            more(go);
+            return go;
+        };
+    }
+
+    // A field of the prefab root's script pointing to other prefabs (assets, as the editor links them).
+    static void IceAssets(string prefab, string field, params string[] paths) {
+        IceAfter(prefab, go => {
+            foreach (Component c in Placeholders.Components(go)) {
+                FieldInfo f = Placeholders.Field(c.GetType(), field);
+                if (f == null || c.GetType().Assembly != typeof(Logo).Assembly) continue;
+                List<object> items = paths.Select(p => (object)Resources.Load<GameObject>(p)).ToList();
+                Type et = Placeholders.ElementType(f.FieldType);
+                f.SetValue(c, et != null ? Placeholders.MakeCollection(f.FieldType, et, items) : items[0]);
+                return;
+            }
+        });
+    }
+
+    // The end of the child's tween calls the method of the prefab root's script (the editor's On Finished).
+    static void IceOnFinished(string prefab, string child, string method) {
+        IceAfter(prefab, go => {
+            MonoBehaviour target = go.GetComponents<MonoBehaviour>().First(m => m.GetType().Assembly == typeof(Logo).Assembly);
+            go.transform.Find(child).GetComponent<UITweener>().onFinished.Add(new EventDelegate(target, method));
+        });
+    }
+
+    // Stands in for an animator's transition and clip (the stubs run no state machine; they keep triggers set):
+    // when the animator's trigger is set, the clip takes it and plays for its length, keying the script's fields
+    // as it goes (Key gets the time into the clip, the last call the length). A stopped animator stops it.
+    public abstract class IceClip : MonoBehaviour {
+        protected abstract string Trigger { get; }
+        protected abstract float Length { get; }
+        protected abstract void Key(float t);
+        float t = -1f;
+
+        void Update() {
+            Animator a = GetComponent<Animator>();
+            if (a.speed == 0f) return;
+            if (t < 0f) {
+                if (!Take(a, Trigger)) return;
+                t = 0f;
+            }
+            t = Mathf.Min(t + Time.deltaTime * a.speed, Length);
+            Key(t);
+            if (t >= Length) t = -1f;
+        }
+
+        static readonly FieldInfo bools = typeof(Animator).GetField("bools", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        // The trigger set on the animator, taken (reset) as a transition takes it.
+        static bool Take(Animator a, string trigger) {
+            var set = (Dictionary<int, bool>)bools.GetValue(a);
+            int id = Animator.StringToHash(trigger);
+            if (!set.TryGetValue(id, out bool on) || !on) return false;
+            set[id] = false;
+            return true;
+        }
+    }
+
+    // The whale's reward clip: "isReward" runs anitimer from 0 to 1 over a second (the item rises at 1).
+    public class IceWhaleClip : IceClip {
+        protected override string Trigger => "isReward";
+        protected override float Length => 1f;
+        protected override void Key(float t) { GetComponentInParent<SeaWhale>().anitimer = t; }
+    }
+}

@@ -45,6 +45,51 @@ public static partial class SceneTable {
             .Set("heartAni", Child("Heart", null, typeof(Animator)))
             .Set("light", Child("Light", null, typeof(SpriteRenderer))));
         IceRewardLinks("Game/Stage/Area3Reward");
+
+        // a snowman: the balloon bumping its head knocks the head (and the hat) loose; they fall off its solid body
+        Prefab("Game/Stage/Iceman", Root("Iceman", "Object", typeof(IcemanObject), typeof(SpriteRenderer), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.size", "1.4,1.4")
+            .Set("headObject", Child("Head", null, typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(CircleCollider2D),
+                    typeof(BoxCollider2D), typeof(TriggerCheck)).At(0f, 1.2f)
+                .Set("isKinematic", true).Set("CircleCollider2D.radius", 0.5f)
+                .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "1.2,1.2").Set("layer", "Balloon"))
+            .Set("hatObject", Child("Hat", null, typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(BoxCollider2D)).At(0f, 1.9f)
+                .Set("isKinematic", true).Set("size", "0.8,0.4")));
+        // an ice statue: the balloon in its range lights its eyes; then it breathes ice in front of it for three
+        // seconds, which freezes the balloon in it
+        Prefab("Game/Stage/IceStatue", Root("IceStatue", "Object", typeof(IceStatueObject), typeof(SpriteRenderer),
+                typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "7,4").Set("BoxCollider2D.offset", "-2.5,1")
+            .Set("ice", Child("Ice", null, typeof(SpriteRenderer), typeof(TweenAlpha), typeof(BoxCollider2D), typeof(TriggerCheck))
+                .At(-2.5f, 0.5f).Set("TweenAlpha.m_enabled", false).Set("TweenAlpha.from", 0f).Set("TweenAlpha.to", 1f)
+                .Set("BoxCollider2D.isTrigger", true).Set("size", "3,2").Set("layer", "Balloon"))
+            .Set("trigger", "@IceStatue/Ice")
+            .Set("redEye", Child("RedEye", null, typeof(SpriteRenderer)).Set("color", "1,1,1,0")).Set("mouse", Child("Mouth", null, typeof(SpriteRenderer)))
+            .Set("ptc", Child("Breath", null, typeof(ParticleSystem))));
+        // an ice harp: the balloon staying in its range makes it play; after a second it sends three spirits at the
+        // balloon, again every five seconds while the balloon stays; a spirit hurts on touch
+        Prefab("Game/Stage/IceHarp", Root("IceHarp", "Object", typeof(IceHarpObject), typeof(SpriteRenderer), typeof(Animation),
+                typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "8,7").Set("BoxCollider2D.offset", "0,2")
+            .Set("_ani", "@IceHarp").Set("spawner", Child("Spawner", null).At(0f, 1.5f))
+            .Set("shot_ptc", Child("Shot", null, typeof(ParticleSystem))).Set("ptc", Child("Glow1", null, typeof(ParticleSystem)))
+            .Set("ptc2", Child("Glow2", null, typeof(ParticleSystem)))
+            .Set("spirit", Child("Spirit", "Object", typeof(SpiritObject), typeof(SpriteRenderer), typeof(TweenScale),
+                    typeof(CircleCollider2D)).Off()
+                .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.4f)));
+        // a sea elephant: the balloon in its range makes it jump; its landing (IceSeeeleClip) shakes the icicles off
+        // the ceiling above, which hurt on touch and hang back after five seconds
+        Prefab("Game/Stage/Seeele", Root("Seeele", "Object", typeof(SeeeleObject), typeof(SpriteRenderer), typeof(Animator),
+                typeof(IceSeeeleClip), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "6,4").Set("BoxCollider2D.offset", "0,1.5")
+            .Set("icccles", IceIcicle("Icicle1", -2f, 12.3f), IceIcicle("Icicle2", 0f, 12.3f), IceIcicle("Icicle3", 2f, 12.3f)));
+    }
+
+    // An icicle hanging from the ceiling: a still trigger until it is shaken off.
+    static Obj IceIcicle(string name, float x, float y) {
+        return Child(name, "Object", typeof(IcccleObject), typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(PolygonCollider2D))
+            .At(x, y).Set("isKinematic", true).Set("PolygonCollider2D.isTrigger", true)
+            .Set("path", "-0.3,0.6", "0.3,0.6", "0,-0.6");
     }
 
     // A reward place of area 3: its "!" range, the switch, the "!", the asked count, the spawner the reward rises
@@ -152,5 +197,12 @@ public static partial class SceneTable {
         protected override string Trigger => "isReward";
         protected override float Length => 1f;
         protected override void Key(float t) { GetComponentInParent<SeaWhale>().anitimer = t; }
+    }
+
+    // The sea elephant's jump clip: "isJump" lands after a second, keying isDrop on until the clip ends.
+    public class IceSeeeleClip : IceClip {
+        protected override string Trigger => "isJump";
+        protected override float Length => 1.5f;
+        protected override void Key(float t) { GetComponent<SeeeleObject>().isDrop = t >= 1f && t < Length; }
     }
 }

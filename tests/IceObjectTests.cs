@@ -51,4 +51,61 @@ public class IceObjectTests {
         Assert.True(game.WaitFor(() => core.air > air || !item.activeSelf, 1f), item.name);
         Assert.Empty(game.Errors);
     }
+
+    // The statue's breath freezes the balloon in front of it; a snowman bumped on the head loses head and hat.
+    [Fact]
+    public void StatueFreezesAndSnowmanLosesItsHead() {
+        var game = new GameHost();
+        GameController core = Play(game, 2, 5);
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+        GameObject statue = Placed("IceStatue");
+        b.transform.position = statue.transform.position + new Vector3(-2.5f, 0.5f, 0f);
+        game.Wait(0.3f);
+        Assert.Equal(BalloonController.BalloonState.STATE_IDLE, b._state);   // the eyes light up first
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_FROZEN, 1f));
+        b.SetIdle();
+        b.SetBalloonControll(false);
+
+        IcemanObject iceman = Placed("Iceman").GetComponent<IcemanObject>();
+        Vector3 head = iceman.headObject.transform.position, hat = iceman.hatObject.transform.position;
+        game.Wait(1f);
+        Assert.Equal(head, iceman.headObject.transform.position);   // it stands still till bumped
+        for (int i = 0; i < 60; i++) {   // the balloon flies into it from the right
+            b.transform.position = head + new Vector3(1.2f - i * 0.04f, 0f, 0f);
+            game.Step();
+        }
+        Assert.True(game.WaitFor(() => iceman.headObject.transform.position.y < head.y - 0.5f, 3f),
+            "head at " + iceman.headObject.transform.position);
+        b.transform.position = head + new Vector3(4f, 3f, 0f);
+        Assert.True(game.WaitFor(() => iceman.hatObject.transform.position.y < hat.y - 0.5f, 2f));
+        Assert.Empty(game.Errors);
+    }
+
+    // The harp sends spirits at a balloon staying near, which hurt; the sea elephant's jump drops the icicles
+    // above it, which hurt, and hang back later.
+    [Fact]
+    public void HarpSpiritsAndIciclesHurt() {
+        var game = new GameHost();
+        GameController core = Play(game, 2, 6);
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+        GameObject harp = Placed("IceHarp");
+        b.transform.position = harp.transform.position + new Vector3(-3f, 1f, 0f);
+        Assert.True(game.WaitFor(() => Object.FindObjectsOfType<SpiritObject>().Length == 3, 1.5f));
+        Assert.True(game.WaitFor(() => b._state == Damage, 3f));
+        b.SetIdle();
+        b.SetBalloonControll(false);
+
+        SeeeleObject seeele = Placed("Seeele").GetComponent<SeeeleObject>();
+        Transform icicle = seeele.icccles[1].transform;
+        Vector3 hung = icicle.position;
+        b.transform.position = new Vector3(hung.x, seeele.transform.position.y + 1.5f, 0f);
+        game.Wait(0.5f);
+        Assert.True(seeele.isJump);
+        Assert.Equal(hung, icicle.position);   // still hanging while it jumps
+        Assert.True(game.WaitFor(() => b._state == Damage, 3f), "icicle at " + icicle.position);
+        Assert.True(game.WaitFor(() => icicle.position == hung, 6f));
+        Assert.Empty(game.Errors);
+    }
 }

@@ -64,7 +64,8 @@ public static partial class SceneTable {
                 .At(-2.5f, 0.5f).Set("TweenAlpha.m_enabled", false).Set("TweenAlpha.from", 0f).Set("TweenAlpha.to", 1f)
                 .Set("BoxCollider2D.isTrigger", true).Set("size", "3,2").Set("layer", "Balloon"))
             .Set("trigger", "@IceStatue/Ice")
-            .Set("redEye", Child("RedEye", null, typeof(SpriteRenderer)).Set("color", "1,1,1,0")).Set("mouse", Child("Mouth", null, typeof(SpriteRenderer)))
+            .Set("redEye", Child("RedEye", null, typeof(SpriteRenderer)).Set("color", "1,1,1,0"))
+            .Set("mouse", Child("Mouth", null, typeof(SpriteRenderer)))
             .Set("ptc", Child("Breath", null, typeof(ParticleSystem))));
         // an ice harp: the balloon staying in its range makes it play; after a second it sends three spirits at the
         // balloon, again every five seconds while the balloon stays; a spirit hurts on touch
@@ -83,6 +84,79 @@ public static partial class SceneTable {
                 typeof(IceSeeeleClip), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "6,4").Set("BoxCollider2D.offset", "0,1.5")
             .Set("icccles", IceIcicle("Icicle1", -2f, 12.3f), IceIcicle("Icicle2", 0f, 12.3f), IceIcicle("Icicle3", 2f, 12.3f)));
+        // an ice ball a yeti throws: rolls along, hurts on touch, melts away after ten seconds
+        Prefab("Game/Stage/IceBall", Root("IceBall", "Object", typeof(IceBallObject), typeof(SpriteRenderer), typeof(Rigidbody2D),
+                typeof(CircleCollider2D), typeof(BoxCollider2D), typeof(TweenRotation))
+            .Set("bodyMass", 5f).Set("CircleCollider2D.radius", 0.5f)
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "1.2,1.2")
+            .Set("TweenRotation.to", "0,0,360").Set("TweenRotation.style", "Loop"));
+        // a yeti: every 20 to 40 seconds it raises its hands (IceYetiClip) and throws an ice ball from one of them
+        // to the left (turned round, to the right)
+        Prefab("Game/Stage/Yeti", Root("Yeti", "Object", typeof(YetiObject), typeof(SpriteRenderer), typeof(Animator),
+                typeof(IceYetiClip))
+            .Set("spawners", Child("LeftHand", null).At(-1f, 2f), Child("RightHand", null).At(1f, 2f))
+            .Empty("iceBalls"));
+        IceAssets("Game/Stage/Yeti", "iceBalls", "Game/Stage/IceBall");
+        // a big icy tree: its branches sway at random (a time stop holds them)
+        Prefab("Game/Stage/IceBigTree", Root("IceBigTree", "Object", typeof(IceBigTreeObject), typeof(SpriteRenderer))
+            .Set("rtr", IceBranch("IceBigTree", "Branch1", -1f, 2f), IceBranch("IceBigTree", "Branch2", 1f, 3f)));
+        // a tree of ice flowers: the balloon touching it makes its flowers bloom; they close ten seconds later
+        Prefab("Game/Stage/IceFlowerTree", Root("IceFlowerTree", "Object", typeof(IceFlowerTreeObject), typeof(SpriteRenderer),
+                typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 1.5f)
+            .With(IceBloom("Flower1", -1f, 1f), IceBloom("Flower2", 0.5f, 1.5f), IceBloom("Flower3", 1f, 0.5f)));
+        // a mammoth: the balloon in its range turns its eyes red; a second later it blows a water spout up from its
+        // trunk for five seconds, which hurts
+        Prefab("Game/Stage/Mammoth", Root("Mammoth", "Object", typeof(MammothObject), typeof(SpriteRenderer), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "6,8").Set("BoxCollider2D.offset", "-1.5,3")
+            .Set("redEye", Child("RedEye", null, typeof(SpriteRenderer)).Set("color", "1,1,1,0"))
+            .Set("nose1", Child("Trunk", null, typeof(SpriteRenderer)))
+            .Set("nose2", Child("TrunkUp", null, typeof(SpriteRenderer)).Off())
+            .Set("water", Child("Spout", null).At(-2f, 1f).With(
+                Child("Column", null, typeof(SpriteRenderer), typeof(TweenScale)).Set("TweenScale.m_enabled", false)
+                    .Set("style", "PingPong").Set("duration", 0.3f).With(
+                        IceSpout("Water1", 1f), IceSpout("Water2", 3f)),
+                Child("Wave", null, typeof(SpriteRenderer), typeof(TweenPosition)).Set("from", "0,4,0").Set("to", "0,4.2,0")
+                    .Set("style", "PingPong"),
+                Child("End1", null, typeof(SpriteRenderer)).At(0f, 4f), Child("End2", null, typeof(SpriteRenderer)).At(0f, 4f),
+                Child("End3", null, typeof(SpriteRenderer)).At(0f, 4f)))
+            .Set("water2", "@Mammoth/Spout/Column").Set("waterScale", "@Mammoth/Spout/Column")
+            .Set("wavePosition", "@Mammoth/Spout/Wave")
+            .Set("end_water", "@Mammoth/Spout/End1", "@Mammoth/Spout/End2", "@Mammoth/Spout/End3")
+            .Set("damageObjs", "@Mammoth/Spout/Column/Water1", "@Mammoth/Spout/Column/Water2")
+            .Set("steamPtc", Child("Steam", null, typeof(ParticleSystem)))
+            .Set("waterPtc", Child("Splash", null, typeof(ParticleSystem))));
+        // a penguin on a spring: the balloon in the range on either side turns its head that way; it spits a water
+        // drop that way every two seconds, which hurts on touch
+        Prefab("Game/Stage/SpringPenguin", Root("SpringPenguin", "Object", typeof(SpringPenguinObject), typeof(SpriteRenderer))
+            .Set("rightTrigger", IceSide("RightRange", 2.5f)).Set("leftTrigger", IceSide("LeftRange", -2.5f))
+            .Set("rightHead", Child("RightHead", null, typeof(SpriteRenderer)).Off())
+            .Set("leftHead", Child("LeftHead", null, typeof(SpriteRenderer)).Off())
+            .Set("rightwater", IceSpit("RightWater", 0.5f)).Set("leftwater", IceSpit("LeftWater", -0.5f))
+            .Set("particle", Child("Spring", null, typeof(ParticleSystem))));
+        // a seal: the balloon in its range makes it clap (its clapping outline takes the place of its resting one),
+        // and its clap (IceSealClip) makes one of its fish jump out of the water
+        Prefab("Game/Stage/Seal", Root("Seal", "Object", typeof(SealObject), typeof(SpriteRenderer), typeof(Animator),
+                typeof(IceSealClip), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "6,5").Set("BoxCollider2D.offset", "0,2")
+            .Set("polygon_idle", Child("Rest", null, typeof(PolygonCollider2D))
+                .Set("path", "-0.8,-0.5", "0.8,-0.5", "0.5,0.6", "-0.5,0.6"))
+            .Set("polygon_swing", Child("Clap", null, typeof(PolygonCollider2D))
+                .Set("path", "-0.8,-0.5", "0.8,-0.5", "1,1", "-1,1"))
+            .Set("fishes", IceFish("Fish1", -2.5f), IceFish("Fish2", 2.5f)));
+        // the fish's jump clip (an asset of the editor): a second long
+        IceAfter("Game/Stage/Seal", go => {
+            foreach (SealFishObject fish in go.GetComponentsInChildren<SealFishObject>(true))
+                fish.jump = new AnimationClip { name = "jump", length = 1f };
+        });
+        // a colour fir tree: its firs take one of its colours and change colour every five seconds; the balloon
+        // touching it shakes the firs one after another and sprinkles glitter
+        Prefab("Game/Stage/ColorTree", Root("ColorTree", "Object", typeof(ColorTreeObject), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 1.5f)
+            .Set("firs", IceFir("Fir1", 0f), IceFir("Fir2", 1f), IceFir("Fir3", 2f))
+            .Set("particle", Child("Glitter", null, typeof(ParticleSystem))
+                .Set("playing", false).Set("loop", false).Set("duration", 1f))
+            .Set("color", "0.6,0.9,1", "1,0.7,0.8", "0.8,1,0.7"));
     }
 
     // An icicle hanging from the ceiling: a still trigger until it is shaken off.
@@ -90,6 +164,52 @@ public static partial class SceneTable {
         return Child(name, "Object", typeof(IcccleObject), typeof(SpriteRenderer), typeof(Rigidbody2D), typeof(PolygonCollider2D))
             .At(x, y).Set("isKinematic", true).Set("PolygonCollider2D.isTrigger", true)
             .Set("path", "-0.3,0.6", "0.3,0.6", "0,-0.6");
+    }
+
+    // A branch of a big tree: swings to a random angle and back, after a random wait, for a random time.
+    static Obj IceBranch(string tree, string name, float x, float y) {
+        return Child(name, null, typeof(SpriteRenderer), typeof(TweenRotation), typeof(RandomTweenRotate)).At(x, y)
+            .Set("TweenRotation.m_enabled", false).Set("tween", "@" + tree + "/" + name)
+            .Set("isRandomTime", true).Set("mintime", 0.5f).Set("maxtime", 2f)
+            .Set("isRandomDuration", true).Set("minduration", 1f).Set("maxduration", 2f)
+            .Set("isRandomRotate", true).Set("minrotate", "0,0,-6").Set("maxrotate", "0,0,6").Set("ispingpong", true);
+    }
+
+    // An ice flower, closed until its tree blooms.
+    static Obj IceBloom(string name, float x, float y) {
+        return Child(name, null, typeof(SpriteRenderer), typeof(TweenScale)).At(x, y)
+            .Set("TweenScale.m_enabled", false).Set("from", "0,0,1").Set("to", "1,1,1");
+    }
+
+    // A part of the mammoth's water spout that hurts.
+    static Obj IceSpout(string name, float y) {
+        return Child(name, "Object", typeof(DamageObject), typeof(BoxCollider2D)).At(0f, y)
+            .Set("BoxCollider2D.isTrigger", true).Set("size", "1,2");
+    }
+
+    // The spring penguin's range on one side.
+    static Obj IceSide(string name, float x) {
+        return Child(name, null, typeof(TriggerCheck), typeof(BoxCollider2D)).At(x, 1f)
+            .Set("layer", "Balloon").Set("BoxCollider2D.isTrigger", true).Set("size", "3,4");
+    }
+
+    // The spring penguin's water drop it copies: grows out of its beak and arcs down.
+    static Obj IceSpit(string name, float x) {
+        return Child(name, "Object", typeof(DamageWaterObject), typeof(SpriteRenderer), typeof(Rigidbody2D),
+                typeof(CircleCollider2D), typeof(TweenScale)).At(x, 1f).Off()
+            .Set("gravityScale", 0.3f).Set("radius", 0.25f)
+            .Set("TweenScale.from", "0,0,1").Set("TweenScale.to", "1,1,1").Set("duration", 0.3f);
+    }
+
+    // A seal's fish under the water, jumping when the seal claps.
+    static Obj IceFish(string name, float x) {
+        return Child(name, "Object", typeof(SealFishObject), typeof(SpriteRenderer), typeof(Animation)).At(x, -0.3f)
+            .Set("particle", Child("Splash", null, typeof(ParticleSystem)));
+    }
+
+    // A fir of the colour tree.
+    static Obj IceFir(string name, float y) {
+        return Child(name, null, typeof(SpriteRenderer), typeof(Animation)).At(0f, y);
     }
 
     // A reward place of area 3: its "!" range, the switch, the "!", the asked count, the spawner the reward rises
@@ -204,5 +324,19 @@ public static partial class SceneTable {
         protected override string Trigger => "isJump";
         protected override float Length => 1.5f;
         protected override void Key(float t) { GetComponent<SeeeleObject>().isDrop = t >= 1f && t < Length; }
+    }
+
+    // The yeti's hands-up clip: "isHandup" throws at 0.8 s, keying isCreate on until the clip ends.
+    public class IceYetiClip : IceClip {
+        protected override string Trigger => "isHandup";
+        protected override float Length => 1.5f;
+        protected override void Key(float t) { GetComponent<YetiObject>().isCreate = t >= 0.8f && t < Length; }
+    }
+
+    // The seal's clap clip: "isclap" keys isFishJump on from 0.5 s until the clip ends.
+    public class IceSealClip : IceClip {
+        protected override string Trigger => "isclap";
+        protected override float Length => 1f;
+        protected override void Key(float t) { GetComponent<SealObject>().isFishJump = t >= 0.5f && t < Length; }
     }
 }

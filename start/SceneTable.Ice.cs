@@ -1,5 +1,5 @@
 // The host's table for the ice area's objects (area 3): penguins, the reward places (ice hall, whale, the area's
-// reward), snowman, statue, harp, icicles, yeti, mammoth, seals and the trees; and the stages of area 3 that hold them.
+// reward), snowman, statue, harp, icicles, yeti, mammoth, seals and the trees, placed in stages 3-1, 3-2, 3-4 to 3-10.
 // Where the editor's animator clips key the scripts' fields (no state machine runs here), a small clip stand-in
 // (IceClip) takes the animator's trigger and keys them as the clip would.
 using System;
@@ -10,8 +10,8 @@ using UnityEngine;
 
 public static partial class SceneTable {
     static partial void Ice() {
-        // a penguin: walks to and fro across its area; the balloon in the area ahead of it makes it slide at the
-        // balloon, which hurts on touch
+        // a penguin: walks to and fro across its area (at the data's speed, penguin:<speed>); the balloon in the area
+        // ahead of it makes it slide at the balloon, which hurts on touch
         Prefab("Game/Stage/Penguin", Root("Penguin", "Object", typeof(PenguinObject), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "8,3").Set("BoxCollider2D.offset", "0,1")
             .Set("penguinObj", Child("Body", null, typeof(SpriteRenderer), typeof(Animator), typeof(TriggerCheck))
@@ -26,19 +26,19 @@ public static partial class SceneTable {
         // the reward places: the balloon near shows the "!" a while; in the switch with the air or water asked it
         // pays, and the reward (most often an air drop, else a free item or a gem) rises from the spawner, to be
         // taken once the rise ends
-        // an ice hall: the bears stand up, the hearts fly, the fish turns
+        // an ice hall (asks 1 water): the bears stand up, the hearts fly, the fish turns
         Prefab("Game/Stage/Icehall", IceReward("Icehall", typeof(Icehall), 0, 1)
             .Set("bearbabyAni", Child("BearBaby", null, typeof(SpriteRenderer), typeof(Animator)))
             .Set("bearAni", Child("Bear", null, typeof(SpriteRenderer), typeof(Animator)))
             .Set("fishAni", Child("Fish", null, typeof(SpriteRenderer), typeof(Animator)))
             .Set("hearts", Child("Heart1", null, typeof(Animator)), Child("Heart2", null, typeof(Animator))));
         IceRewardLinks("Game/Stage/Icehall");
-        // a whale: its reward clip (IceWhaleClip) runs the reward's timer up before the item rises
+        // a whale (asks 5 air): its reward clip (IceWhaleClip) runs the reward's timer up before the item rises
         Prefab("Game/Stage/SeaWhale", IceReward("SeaWhale", typeof(SeaWhale), 5, 0)
             .With(Child("Body", null, typeof(SpriteRenderer), typeof(Animator), typeof(IceWhaleClip)))
             .Set("ani", "@SeaWhale/Body").Set("particle", Child("Spout", null, typeof(ParticleSystem))));
         IceRewardLinks("Game/Stage/SeaWhale");
-        // the area's reward: an animal by its object, the object's light goes out once the reward is taken
+        // the area's reward (asks 2 water): an animal by its object, whose light goes out once the reward is taken
         Prefab("Game/Stage/Area3Reward", IceReward("Area3Reward", typeof(Area3Reward), 0, 2)
             .Set("animalAni", Child("Animal", null, typeof(SpriteRenderer), typeof(Animator)))
             .Set("objectAni", Child("Object", null, typeof(SpriteRenderer), typeof(Animator)))

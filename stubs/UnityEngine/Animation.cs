@@ -47,7 +47,8 @@ namespace UnityEngine {
             return Play(clip.name);
         }
 
-        // Plays the named clip from its start and stops the others.
+        // Plays the named clip and stops the others: from its start, or from the time the game set on it while it
+        // was stopped (as to play it backwards from its end).
         public bool Play(string animation) {
             AnimationState target = State(animation, true);
             foreach (AnimationState s in states) {
@@ -55,7 +56,7 @@ namespace UnityEngine {
                 s.enabled = false;
                 s.time = 0f;
             }
-            target.time = 0f;
+            if (!target.Stopped) target.time = 0f;
             target.enabled = true;
             return true;
         }

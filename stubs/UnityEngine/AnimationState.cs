@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.AnimationState (Unity engine is not available here): one clip of a legacy Animation
 // with its own clock: while enabled its time runs with the game time times `speed`; a clip that does not loop
-// stops at its length (a blank clip's length is 0). Serializable so a copied Animation gets its own states.
+// stops at its length, or at 0 played backwards (a blank clip's length is 0). Serializable so a copied Animation
+// gets its own states.
 using System;
 
 namespace UnityEngine {
@@ -33,7 +34,11 @@ namespace UnityEngine {
             get { return on ? baseTime + Mathf.Max(0f, Time.time - baseClock) * speedValue : baseTime; }
         }
 
-        bool Finished { get { return on && !Loops && speedValue > 0f && Raw >= length; } }
+        // A clip that does not loop runs out at its end, or at its start when played backwards (speed below 0).
+        bool Finished { get { return on && !Loops && (speedValue > 0f ? Raw >= length : speedValue < 0f && Raw <= 0f); } }
+
+        // Not started (or stopped): a Play goes on from the time it has, which the game may have set.
+        internal bool Stopped { get { return !on; } }
 
         // Playing (a once-clip that has reached its end is no longer).
         public bool enabled {
@@ -47,7 +52,7 @@ namespace UnityEngine {
         }
 
         public float time {
-            get { float t = Raw; return Loops || t < length ? t : length; }
+            get { float t = Raw; return Loops ? t : Mathf.Clamp(t, 0f, length); }
             set { baseTime = value; baseClock = Time.time; }
         }
 

@@ -81,6 +81,92 @@ public static partial class SceneTable {
             .Set("exclamation", Child("Exclamation", null, typeof(Animator), typeof(SpriteRenderer)).At(0f, 2f))
             .Set("light", Child("Light", null, typeof(SpriteRenderer)).Off()));
         RewardWiring("Game/Stage/Area5Reward", null);
+
+        // a constellation of the night sky: twinkles at night, hidden by day
+        Prefab("Game/Stage/Constellation", Root("Constellation", null, typeof(Constellation), typeof(SpriteRenderer),
+                typeof(TweenAlpha))
+            .Set("from", 0.3f).Set("to", 1f).Set("style", "PingPong"));
+        After("Game/Stage/Constellation", go => go.GetComponent<TweenAlpha>().enabled = false);
+
+        // a punch ball: the balloon in front of it sets it off: its glove shoots out (a solid blow that shoves the
+        // balloon away), stays out a second and draws back
+        Prefab("Game/Stage/PunchBall", Root("PunchBall", "Object", typeof(PunchBallObject), typeof(Animation),
+                typeof(ClipMotion), typeof(BoxCollider2D), typeof(SpriteRenderer))
+            .Set("BoxCollider2D.isTrigger", true).Set("size", "3,2").Set("offset", "2,0")
+            .Set("animation", "@PunchBall")
+            .Set("state", "punchball").Set("child", "Glove").Set("ClipMotion.to", "2.5,0,0")
+            .With(Child("Glove", null, typeof(CircleCollider2D), typeof(SpriteRenderer)).Set("radius", 0.5f)));
+        After("Game/Stage/PunchBall", go => go.GetComponent<Animation>().clip = new AnimationClip { name = "punchball", length = 0.3f });
+
+        // a magician: the cards of his trick circle round his hat and sparkles rise; a time stop holds them
+        Prefab("Game/Stage/Magicion", Root("Magicion", "Object", typeof(MagicionObject), typeof(SpriteRenderer))
+            .Set("tweenrot", Child("Cards", null, typeof(TweenRotation)).At(0f, 1.5f)
+                .Set("to", "0,0,360").Set("style", "Loop").Set("duration", 2f)
+                .With(Child("Card1", null, typeof(SpriteRenderer)).At(1f, 0f), Child("Card2", null, typeof(SpriteRenderer)).At(-1f, 0f)))
+            .Set("particle", Child("Sparkles", null, typeof(ParticleSystem))));
+
+        // a hot spring: steams; the balloon over it makes it spout a column of hot water a second later, for 5 s; the
+        // column hurts
+        Prefab("Game/Stage/Spring", Root("Spring", "Object", typeof(SpringObject), typeof(BoxCollider2D), typeof(SpriteRenderer))
+            .Set("BoxCollider2D.isTrigger", true).Set("size", "2,7").Set("offset", "0,3.5")
+            .Set("water", Child("Water", null).With(
+                Child("Column", null, typeof(SpriteRenderer), typeof(TweenScale))
+                    .Set("style", "PingPong").Set("duration", 0.2f)
+                    .With(Child("Hot", null, typeof(DamageObject), typeof(BoxCollider2D))
+                        .Set("BoxCollider2D.isTrigger", true).Set("size", "1,6").Set("offset", "0,3")),
+                Child("Top1", null, typeof(SpriteRenderer)).At(0f, 6f), Child("Top2", null, typeof(SpriteRenderer)).At(0f, 6f),
+                Child("Top3", null, typeof(SpriteRenderer)).At(0f, 6f)))
+            .Set("water2", "@Spring/Water/Column").Set("waterScale", "@Spring/Water/Column")
+            .Set("end_water", "@Spring/Water/Top1", "@Spring/Water/Top2", "@Spring/Water/Top3")
+            .Set("wavePosition", Child("Wave", null, typeof(SpriteRenderer), typeof(TweenPosition))
+                .Set("from", "-0.1,0,0").Set("to", "0.1,0,0").Set("style", "PingPong"))
+            .Set("steamPtc", Child("Steam", null, typeof(ParticleSystem)).Set("emissionRate", 3f))
+            .Set("waterPtc", Child("Drops", null, typeof(ParticleSystem)).Set("emissionRate", 0f)));
+        // the column's wobble waits for the code to play it
+        After("Game/Stage/Spring", go => go.transform.Find("Water/Column").GetComponent<TweenScale>().enabled = false);
+
+        // a candy canon: the balloon in its range makes it turn to the balloon and shoot a candy at it each time its
+        // lever is pulled (1 s); a candy hurts on touch and melts away after 3 s
+        Prefab("Game/Stage/Canon", Root("Canon", "Object", typeof(CanonObject), typeof(CircleCollider2D))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 6f)
+            .Set("canonBody", Child("Body", null, typeof(SpriteRenderer), typeof(TweenScale))
+                .Set("from", "1.2,0.8,1").Set("to", "1,1,1").Set("duration", 0.2f)
+                .With(Child("Muzzle", null).At(-1.2f, 0f)))
+            .Set("point", "@Canon/Body/Muzzle")
+            .Set("arm", Child("Lever", null, typeof(SpriteRenderer)).At(-0.64f, 0.193f))
+            .Set("eye", Child("Eye", null, typeof(SpriteRenderer), typeof(TweenPosition))
+                .Set("from", "-0.1,0.3,0").Set("to", "0.1,0.3,0").Set("style", "PingPong"))
+            .Set("ptc", Child("Smoke", null, typeof(ParticleSystem)).Set("loop", false).Set("duration", 0.5f))
+            .Set("candy", "@Canon/Templates/Candy1", "@Canon/Templates/Candy2")
+            .With(Child("Templates", null).Off().With(Candy("Candy1"), Candy("Candy2"))));
+
+        // a box trap: boxes with bottles on top; the balloon nearing it knocks it over: the boxes tumble, the bottles
+        // fall and hurt (breaking into shards that hurt), and a gust blows the balloon away for 2 s
+        Prefab("Game/Stage/BoxTrap", Root("BoxTrap", "Object", typeof(BoxTrapObject), typeof(BoxCollider2D))
+            .Set("BoxCollider2D.isTrigger", true).Set("size", "5,5").Set("offset", "0,2")
+            .Set("boxes", Box("Box1").At(0f, 0f), Box("Box2").At(0f, 1f))
+            .Set("objects", Bottle("Bottle1").At(-0.25f, 1.9f), Bottle("Bottle2").At(0.25f, 1.9f))
+            .Set("effectArea", Child("Gust", null, typeof(AreaEffector2D), typeof(BoxCollider2D))
+                .Set("BoxCollider2D.isTrigger", true).Set("size", "9,6").Set("offset", "0,2")));
+
+        // a biting flower: the balloon nearing it makes it stretch; the balloon caught in its mouth is held, drawn in
+        // and burst 2 s later
+        Prefab("Game/Stage/DamageFlower1", Root("DamageFlower1", "Object", typeof(DamageFlower1Object), typeof(Animator),
+                typeof(CircleCollider2D), typeof(SpriteRenderer))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 3f)
+            .Set("_ani", "@DamageFlower1")
+            .Set("col_damage", Child("Mouth", null, typeof(TriggerCheck), typeof(BoxCollider2D)).At(0f, 2f)
+                .Set("layer", "Balloon").Set("BoxCollider2D.isTrigger", true).Set("size", "1.2,1.2")));
+
+        // a puffball flower: the balloon nearing it makes it puff a cloud of spores that spreads and shrinks back; in
+        // the cloud the balloon is hurt; 3 s before the next puff
+        Prefab("Game/Stage/DamageFlower2", Root("DamageFlower2", "Object", typeof(DamageFlower2Object), typeof(Animator),
+                typeof(CircleCollider2D), typeof(SpriteRenderer))
+            .Set("CircleCollider2D.isTrigger", true).Set("radius", 2f)
+            .Set("_ani", "@DamageFlower2")
+            .Set("particle", Child("Spores", null, typeof(ParticleSystem)).Set("loop", false).Set("duration", 1f))
+            .Set("col_damage", Child("Cloud", null, typeof(TriggerCheck), typeof(CircleCollider2D)).At(0f, 1f)
+                .Set("layer", "Balloon").Set("CircleCollider2D.isTrigger", true).Set("radius", 0.11f)));
     }
 
     // A mark of a moving object's path (a mesh shown only in the editor).
@@ -100,6 +186,30 @@ public static partial class SceneTable {
             .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.4f)
             .Set("firework", Child("Firework", "Object", typeof(BalloonFireWorkObject), typeof(Animation), typeof(CircleCollider2D))
                 .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.8f).Set("color", color).Set("sprites", 0).Off());
+    }
+
+    // A candy the canon shoots: flies (light, little gravity), hurts what it hits.
+    static Obj Candy(string name) {
+        return Child(name, "Object", typeof(DamageWaterObject), typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(SpriteRenderer))
+            .Set("bodyMass", 0.25f).Set("gravityScale", 0.3f).Set("radius", 0.5f);
+    }
+
+    // A box of a box trap (tag "Box": a bottle falling on it doesn't break).
+    static Obj Box(string name) {
+        return Child(name, "Box", typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(SpriteRenderer)).Set("size", "1,1");
+    }
+
+    // A bottle of a box trap (started by the game controller, tag "Object"), and the two shards it breaks into.
+    static Obj Bottle(string name) {
+        return Child(name, "Object", typeof(BottleObject), typeof(DamageObject), typeof(Rigidbody2D), typeof(PolygonCollider2D),
+                typeof(SpriteRenderer))
+            .Set("bodyMass", 0.3f)
+            .Set("bottom", Shard("Bottom").At(0f, -0.2f)).Set("top", Shard("Top").At(0f, 0.2f));
+    }
+
+    static Obj Shard(string name) {
+        return Child(name, null, typeof(DamageObject), typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(SpriteRenderer))
+            .Set("bodyMass", 0.1f).Set("radius", 0.2f);
     }
 
     // A reward object (tag "RewardObject", counted in the stage's best score): its animator and the clip that runs
@@ -152,6 +262,21 @@ public static partial class SceneTable {
             change(go);
             return go;
         };
+    }
+
+    // A legacy clip's motion: while the object's Animation has the clip's state going, the named child moves from
+    // `from` to `to` by the state's normalized time (as the clip's position curve does); held while the player is off.
+    public class ClipMotion : MonoBehaviour {
+        public string state;
+        public string child;
+        public Vector3 from;
+        public Vector3 to;
+
+        void Update() {
+            Animation a = GetComponent<Animation>();
+            if (!a.enabled) return;
+            transform.Find(child).localPosition = Vector3.Lerp(from, to, Mathf.Clamp01(a[state].normalizedTime));
+        }
     }
 
     // A reward object's animator clip: while the animator plays (speed above 0) the clip's curve takes the object's

@@ -31,6 +31,30 @@ public class ParkObjectTests {
         Assert.Empty(game.Errors);
     }
 
+    // At night the stars twinkle, by day they hide. A punch ball shoves the balloon in front of it away, draws its
+    // glove back and punches again.
+    [Fact]
+    public void StarsAndPunchBall() {
+        var game = new GameHost();
+        Envirement.Instance.isBackground = 2;   // night only
+        GameController core = Play(game, 1, out BalloonController b);
+        GameObject stars = Placed("Constellation");
+        Assert.True(stars.GetComponent<TweenAlpha>().enabled);
+        core.hud.isDay = true;
+        game.Step();
+        Assert.False(stars.activeSelf);
+
+        GameObject punch = Placed("PunchBall");
+        Transform glove = punch.transform.Find("Glove");
+        b.SetBalloonControll(true);   // a free balloon, to be shoved
+        b.transform.position = punch.transform.position + new Vector3(2f, 0f, 0f);
+        Assert.True(game.WaitFor(() => b.transform.position.x > punch.transform.position.x + 2.9f, 0.5f));
+        Assert.True(game.WaitFor(() => glove.localPosition.x < 0.1f, 2f), "draws back");
+        b.transform.position = punch.transform.position + new Vector3(2f, 0f, 0f);
+        Assert.True(game.WaitFor(() => glove.localPosition.x > 2f, 2f), "punches again");
+        Assert.Empty(game.Errors);
+    }
+
     // A warp gate carries the balloon to the other gate's exit; a fountain takes 10 air at its basin and throws up
     // a reward item, which can be taken once it has risen.
     [Fact]
@@ -94,6 +118,89 @@ public class ParkObjectTests {
             return b._state == State.STATE_DAMAGE;
         }, 8f));
         Assert.NotEqual(at, cloud.transform.position);   // drifting
+        Assert.Empty(game.Errors);
+    }
+
+    // A magician's cards circle round; a time stop holds them and his sparkles until it ends.
+    [Fact]
+    public void MagicianHeldByTimeStop() {
+        var game = new GameHost();
+        GameController core = Play(game, 2, out BalloonController b);
+        Transform cards = Placed("Magicion").transform.Find("Cards");
+        Quaternion turn = cards.rotation;
+        game.Wait(0.2f);
+        Assert.NotEqual(turn, cards.rotation);
+        core.SetTimeStop(true);
+        turn = cards.rotation;
+        game.Wait(0.2f);
+        Assert.Equal(turn, cards.rotation);
+        Assert.Equal(0f, cards.parent.Find("Sparkles").GetComponent<ParticleSystem>().playbackSpeed);
+        core.SetTimeStop(false);
+        game.Wait(0.2f);
+        Assert.NotEqual(turn, cards.rotation);
+    }
+
+    // A hot spring spouts its column a second after the balloon comes over it; the column hurts.
+    [Fact]
+    public void SpringSpoutsAndHurts() {
+        var game = new GameHost();
+        Play(game, 3, out BalloonController b);
+        GameObject spring = Placed("Spring");
+        b.transform.position = spring.transform.position + new Vector3(0f, 3f, 0f);
+        game.Wait(0.8f);
+        Assert.Equal(State.STATE_IDLE, b._state);   // not yet
+        Assert.True(game.WaitFor(() => b._state == State.STATE_DAMAGE, 1f));
+        Assert.Empty(game.Errors);
+    }
+
+    // A candy canon turns to the balloon in its range and shoots candies at it; a candy hurts.
+    [Fact]
+    public void CanonShootsCandies() {
+        var game = new GameHost();
+        Random.InitState(4);
+        Play(game, 4, out BalloonController b);
+        GameObject canon = Placed("Canon");
+        b.transform.position = canon.transform.position + new Vector3(-3f, 3f, 0f);
+        Assert.True(game.WaitFor(() => Object.FindObjectsOfType<DamageWaterObject>().Length > 0, 2f));
+        Assert.True(game.WaitFor(() => b._state == State.STATE_DAMAGE, 2f));
+        Assert.Empty(game.Errors);
+    }
+
+    // A box trap tumbles and its gust blows the balloon away; a biting flower catches the balloon and bursts it.
+    [Fact]
+    public void BoxTrapAndBitingFlower() {
+        var game = new GameHost();
+        Play(game, 5, out BalloonController b);
+        GameObject trap = Placed("BoxTrap");
+        b.SetBalloonControll(true);
+        Vector3 at = trap.transform.position + new Vector3(2.5f, 2f, 0f);
+        b.transform.position = at;
+        game.Wait(1f);
+        Assert.True(b.transform.position.x > at.x + 1f, "blown to " + b.transform.position);
+        Assert.False(trap.transform.Find("Box2").GetComponent<Rigidbody2D>().isKinematic);
+        Assert.True(trap.transform.Find("Bottle1").GetComponent<DamageObject>().isDamage);
+
+        b.SetBalloonControll(false);
+        b.GetComponent<Rigidbody2D>().velocity = Vector2.zero;   // at rest again after the gust
+        GameObject flower = Placed("DamageFlower1");
+        b.transform.position = flower.transform.Find("Mouth").position + new Vector3(0.3f, 0.3f, 0f);
+        Assert.True(game.WaitFor(() => b._state == State.STATE_HOLD, 0.5f));
+        game.Wait(1f);
+        Assert.True(Vector3.Distance(flower.transform.Find("Mouth").position, b.transform.position) < 0.1f);   // drawn in
+        Assert.Equal(State.STATE_HOLD, b._state);
+        Assert.True(game.WaitFor(() => b._state == State.STATE_DEATH, 1.5f));
+        Assert.Empty(game.Errors);
+    }
+
+    // A puffball flower's spore cloud spreads to the balloon near it and hurts; a rain cloud lets drops fall.
+    [Fact]
+    public void PuffballAndRainCloud() {
+        var game = new GameHost();
+        Play(game, 6, out BalloonController b);
+        GameObject flower = Placed("DamageFlower2");
+        b.transform.position = flower.transform.position + new Vector3(1.5f, 0.5f, 0f);
+        Assert.True(game.WaitFor(() => b._state == State.STATE_DAMAGE, 2f));
+        Assert.True(game.WaitFor(() => Object.FindObjectsOfType<RainObject>().Any(r => r.alive), 3f));
         Assert.Empty(game.Errors);
     }
 

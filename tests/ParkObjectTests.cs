@@ -17,13 +17,14 @@ public class ParkObjectTests {
     [Fact]
     public void SpinRollsHopsAndHurts() {
         var game = new GameHost();
+        Random.InitState(5);   // the waits between hops
         Play(game, 1, out BalloonController b);
         Transform body = Placed("Spin").transform.Find("Body");
         b.transform.position = body.position + new Vector3(0f, 5f, 0f);   // the camera follows: the top plays in view
         game.Step();
         Vector3 at = body.position;
         float top = at.y;
-        Assert.True(game.WaitFor(() => (top = Mathf.Max(top, body.position.y)) > at.y + 1f, 4f), "hops " + at + " " + body.position + " cam " + Camera.main.transform.position);
+        Assert.True(game.WaitFor(() => (top = Mathf.Max(top, body.position.y)) > at.y + 1f, 4f), "hops");
         Assert.NotEqual(at.x, body.position.x);
         b.SetBalloonControll(true);   // a solid body: the balloon flies into it
         b.transform.position = body.position + new Vector3(0f, 0.6f, 0f);
@@ -185,8 +186,8 @@ public class ParkObjectTests {
         GameObject flower = Placed("DamageFlower1");
         b.transform.position = flower.transform.Find("Mouth").position + new Vector3(0.3f, 0.3f, 0f);
         Assert.True(game.WaitFor(() => b._state == State.STATE_HOLD, 0.5f));
-        game.Wait(1f);
-        Assert.True(Vector3.Distance(flower.transform.Find("Mouth").position, b.transform.position) < 0.1f);   // drawn in
+        game.Wait(1f);   // drawn in
+        Assert.True(Vector3.Distance(flower.transform.Find("Mouth").position, b.transform.position) < 0.1f);
         Assert.Equal(State.STATE_HOLD, b._state);
         Assert.True(game.WaitFor(() => b._state == State.STATE_DEATH, 1.5f));
         Assert.Empty(game.Errors);

@@ -205,6 +205,21 @@ public class ParkObjectTests {
         Assert.Empty(game.Errors);
     }
 
+    // Every park stage pauses and goes on again with its objects stopped and restarted, without an error.
+    [Fact]
+    public void ParkStagesPauseAndResume() {
+        for (int stage = 1; stage <= 6; stage++) {
+            var game = new GameHost();
+            GameController core = Play(game, stage, out _);
+            game.Wait(0.5f);
+            core.PauseGame(true);
+            game.Wait(0.5f);
+            core.PauseGame(false);
+            game.Wait(0.5f);
+            Assert.True(game.Errors.Count == 0, "stage 5-" + stage + ": " + string.Join("\n", game.Errors));
+        }
+    }
+
     static GameObject Placed(string name) { return StageTests.Placed(name); }
 
     static GameObject RewardItem(RewardObject r) {

@@ -179,6 +179,25 @@ public static partial class SceneTable {
                 .Set("particle", Child("Spores", null, typeof(ParticleSystem)).Set("loop", false).Set("duration", 1f))
                 .Set("col_damage", Child("Cloud", null, typeof(TriggerCheck), typeof(CircleCollider2D)).At(0f, 1f)
                     .Set("layer", "Balloon").Set("CircleCollider2D.isTrigger", true).Set("radius", 0.11f)));
+
+            // an iron ball on a chain from the sky: a wind pushes it up one way while it rises, lets it swing back
+            // through the bottom, and pushes it up the other way; the ball hurts
+            Prefab("Game/Stage/IronBall", Root("IronBall", "Object", typeof(IronBallObject))
+                .Set("ceiling", Child("Ceiling", null, typeof(Rigidbody2D), typeof(SpriteRenderer)).Set("isKinematic", true))
+                .Set("chain", Link("Link1", "@IronBall/Ceiling", "0,0").At(0f, -0.75f),
+                    Link("Link2", "@IronBall/Link1", "0,-0.75").At(0f, -2.25f))
+                .Set("ball", Obstacle("Ball", typeof(DamageObject), typeof(Rigidbody2D), typeof(HingeJoint2D)).At(0f, -4f)
+                    .Set("CircleCollider2D.radius", 0.8f)
+                    .Set("connectedBody", "@IronBall/Link2").Set("anchor", "0,1").Set("connectedAnchor", "0,-0.75"))
+                .Set("areaeffect", Child("Wind", null, typeof(AreaEffector2D), typeof(BoxCollider2D))
+                    .Set("forceAngle", 10f).Set("forceMagnitude", 8f)
+                    .Set("BoxCollider2D.isTrigger", true).Set("size", "10,4").Set("offset", "0,-4")));
+        }
+
+        // A link of a chain: hinged at its top to a point of the body above.
+        static Obj Link(string name, string above, string aboveAnchor) {
+            return Child(name, null, typeof(Rigidbody2D), typeof(HingeJoint2D), typeof(SpriteRenderer))
+                .Set("connectedBody", above).Set("anchor", "0,0.75").Set("connectedAnchor", aboveAnchor);
         }
 
         // A mark of a moving object's path (a mesh shown only in the editor).

@@ -225,4 +225,26 @@ public class ParkObjectTests {
     static GameObject RewardItem(RewardObject r) {
         return r.spawner.transform.Cast<Transform>().Select(t => t.gameObject).Single();
     }
+
+    // An iron ball on its chain: the wind swings it up one way, lets it fall back, swings it up the other way; a time
+    // stop holds it; the ball hurts.
+    [Fact]
+    public void IronBallSwingsBothWays() {
+        var game = new GameHost();
+        GameController core = Play(game, 9, out BalloonController b);
+        Transform ball = Placed("IronBall").transform.Find("Ball");
+        float Angle() { float z = ball.localEulerAngles.z; return z > 180f ? z - 360f : z; }
+        Assert.True(game.WaitFor(() => Angle() > 10f, 5f), "right: " + Angle());
+        Assert.True(game.WaitFor(() => Angle() < -10f, 8f), "left: " + Angle());
+        Vector3 hook = ball.parent.Find("Link2").TransformPoint(new Vector3(0f, -0.75f, 0f));
+        Assert.Equal(1f, Vector3.Distance(ball.position, hook), 2);   // still on its chain
+        core.SetTimeStop(true);
+        Vector3 held = ball.position;
+        game.Wait(0.5f);
+        Assert.Equal(held, ball.position);
+        core.SetTimeStop(false);
+        b.transform.position = ball.position + new Vector3(0f, -1.2f, 0f);
+        Assert.True(game.WaitFor(() => b._state == State.STATE_DAMAGE, 1f));
+        Assert.Empty(game.Errors);
+    }
 }

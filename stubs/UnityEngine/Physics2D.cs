@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.Physics2D (Unity engine is not available here): a plain 2D physics step run from
-// Engine.FixedUpdateHook - moves the bodies, applies area effectors, overlap-tests the enabled colliders of
-// active objects, pushes solid overlaps apart, and sends OnTriggerEnter2D/Stay2D/Exit2D and
-// OnCollisionEnter2D/Stay2D/Exit2D to the scripts of both objects (and of the rigidbody's object) as Unity does.
+// Engine.FixedUpdateHook - moves the bodies, keeps the hinged ones on their pivots, applies area effectors,
+// overlap-tests the enabled colliders of active objects, pushes solid overlaps apart, and sends
+// OnTriggerEnter2D/Stay2D/Exit2D and OnCollisionEnter2D/Stay2D/Exit2D to the scripts of both objects (and of the
+// rigidbody's object) as Unity does.
 // Plus the queries the game calls (RaycastAll).
 using System;
 using System.Collections.Generic;
@@ -82,6 +83,9 @@ namespace UnityEngine {
             // Motion.
             foreach (Rigidbody2D rb in Object.FindObjectsOfType<Rigidbody2D>())
                 if (rb.gameObject.activeInHierarchy) rb.Integrate(dt);
+            // Hinges, each chain from its top down (scene order).
+            foreach (HingeJoint2D j in Object.FindObjectsOfType<HingeJoint2D>())
+                if (j.enabled && j.gameObject.activeInHierarchy) j.Solve();
 
             List<Collider2D> cols = LiveColliders();
             int n = cols.Count;

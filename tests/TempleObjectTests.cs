@@ -70,6 +70,7 @@ public class TempleObjectTests {
     [Fact]
     public void TempleGivesItsRewardAndItsFiresHurt() {
         var game = new GameHost();
+        Random.InitState(1);   // the reward: not a shield or a time stop, which would keep the fire off
         GameController core = Play(game, 4, out BalloonController b);
         GameObject temple = StageTests.Placed("Temple");
         GameObject light = temple.transform.Find("Light").gameObject;

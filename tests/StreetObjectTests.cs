@@ -124,11 +124,12 @@ public class StreetObjectTests {
         b.SetIdle();
         b.SetBalloonControll(true);
         CarAreaObject road = Find<CarAreaObject>();
-        Assert.True(game.WaitFor(() => road.GetComponentsInChildren<CarObject>().Length > 0, 7f));
-        CarObject car = road.GetComponentsInChildren<CarObject>()[0];
-        float x = car.transform.position.x;
+        float start = road.transform.position.x;
+        System.Func<CarObject> fresh = () => road.GetComponentsInChildren<CarObject>().FirstOrDefault(c => c.transform.position.x > start - 1f);
+        Assert.True(game.WaitFor(() => fresh() != null, 7f));   // one just come in
+        CarObject car = fresh();
         game.Wait(0.5f);
-        Assert.True(car.transform.position.x < x - 0.5f);
+        Assert.True(car.transform.position.x < start - 0.9f);
         b.transform.position = car.transform.position + new Vector3(-2f, 1f, 0f);
         b.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
         Assert.True(game.WaitFor(() => b._state == State.STATE_DAMAGE, 1.5f));
@@ -183,6 +184,20 @@ public class StreetObjectTests {
             Assert.True(game.WaitFor(() => b._state == State.STATE_DEATH, 1f), name);
             Assert.Empty(game.Errors);
         }
+    }
+
+    // The screens show noise at first; 5 s in they start showing their adverts, which change by turns.
+    [Fact]
+    public void ScreensShowTheirAdverts() {
+        var game = new GameHost();
+        Street(game, 9, out GameController core);
+        Transform display = Placed("Display").transform;
+        System.Func<string> showing = () => string.Join(",", display.Cast<Transform>()
+            .Where(t => t.name.StartsWith("Screen") && t.gameObject.activeSelf).Select(t => t.name));
+        Assert.True(game.WaitFor(() => showing() != "", 5.5f));
+        string first = showing();
+        Assert.True(game.WaitFor(() => showing() != first, 6f));
+        Assert.Empty(game.Errors);
     }
 
     // The tower fires its missiles at the end of its attack; the trap building's pots fall on the balloon under it;

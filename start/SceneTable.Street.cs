@@ -7,8 +7,7 @@ using UnityEngine;
 
 public static partial class SceneTable {
     static partial void Street() {
-        // a delivery truck: the balloon near it makes it drive to its end, tip out its boxes and bottles (the bottles
-        // hurt and break) with a push the way it drove, drive back and load again after its delay
+        // a delivery truck: the balloon near it sends it to its end to tip out its boxes and bottles (these hurt), then back
         Prefab("Game/Stage/DeliveryTruck", Root("DeliveryTruck", "Object", typeof(DeliveryTruck), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "4,6").Set("BoxCollider2D.offset", "0,3")
             .Set("start", StreetMark("Start", 0f, 0f)).Set("end", StreetMark("End", 6f, 0f))
@@ -23,8 +22,7 @@ public static partial class SceneTable {
             .Set("effectArea", Child("Push", null, typeof(AreaEffector2D), typeof(BoxCollider2D)).At(7.5f, 2f)
                 .Set("isTrigger", true).Set("size", "5,4"))
             .With(StreetSmokes(), StreetEffects()));
-        // a fire hydrant: the balloon with enough air on its valve opens it; the water puts the fires out and a
-        // reward (mostly air, now and then another item) comes out of the spout
+        // a fire hydrant: the balloon with enough air on its valve opens it; a reward (mostly air) comes out of the spout
         Prefab("Game/Stage/Hydrant", StreetRewardRoot("Hydrant", typeof(HydrantObject), 2f)
             .Set("needAir", 10)
             .Set("airmark", Child("AirMark", null, typeof(SpriteRenderer)).At(0f, 2f))
@@ -35,8 +33,7 @@ public static partial class SceneTable {
             .Set("defaultreward", "@Hydrant/Rewards/Air")
             .Set("rewardItems", StreetRewardList("Hydrant"))
             .With(StreetRewards()));
-        // a fire truck: the balloon with enough air on its switch raises the ladder to the fire, the hose puts it
-        // out and a reward comes out where the fire was
+        // a fire truck: the balloon with enough air on its switch raises the ladder; a reward comes out where the fire was
         Prefab("Game/Stage/FireTruck", StreetRewardRoot("FireTruck", typeof(FireTurckObject), 3f)
             .Set("needAir", 10)
             .Set("position", Child("Target", null, typeof(SpriteRenderer)).At(-4f, 5f))
@@ -56,8 +53,7 @@ public static partial class SceneTable {
             .Set("defaultreward", "@FireTruck/Rewards/Air")
             .Set("rewardItems", StreetRewardList("FireTruck"))
             .With(Child("Body", null, typeof(SpriteRenderer)), StreetRewards()));
-        // a manhole: the balloon over it makes the water under it blow the cover off (the cover hurts) and spout up
-        // a while, hurting and pushing up
+        // a manhole: the balloon over it makes water blow the cover off and spout up a while; cover and water hurt
         Prefab("Game/Stage/ManholeCover", Root("ManholeCover", "Object", typeof(ManholeCoverObject), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "1.6,3").Set("BoxCollider2D.offset", "0,1.5")
             .Set("cover1", Child("Cover", null, typeof(SpriteRenderer)).At(0f, 0.3f))
@@ -77,17 +73,16 @@ public static partial class SceneTable {
             .Set("wavePosition", Child("Wave", null, typeof(TweenPosition)).Set("style", "PingPong").Set("to", "0,0.1,0"))
             .Set("waterPtc", Child("Drops", null, typeof(ParticleSystem)).Set("emissionRate", 0f))
             .Set("damageObjs", 0));
-        // a mud manhole: the balloon over it makes mud spurt up from it in streams; mud on the balloon makes it
-        // refuse water a while
+        // a mud manhole: the balloon over it makes mud spurt up; mud on the balloon makes it refuse water a while
         Prefab("Game/Stage/MudManhole", Root("MudManhole", "Object", typeof(MudManholeObject), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "1.6,3").Set("BoxCollider2D.offset", "0,1.5")
             .Set("mudObjs", StreetMud("Mud1", -0.4f), StreetMud("Mud2", 0f), StreetMud("Mud3", 0.4f))
             .Set("triggerObjs", "@MudManhole/Mud1/Stream", "@MudManhole/Mud2/Stream", "@MudManhole/Mud3/Stream")
             .Set("waveObjs", Child("Wave1", null, typeof(TweenPosition)).Set("style", "PingPong"),
                 Child("Wave2", null, typeof(TweenPosition)).Set("style", "PingPong"))
-            .Set("end_water1", StreetSprites("Top1", 3)).Set("end_water2", StreetSprites("Top2", 3)).Set("end_water3", StreetSprites("Top3", 3)));
-        // a subway: every 10 s a train comes in, stops at the station and speeds off; passing under the wire's
-        // points it throws sparks that fall and hurt
+            .Set("end_water1", StreetSprites("Top1", 3)).Set("end_water2", StreetSprites("Top2", 3))
+            .Set("end_water3", StreetSprites("Top3", 3)));
+        // a subway: every 10 s a train comes in, stops and speeds off, throwing sparks off the wire that fall and hurt
         Prefab("Game/Stage/SubwayStation", Root("SubwayStation", "Object", typeof(SubwayStationObject))
             .Set("subway", Child("Train", null, typeof(SpriteRenderer)).At(-3f, 0f))
             .Set("bigin", Child("Enter", null).At(-3f, 0f)).Set("start", Child("Stop", null).At(0f, 0f))
@@ -110,8 +105,7 @@ public static partial class SceneTable {
             .With(Child("Templates", null).Off().With(
                 StreetCar("Taxi", "CarArea", 2.6f, 1.2f), StreetCar("Bus", "CarArea", 4f, 2f)), StreetSmokes(),
                 StreetEffects()));
-        // a waste heap: the balloon near it makes its cables shoot up a moment; a cable that catches the balloon holds
-        // it and bursts it after 3 s; it smokes now and then (smoke weighs the balloon down)
+        // a waste heap: smokes; the balloon near it makes its cables shoot up, and one that catches it bursts it in 3 s
         Prefab("Game/Stage/Waste", Root("Waste", "Object", typeof(WasteObject), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "5,4").Set("BoxCollider2D.offset", "0,2")
             .Set("wasteAnimaions", StreetBag("Bag1", -1.2f), StreetBag("Bag2", 1.2f))
@@ -119,8 +113,7 @@ public static partial class SceneTable {
             .Set("spawner", Child("Chimney", null).At(0f, 1f))
             .Set("smoke", "@Waste/Smokes/Smoke")
             .With(StreetSmokes(), StreetEffects()));
-        // a wastebasket: the balloon near it opens its lid and bandages shoot up a moment; one that catches the
-        // balloon holds it and bursts it after 3 s
+        // a wastebasket: the balloon near it opens it; bandages shoot up, and one that catches the balloon bursts it in 3 s
         Prefab("Game/Stage/Wastebasket", Root("Wastebasket", "Object", typeof(WastebasketObject), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "3,4").Set("BoxCollider2D.offset", "0,2")
             .Set("_ani", Child("Lid", null, typeof(Animator), typeof(SpriteRenderer)).At(0f, 1.5f))
@@ -128,8 +121,7 @@ public static partial class SceneTable {
             .Set("body", Child("Body", null, typeof(PolygonCollider2D), typeof(SpriteRenderer))
                 .Set("path", "-0.7,0", "0.7,0", "0.8,1.4", "-0.8,1.4"))
             .Set("bandage", StreetBandage("Bandage1", -0.3f), StreetBandage("Bandage2", 0.3f)));
-        // a pigeon: the balloon flying near makes it chase the balloon a while, dropping mess that makes the balloon
-        // refuse water; it hurts on touch and flies home
+        // a pigeon: woken, it chases the balloon a while dropping mess (no water while soiled), hurts on touch, flies home
         Prefab("Game/Stage/Pigeon", Root("Pigeon", "Object", typeof(PigeonObject), typeof(Animation), typeof(CircleCollider2D),
                 typeof(BoxCollider2D), typeof(SpriteRenderer))
             .Set("CircleCollider2D.isTrigger", true).Set("CircleCollider2D.radius", 3f).Set("BoxCollider2D.size", "0.8,0.6")
@@ -140,8 +132,7 @@ public static partial class SceneTable {
                         typeof(TweenScale))
                     .Set("radius", 0.2f).Set("ptc", Child("Splash", null, typeof(ParticleSystem))).Set("TweenScale.m_enabled", false)),
                 StreetEffects()));
-        // an umbrella: floats to and fro between its marks; the balloon touching it is caught under it and burst
-        // after 2 s
+        // an umbrella: floats to and fro between its marks; the balloon touching it is caught under it and burst in 2 s
         Prefab("Game/Stage/Umbrella", Root("Umbrella", "Object", typeof(UmbrellaObject), typeof(Rigidbody2D))
             .Set("isKinematic", true)
             .Set("umbrella", Child("Body", null, typeof(CircleCollider2D), typeof(SpriteRenderer))
@@ -162,8 +153,7 @@ public static partial class SceneTable {
             .Set("sprites_display1", StreetSprites("Screen1_", 4)).Set("sprites_display2", StreetSprites("Screen2_", 4))
             .Set("sprites_display3", StreetSprites("Screen3_", 4))
             .Set("noise_list1", StreetNoise("Noise1_", 3)).Set("noise_list2", StreetNoise("Noise2_", 3)));
-        // a tower: the balloon in its range sets off its attack; at the attack's end it fires a fan of missiles
-        // upward that hurt, and reloads 5 s later
+        // a tower: the balloon in its range sets off its attack, which ends in a fan of missiles upward that hurt
         Prefab("Game/Stage/Tower", Root("Tower", "Object", typeof(TowerObject), typeof(BoxCollider2D), typeof(TowerAttackClip),
                 typeof(SpriteRenderer))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "3,4").Set("BoxCollider2D.offset", "0,2")
@@ -172,8 +162,7 @@ public static partial class SceneTable {
             .With(Child("Templates", null).At(0f, 3.5f).Off().With(
                 Child("Missile", null, typeof(DamageObject), typeof(CircleCollider2D), typeof(SpriteRenderer))
                     .Set("isTrigger", true).Set("radius", 0.3f))));
-        // a building with flower pots on its ledge: the balloon passing under it knocks them down; they hurt for 2 s
-        // and a gust pushes the balloon away from the building
+        // a building: the balloon passing under it drops its flower pots (they hurt for 2 s) and a gust pushes it away
         Prefab("Game/Stage/TrapBuilding", Root("TrapBuilding", "Object", typeof(TrapBuildingObject), typeof(Animation),
                 typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "3,8").Set("BoxCollider2D.offset", "0,-4")
@@ -249,7 +238,8 @@ public static partial class SceneTable {
     static Obj StreetSpawner(float x, float y) {
         string at = StreetNum(x) + "," + StreetNum(y) + ",0";
         return Child("Spawner", null, typeof(TweenPosition), typeof(TweenScale)).At(x, y)
-            .Set("TweenPosition.m_enabled", false).Set("TweenPosition.from", at).Set("TweenPosition.to", StreetNum(x) + "," + StreetNum(y + 1.5f) + ",0")
+            .Set("TweenPosition.m_enabled", false).Set("TweenPosition.from", at)
+            .Set("TweenPosition.to", StreetNum(x) + "," + StreetNum(y + 1.5f) + ",0")
             .Set("TweenScale.m_enabled", false).Set("TweenScale.from", "0.5,0.5,1");
     }
 

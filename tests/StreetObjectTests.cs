@@ -73,7 +73,7 @@ public class StreetObjectTests {
         Assert.Empty(game.Errors);
     }
 
-    // Over the manhole the water blows the cover off and spouts up: it hurts and pushes up. Over the mud manhole the
+    // Over the manhole the water blows the cover off and spouts up: it hurts. Over the mud manhole the
     // mud spurts up and the balloon, muddy, refuses water.
     [Fact]
     public void ManholesSpoutWaterAndMud() {
@@ -125,7 +125,8 @@ public class StreetObjectTests {
         b.SetBalloonControll(true);
         CarAreaObject road = Find<CarAreaObject>();
         float start = road.transform.position.x;
-        System.Func<CarObject> fresh = () => road.GetComponentsInChildren<CarObject>().FirstOrDefault(c => c.transform.position.x > start - 1f);
+        System.Func<CarObject> fresh = () => road.GetComponentsInChildren<CarObject>()
+            .FirstOrDefault(c => c.transform.position.x > start - 1f);
         Assert.True(game.WaitFor(() => fresh() != null, 7f));   // one just come in
         CarObject car = fresh();
         game.Wait(0.5f);
@@ -190,7 +191,7 @@ public class StreetObjectTests {
     [Fact]
     public void ScreensShowTheirAdverts() {
         var game = new GameHost();
-        Street(game, 9, out GameController core);
+        Street(game, 9, out _);
         Transform display = Placed("Display").transform;
         System.Func<string> showing = () => string.Join(",", display.Cast<Transform>()
             .Where(t => t.name.StartsWith("Screen") && t.gameObject.activeSelf).Select(t => t.name));

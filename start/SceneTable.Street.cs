@@ -21,7 +21,7 @@ public static partial class SceneTable {
             .Set("objects", "@DeliveryTruck/Truck/Bottle")
             .Set("effectArea", Child("Push", null, typeof(AreaEffector2D), typeof(BoxCollider2D)).At(7.5f, 2f)
                 .Set("isTrigger", true).Set("size", "5,4"))
-            .With(StreetSmokes(), StreetEffects()));
+            .With(StreetSmokes()));
         // a fire hydrant: the balloon with enough air on its valve opens it; a reward (mostly air) comes out of the spout
         Prefab("Game/Stage/Hydrant", StreetRewardRoot("Hydrant", typeof(HydrantObject), 2f)
             .Set("needAir", 10)
@@ -94,17 +94,16 @@ public static partial class SceneTable {
                 Child("Spark", null, typeof(LightningObject), typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(SpriteRenderer),
                         typeof(TweenScale))
                     .Set("size", "0.4,0.8").Set("ptc", Child("Burst", null, typeof(ParticleSystem))).Off("actObject"),
-                Child("Flash", null, typeof(ParticleSystem))), StreetEffects()));
+                Child("Flash", null, typeof(ParticleSystem)))));
         // a parked car: puffs exhaust smoke now and then; smoke on the balloon weighs it down a while
-        Prefab("Game/Stage/Car", StreetCar("Car", "Car", 3f, 1.4f).With(StreetSmokes(), StreetEffects()));
+        Prefab("Game/Stage/Car", StreetCar("Car", "Car", 3f, 1.4f).With(StreetSmokes()));
         // a road: cars of its kinds drive from its start to its goal at random times and speeds; they hurt on touch
         Prefab("Game/Stage/CarArea", Root("CarArea", "Object", typeof(CarAreaObject))
             .Set("start", StreetMark("Start", 0f, 0f)).Set("goal", StreetMark("Goal", -18f, 0f))
             .Set("minTurm", 3f).Set("maxTurm", 6f)
             .Set("cars", "@CarArea/Templates/Taxi", "@CarArea/Templates/Bus")
             .With(Child("Templates", null).Off().With(
-                StreetCar("Taxi", "CarArea", 2.6f, 1.2f), StreetCar("Bus", "CarArea", 4f, 2f)), StreetSmokes(),
-                StreetEffects()));
+                StreetCar("Taxi", "CarArea", 2.6f, 1.2f), StreetCar("Bus", "CarArea", 4f, 2f)), StreetSmokes()));
         // a waste heap: smokes; the balloon near it makes its cables shoot up, and one that catches it bursts it in 3 s
         Prefab("Game/Stage/Waste", Root("Waste", "Object", typeof(WasteObject), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "5,4").Set("BoxCollider2D.offset", "0,2")
@@ -112,7 +111,7 @@ public static partial class SceneTable {
             .Set("cables", StreetCable("Cable1", -1.5f), StreetCable("Cable2", 0f), StreetCable("Cable3", 1.5f))
             .Set("spawner", Child("Chimney", null).At(0f, 1f))
             .Set("smoke", "@Waste/Smokes/Smoke")
-            .With(StreetSmokes(), StreetEffects()));
+            .With(StreetSmokes()));
         // a wastebasket: the balloon near it opens it; bandages shoot up, and one that catches the balloon bursts it in 3 s
         Prefab("Game/Stage/Wastebasket", Root("Wastebasket", "Object", typeof(WastebasketObject), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "3,4").Set("BoxCollider2D.offset", "0,2")
@@ -130,8 +129,7 @@ public static partial class SceneTable {
             .With(Child("Templates", null).Off().With(
                 Child("Mess", null, typeof(OilObject), typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(SpriteRenderer),
                         typeof(TweenScale))
-                    .Set("radius", 0.2f).Set("ptc", Child("Splash", null, typeof(ParticleSystem))).Set("TweenScale.m_enabled", false)),
-                StreetEffects()));
+                    .Set("radius", 0.2f).Set("ptc", Child("Splash", null, typeof(ParticleSystem))).Set("TweenScale.m_enabled", false))));
         // an umbrella: floats to and fro between its marks; the balloon touching it is caught under it and burst in 2 s
         Prefab("Game/Stage/Umbrella", Root("Umbrella", "Object", typeof(UmbrellaObject), typeof(Rigidbody2D))
             .Set("isKinematic", true)
@@ -182,11 +180,6 @@ public static partial class SceneTable {
     // A mark the object hides at its start (a position in the editor).
     static Obj StreetMark(string name, float x, float y) {
         return Child(name, null, typeof(MeshRenderer)).At(x, y);
-    }
-
-    // The "Effects" holder the objects put their smoke, sparks and mess under.
-    static Obj StreetEffects() {
-        return Child("Effects", "Effects");
     }
 
     // A car: solid body, wheels, exhaust pipe and its smoke (from the Smokes holder of the prefab's root).

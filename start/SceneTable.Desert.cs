@@ -10,7 +10,7 @@ public static partial class SceneTable {
         // a wagon: the balloon flying near makes it call out (!); touching its box with the air asked for pays it, the
         // wagon plays and a reward rises out of it (a gem mostly, now and then an item) to be caught once it is up
         Prefab("Game/Stage/Wagon", Root("Wagon", "RewardObject", typeof(Wagon), typeof(Animator), typeof(BoxCollider2D),
-                typeof(RewardClip))
+                typeof(ClipClock))
             .Set("BoxCollider2D.isTrigger", true).Set("size", "6,5").Set("offset", "0,2.5")
             .Set("needAir", 10).Set("ani", "@Wagon")
             .Set("switchObj", BalloonSwitch("Box", "2,1.5").At(0f, 0.75f))
@@ -18,7 +18,7 @@ public static partial class SceneTable {
             .Set("airIcon", Child("AirIcon", null, typeof(SpriteRenderer))).Set("waterIcon", Child("WaterIcon", null, typeof(SpriteRenderer)))
             .Set("countText", Child("Count", null, typeof(TextMesh)))
             .Set("spawner", RewardSpawner()).Set("light", Child("Light", null, typeof(SpriteRenderer)))
-            .Set("RewardClip.animator", "@Wagon").Set("RewardClip.target", "@Wagon")
+            .Set("ClipClock.flag", "isReward").Set("ClipClock.field", "anitimer")
             .Empty("defaultreward", "rewardItems"));
         Rewards<Wagon>("Game/Stage/Wagon", "Game/Stage/GemItem", ItemPrefabs);
         Finished("Game/Stage/Wagon", "Exclamation", "ExclamationFinish");
@@ -27,8 +27,9 @@ public static partial class SceneTable {
                 typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("size", "6,5").Set("offset", "0,2.5")
             .Set("needAir", 10).Set("animalTrigger", "isjump")
-            .Set("ani", Child("Body", null, typeof(Animator), typeof(RewardClip))
-                .Set("RewardClip.animator", "@WagonVer2/Body").Set("RewardClip.target", "@WagonVer2"))
+            .Set("ani", Child("Body", null, typeof(Animator), typeof(ClipClock))
+                .Set("ClipClock.flag", "isReward").Set("ClipClock.field", "anitimer")
+                .Set("ClipClock.script", "@WagonVer2"))
             .Set("animal_ani", Child("Animal", null, typeof(Animator), typeof(SpriteRenderer)))
             .Set("switchObj", BalloonSwitch("Box", "2,1.5").At(0f, 0.75f))
             .Set("exclamation", Exclamation())
@@ -40,18 +41,18 @@ public static partial class SceneTable {
         Finished("Game/Stage/WagonVer2", "Exclamation", "ExclamationFinish");
         // a well: the same deal; a reward comes up out of the well
         Prefab("Game/Stage/Well", Root("Well", "RewardObject", typeof(Well), typeof(Animator), typeof(BoxCollider2D),
-                typeof(RewardClip))
+                typeof(ClipClock))
             .Set("BoxCollider2D.isTrigger", true).Set("size", "6,5").Set("offset", "0,2.5")
             .Set("needAir", 10).Set("ani", "@Well")
             .Set("switchObj", BalloonSwitch("Rope", "1.5,2").At(0f, 1f))
             .Set("exclamation", Child("Exclamation", null, typeof(Animator), typeof(SpriteRenderer)))
             .Set("spawner", RewardSpawner()).Set("light", Child("Light", null, typeof(SpriteRenderer)))
-            .Set("RewardClip.animator", "@Well").Set("RewardClip.target", "@Well")
+            .Set("ClipClock.flag", "isReward").Set("ClipClock.field", "anitimer")
             .Empty("defaultreward", "rewardItems", "rewardItem"));
         Rewards<Well>("Game/Stage/Well", "Game/Stage/GemItem", ItemPrefabs);
         // a water tank: paid with air, its tap opens and three water drops come out
         Prefab("Game/Stage/WaterTank", Root("WaterTank", "RewardObject", typeof(WaterTank), typeof(Animator),
-                typeof(BoxCollider2D), typeof(RewardClip))
+                typeof(BoxCollider2D), typeof(ClipClock))
             .Set("BoxCollider2D.isTrigger", true).Set("size", "6,5").Set("offset", "0,2.5")
             .Set("needAir", 20).Set("ani", "@WaterTank")
             .Set("switchObj", BalloonSwitch("Tap", "1.5,1.5").At(0f, 1f))
@@ -59,12 +60,12 @@ public static partial class SceneTable {
             .Set("exclamation", Child("Exclamation", null, typeof(Animator), typeof(SpriteRenderer)))
             .Set("particle", Child("Splash", null, typeof(ParticleSystem)).Off())
             .Set("spawner", RewardSpawner())
-            .Set("RewardClip.animator", "@WaterTank").Set("RewardClip.target", "@WaterTank")
+            .Set("ClipClock.flag", "isReward").Set("ClipClock.field", "anitimer")
             .Empty("rewardItems"));
         Rewards<WaterTank>("Game/Stage/WaterTank", null, "Game/Stage/WaterItem", "Game/Stage/WaterItem", "Game/Stage/WaterItem");
         // a windmill: touched, it turns and blows out three air bubbles
         Prefab("Game/Stage/Windmill", Root("Windmill", "RewardObject", typeof(Windmill), typeof(Animator),
-                typeof(BoxCollider2D), typeof(RewardClip))
+                typeof(BoxCollider2D), typeof(ClipClock))
             .Set("BoxCollider2D.isTrigger", true).Set("size", "3,6").Set("offset", "0,3")
             .Set("ani", "@Windmill")
             .Set("switchObj", BalloonSwitch("Mill", "1.5,1.5").At(0f, 2.5f))
@@ -73,7 +74,7 @@ public static partial class SceneTable {
             .Set("particle", Child("Wind", null, typeof(ParticleSystem)).Off())
             .Set("wheel", Wheel("Wheel").At(0f, 4f))
             .Set("spawner", RewardSpawner())
-            .Set("RewardClip.animator", "@Windmill").Set("RewardClip.target", "@Windmill")
+            .Set("ClipClock.flag", "isReward").Set("ClipClock.field", "anitimer")
             .Empty("rewardItems"));
         Rewards<Windmill>("Game/Stage/Windmill", null, "Game/Stage/AirItem", "Game/Stage/AirItem", "Game/Stage/AirItem");
         // the small windmill: touched, its sails start turning and three air bubbles come out at once
@@ -201,21 +202,5 @@ public static partial class SceneTable {
             wire(go);
             return go;
         };
-    }
-
-    // Stands in for a reward object's animation clip (the editor's clips are not written here): while the animator
-    // plays it (speed above 0) the clip's curve drives the object's `anitimer` up with the clip's time, so the reward
-    // comes out 1 s into the clip.
-    public class RewardClip : MonoBehaviour {
-        public Animator animator;
-        public RewardObject target;
-        public float time;
-
-        void Update() {
-            if (animator == null || target == null || animator.speed <= 0f) return;
-            time += Time.deltaTime * animator.speed;
-            FieldInfo f = target.GetType().GetField("anitimer");
-            if (f != null) f.SetValue(target, time);
-        }
     }
 }

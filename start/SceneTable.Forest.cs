@@ -3,7 +3,6 @@
 // editor's prefab gives it (components, colliders, children, the tweens' finish calls and the clips' clocks), and
 // where the stages place them.
 using System;
-using System.Reflection;
 using UnityEngine;
 
 public static partial class SceneTable {
@@ -90,22 +89,22 @@ public static partial class SceneTable {
                 Obstacle("Arm2", typeof(DamageObject)).At(1.5f, 0.5f).Set("CircleCollider2D.isTrigger", true)));
         // a small octopus: the balloon flying near makes it attack once and squirt ink a second later; its body hurts
         Prefab("Game/Stage/SmallOctopus", Root("SmallOctopus", "Object", typeof(SmallOctopusObject), typeof(Animator),
-                typeof(CircleCollider2D), typeof(ForestClip))
+                typeof(CircleCollider2D), typeof(ClipClock))
             .Set("CircleCollider2D.isTrigger", true).Set("radius", 2.5f)
             .Set("animator", "@SmallOctopus")
             .Set("damage", Child("Body", null, typeof(DamageObject), typeof(CircleCollider2D), typeof(SpriteRenderer))
                 .Set("isTrigger", true).Set("radius", 0.6f))
             .Set("particle", Child("Ink", null, typeof(ParticleSystem)).Set("loop", false).Set("duration", 0.5f))
-            .Set("ForestClip.flag", "isDamage").Set("ForestClip.field", "aniTimer").Set("ForestClip.length", 1.5f));
+            .Set("ClipClock.flag", "isDamage").Set("ClipClock.field", "aniTimer").Set("ClipClock.length", 1.5f));
     }
 
     // A reward giver (elephant, rabbit): its range shows the wish, its switch takes the air, its spawner tweens the
     // reward out; the attack clip's clock (length seconds) runs from the reward on, as its animation curve does.
     static Obj Giver(string name, Type script, float clip) {
-        return Root(name, "RewardObject", script, typeof(Animator), typeof(CircleCollider2D), typeof(ForestClip))
+        return Root(name, "RewardObject", script, typeof(Animator), typeof(CircleCollider2D), typeof(ClipClock))
             .Set("CircleCollider2D.isTrigger", true).Set("radius", 3f)
             .Set("needAir", 5).Set("rewardAni", "reward").Set("ani", "@" + name)
-            .Set("ForestClip.flag", "isReward").Set("ForestClip.field", "anitimer").Set("ForestClip.length", clip)
+            .Set("ClipClock.flag", "isReward").Set("ClipClock.field", "anitimer").Set("ClipClock.length", clip)
             .Set("exclamation", Child("Exclamation", null, typeof(TweenPosition), typeof(SpriteRenderer))
                 .At(0f, 2f).Set("from", "0,2,0").Set("to", "0,2.5,0").Set("duration", 0.3f).Set("TweenPosition.m_enabled", false))
             .Set("airIcon", Child("AirIcon", null, typeof(SpriteRenderer)).At(0f, 2.5f))
@@ -149,37 +148,5 @@ public static partial class SceneTable {
             .Set("spider", Child("Spider", "Object", typeof(SpiderObject), typeof(Animation), typeof(CircleCollider2D),
                     typeof(SpriteRenderer)).At(0f, 2.5f)
                 .Set("isTrigger", true).Set("radius", 0.5f));
-    }
-
-    // Stands in for a clip of the object's animator that animates a number of its script (the clip's clock, which
-    // the script reads): while the script's flag is set, the clock runs at the animator's speed up to the clip's
-    // length and is written into the field, as the editor's animation curve does.
-    public class ForestClip : MonoBehaviour {
-        public string flag, field;
-        public float length;
-
-        MonoBehaviour script;
-        FieldInfo flagField, clockField;
-        Animator animator;
-        float clock;
-
-        void Start() {
-            foreach (MonoBehaviour mb in GetComponents<MonoBehaviour>()) {
-                if (mb == this) continue;
-                FieldInfo f = Placeholders.Field(mb.GetType(), flag), c = Placeholders.Field(mb.GetType(), field);
-                if (f != null && c != null) { script = mb; flagField = f; clockField = c; break; }
-            }
-            animator = GetComponent<Animator>();
-        }
-
-        void Update() {
-            if (script == null) return;
-            if (!(bool)flagField.GetValue(script)) {
-                clock = 0f;
-                return;
-            }
-            clock = Mathf.Min(length, clock + Time.deltaTime * (animator != null ? animator.speed : 1f));
-            clockField.SetValue(script, clock);
-        }
     }
 }

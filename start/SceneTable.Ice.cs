@@ -33,9 +33,10 @@ public static partial class SceneTable {
             .Set("fishAni", Child("Fish", null, typeof(SpriteRenderer), typeof(Animator)))
             .Set("hearts", Child("Heart1", null, typeof(Animator)), Child("Heart2", null, typeof(Animator))));
         IceRewardLinks("Game/Stage/Icehall");
-        // a whale (asks 5 air): its reward clip (IceWhaleClip) runs the reward's timer up before the item rises
+        // a whale (asks 5 air): its reward clip runs the reward's timer up before the item rises
         Prefab("Game/Stage/SeaWhale", IceReward("SeaWhale", typeof(SeaWhale), 5, 0)
-            .With(Child("Body", null, typeof(SpriteRenderer), typeof(Animator), typeof(IceWhaleClip)))
+            .With(Child("Body", null, typeof(SpriteRenderer), typeof(Animator), typeof(ClipClock))
+                .Set("ClipClock.flag", "isReward").Set("ClipClock.field", "anitimer").Set("ClipClock.script", "@SeaWhale"))
             .Set("ani", "@SeaWhale/Body").Set("particle", Child("Spout", null, typeof(ParticleSystem))));
         IceRewardLinks("Game/Stage/SeaWhale");
         // the area's reward (asks 2 water): an animal by its object, whose light goes out once the reward is taken
@@ -310,13 +311,6 @@ public static partial class SceneTable {
             set[id] = false;
             return true;
         }
-    }
-
-    // The whale's reward clip: "isReward" runs anitimer from 0 to 1 over a second (the item rises at 1).
-    public class IceWhaleClip : IceClip {
-        protected override string Trigger => "isReward";
-        protected override float Length => 1f;
-        protected override void Key(float t) { GetComponentInParent<SeaWhale>().anitimer = t; }
     }
 
     // The sea elephant's jump clip: "isJump" lands after a second, keying isDrop on until the clip ends.

@@ -2,7 +2,6 @@
 // stands, dark clouds, a fountain and a gift box that hand out rewards, stars, punch balls, a magician, water
 // springs, a candy canon, a box trap and the biting and poisoning flowers.
 using System;
-using System.Reflection;
 using UnityEngine;
 
 public static partial class SceneTable {
@@ -252,7 +251,8 @@ public static partial class SceneTable {
         // runs its `anitimer`, its range (the exclamation), the switch the balloon touches, the spawner the item
         // rises from (tweens played by the code), and an inactive holder for the reward items (see RewardWiring).
         static Obj Reward(string name, Type type, Obj switchObj) {
-            return Root(name, "RewardObject", type, typeof(Animator), typeof(RewardClip), typeof(CircleCollider2D))
+            return Root(name, "RewardObject", type, typeof(Animator), typeof(ClipClock), typeof(CircleCollider2D))
+                .Set("ClipClock.flag", "isReward").Set("ClipClock.field", "anitimer")
                 .Set("CircleCollider2D.isTrigger", true).Set("radius", 3f)
                 .Set("ani", "@" + name)
                 .Set("switchObj", switchObj.Set("layer", "Balloon").Set("CircleCollider2D.isTrigger", true)
@@ -317,19 +317,6 @@ public static partial class SceneTable {
                 Animation a = GetComponent<Animation>();
                 if (!a.enabled) return;
                 transform.Find(child).localPosition = Vector3.Lerp(from, to, Mathf.Clamp01(a[state].normalizedTime));
-            }
-        }
-
-        // A reward object's animator clip: while the animator plays (speed above 0) the clip's curve takes the
-        // object's `anitimer` from 0 up to 1 over its length, which is when the code lets the reward item out.
-        public class RewardClip : MonoBehaviour {
-            public float length = 1f;
-
-            void Update() {
-                RewardObject r = GetComponent<RewardObject>();
-                FieldInfo f = Placeholders.Field(r.GetType(), "anitimer");
-                if (r.ani == null || r.ani.speed <= 0f || f == null) return;
-                f.SetValue(r, Mathf.Min(1f, (float)f.GetValue(r) + Time.deltaTime / length));
             }
         }
     }

@@ -2,7 +2,6 @@
 // (reward objects), manholes, subway, cars, waste heap, wastebasket, pigeon, umbrella, screens, tower, trap building
 // and damage box, with the stand-ins for the two animation clips whose curves the code waits on.
 using System;
-using System.Reflection;
 using UnityEngine;
 
 public static partial class SceneTable {
@@ -152,10 +151,11 @@ public static partial class SceneTable {
             .Set("sprites_display3", StreetSprites("Screen3_", 4))
             .Set("noise_list1", StreetNoise("Noise1_", 3)).Set("noise_list2", StreetNoise("Noise2_", 3)));
         // a tower: the balloon in its range sets off its attack, which ends in a fan of missiles upward that hurt
-        Prefab("Game/Stage/Tower", Root("Tower", "Object", typeof(TowerObject), typeof(BoxCollider2D), typeof(TowerAttackClip),
+        Prefab("Game/Stage/Tower", Root("Tower", "Object", typeof(TowerObject), typeof(BoxCollider2D), typeof(ClipClock),
                 typeof(SpriteRenderer))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "3,4").Set("BoxCollider2D.offset", "0,2")
             .Set("animator", Child("Turret", null, typeof(Animator)).At(0f, 3f))
+            .Set("ClipClock.flag", "isDamage").Set("ClipClock.field", "aniTimer").Set("ClipClock.animator", "@Tower/Turret")
             .Set("missiles", "@Tower/Templates/Missile")
             .With(Child("Templates", null).At(0f, 3.5f).Off().With(
                 Child("Missile", null, typeof(DamageObject), typeof(CircleCollider2D), typeof(SpriteRenderer))
@@ -322,22 +322,6 @@ public static partial class SceneTable {
     static Obj StreetPot(string name, float x) {
         return Child(name, null, typeof(Rigidbody2D), typeof(DamageObject), typeof(PolygonCollider2D), typeof(SpriteRenderer))
             .At(x, 0f).Set("isTrigger", true).Set("path", "-0.3,-0.3", "0.3,-0.3", "0.35,0.3", "-0.35,0.3");
-    }
-
-    // Stands in for the tower's attack clip: in the editor the clip the "Attack" trigger plays animates the tower's
-    // aniTimer from 0 to 1 (at the animator's speed), and at 1 the tower fires.
-    public class TowerAttackClip : MonoBehaviour {
-        public float length = 1f;
-        static readonly FieldInfo aniTimer = typeof(TowerObject).GetField("aniTimer", BindingFlags.Instance | BindingFlags.NonPublic);
-        static readonly FieldInfo animator = typeof(TowerObject).GetField("animator", BindingFlags.Instance | BindingFlags.NonPublic);
-
-        void Update() {
-            TowerObject tower = GetComponent<TowerObject>();
-            if (!tower.isDamage) return;
-            float t = (float)aniTimer.GetValue(tower);
-            float speed = ((Animator)animator.GetValue(tower)).speed;
-            if (t < 1f) aniTimer.SetValue(tower, Mathf.Min(1f, t + Time.deltaTime * speed / length));
-        }
     }
 
     // Stands in for the damage box's clips: "damageBox_open" brings the glove out (its collider on) and the closing

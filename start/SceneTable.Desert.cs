@@ -181,7 +181,7 @@ public static partial class SceneTable {
 
     // A reward object's prefab references the editor sets: its default reward and its other rewards (item prefabs).
     static void Rewards<T>(string prefab, string defaultReward, params string[] items) where T : RewardObject {
-        Wire(prefab, go => {
+        After(prefab, go => {
             T reward = go.GetComponent<T>();
             if (defaultReward != null)
                 Placeholders.Field(typeof(T), "defaultreward").SetValue(reward, Resources.Load<GameObject>(defaultReward));
@@ -191,16 +191,5 @@ public static partial class SceneTable {
             if (finish != null)
                 reward.spawner.GetComponent<TweenPosition>().AddOnFinished(new EventDelegate(reward, finish.Name));
         });
-    }
-
-
-    // A prefab line finished in code, for what the table's words can't say.
-    static void Wire(string prefab, Action<GameObject> wire) {
-        Func<GameObject> build = Engine.Prefabs[prefab];
-        Engine.Prefabs[prefab] = () => {
-            GameObject go = build();
-            wire(go);
-            return go;
-        };
     }
 }

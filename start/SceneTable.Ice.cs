@@ -146,7 +146,7 @@ public static partial class SceneTable {
                 .Set("path", "-0.8,-0.5", "0.8,-0.5", "1,1", "-1,1"))
             .Set("fishes", IceFish("Fish1", -2.5f), IceFish("Fish2", 2.5f)));
         // the fish's jump clip (an asset of the editor): a second long
-        IceAfter("Game/Stage/Seal", go => {
+        After("Game/Stage/Seal", go => {
             foreach (SealFishObject fish in go.GetComponentsInChildren<SealFishObject>(true))
                 fish.jump = new AnimationClip { name = "jump", length = 1f };
         });
@@ -238,8 +238,7 @@ public static partial class SceneTable {
         IceAssets(prefab, "rewardItems", "Game/Stage/Reward_AIR_CHARGER", "Game/Stage/Reward_BOOSTER",
             "Game/Stage/Reward_SHIELD", "Game/Stage/Reward_TIMESTOP", "Game/Stage/Reward_RADAR",
             "Game/Stage/Reward_MAGNET", "Game/Stage/GemItem");
-        IceOnFinished(prefab, "Spawner", "TriggerEventFinish");
-        IceOnFinished(prefab, "Exclamation", "ExclamationFinish");
+        Finished(prefab, "Spawner", "TriggerEventFinish", "Exclamation", "ExclamationFinish");
     }
 
     // A child with a tween of the given type and its from/to, waiting (disabled) until the code plays it.
@@ -248,19 +247,9 @@ public static partial class SceneTable {
             .Set(tween.Name + ".m_enabled", false).Set(tween.Name + ".from", from).Set(tween.Name + ".to", to);
     }
 
-    // The built prefab, then more done to it (what the editor links that the table's words can't say).
-    static void IceAfter(string prefab, Action<GameObject> more) {
-        Func<GameObject> build = Engine.Prefabs[prefab];
-        Engine.Prefabs[prefab] = () => {
-            GameObject go = build();
-            more(go);
-            return go;
-        };
-    }
-
     // A field of the prefab root's script pointing to other prefabs (assets, as the editor links them).
     static void IceAssets(string prefab, string field, params string[] paths) {
-        IceAfter(prefab, go => {
+        After(prefab, go => {
             foreach (Component c in Placeholders.Components(go)) {
                 FieldInfo f = Placeholders.Field(c.GetType(), field);
                 if (f == null || c.GetType().Assembly != typeof(Logo).Assembly) continue;
@@ -269,14 +258,6 @@ public static partial class SceneTable {
                 f.SetValue(c, et != null ? Placeholders.MakeCollection(f.FieldType, et, items) : items[0]);
                 return;
             }
-        });
-    }
-
-    // The end of the child's tween calls the method of the prefab root's script (the editor's On Finished).
-    static void IceOnFinished(string prefab, string child, string method) {
-        IceAfter(prefab, go => {
-            MonoBehaviour target = go.GetComponents<MonoBehaviour>().First(m => m.GetType().Assembly == typeof(Logo).Assembly);
-            go.transform.Find(child).GetComponent<UITweener>().onFinished.Add(new EventDelegate(target, method));
         });
     }
 

@@ -29,14 +29,11 @@ public static partial class SceneTable {
 
     // Buttons of a prefab wired to methods of the component on its root: pairs of child name and method name.
     static void Clicks(string prefab, params string[] pairs) {
-        System.Func<GameObject> build = Engine.Prefabs[prefab];
-        Engine.Prefabs[prefab] = () => {
-            GameObject go = build();
+        After(prefab, go => {
             MonoBehaviour target = go.GetComponent<MonoBehaviour>();
             for (int i = 0; i < pairs.Length; i += 2)
                 go.transform.Find(pairs[i]).GetComponent<UIButton>().onClick.Add(new EventDelegate(target, pairs[i + 1]));
-            return go;
-        };
+        });
     }
 
     // The Intro's patch window (J26): its controller asks the patch-server stand-in on 127.0.0.1. The run starts it

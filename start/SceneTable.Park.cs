@@ -293,17 +293,6 @@ public static partial class SceneTable {
             });
         }
 
-        // Changes to a prefab's built object that the table's words don't reach (what the editor keeps on engine
-        // parts).
-        static void After(string prefab, Action<GameObject> change) {
-            Func<GameObject> build = Engine.Prefabs[prefab];
-            Engine.Prefabs[prefab] = () => {
-                GameObject go = build();
-                change(go);
-                return go;
-            };
-        }
-
         // A legacy clip's motion: while the object's Animation has the clip's state going, the named child moves
         // from `from` to `to` by the state's normalized time (as the clip's position curve does); held while the
         // player is off.

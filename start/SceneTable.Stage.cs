@@ -236,14 +236,11 @@ public static partial class SceneTable {
     // A prefab whose children's position tweens, when they end, call methods of the script on its root (the tweens'
     // On Finished lists, set in the editor): pairs of child name and method name.
     static void Finished(string prefab, params string[] pairs) {
-        Func<GameObject> build = Engine.Prefabs[prefab];
-        Engine.Prefabs[prefab] = () => {
-            GameObject go = build();
+        After(prefab, go => {
             MonoBehaviour target = go.GetComponent<MonoBehaviour>();
             for (int i = 0; i < pairs.Length; i += 2)
                 go.transform.Find(pairs[i]).GetComponent<TweenPosition>().onFinished.Add(new EventDelegate(target, pairs[i + 1]));
-            return go;
-        };
+        });
     }
 
     static Obj Gem(string name) {

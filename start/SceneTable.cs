@@ -94,4 +94,14 @@ public static partial class SceneTable {
     public static void Prefab(string path, Obj root) {
         Engine.Prefabs[path] = () => TableBuild.Run(new[] { root })[0];
     }
+
+    // What the editor keeps on a prefab that the table's words don't reach: a change to each object the prefab builds.
+    public static void After(string prefab, Action<GameObject> change) {
+        Func<GameObject> build = Engine.Prefabs[prefab];
+        Engine.Prefabs[prefab] = () => {
+            GameObject go = build();
+            change(go);
+            return go;
+        };
+    }
 }

@@ -1,7 +1,7 @@
 // The host's table for the ice area's objects (area 3): penguins, the reward places (ice hall, whale, the area's
 // reward), snowman, statue, harp, icicles, yeti, mammoth, seals and the trees, placed in stages 3-1, 3-2, 3-4 to 3-10.
 // Where the editor's animator clips key the scripts' fields (no state machine runs here), a small clip stand-in
-// (IceClip) takes the animator's trigger and keys them as the clip would.
+// (ClipKeys, ClipClock) takes the animator's trigger and keys them as the clip would.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -79,10 +79,12 @@ public static partial class SceneTable {
             .Set("spirit", Child("Spirit", "Object", typeof(SpiritObject), typeof(SpriteRenderer), typeof(TweenScale),
                     typeof(CircleCollider2D)).Off()
                 .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.4f)));
-        // a sea elephant: the balloon in its range makes it jump; its landing (IceSeeeleClip) shakes the icicles off
+        // a sea elephant: the balloon in its range makes it jump; its landing (a second into its jump) shakes the icicles off
         // the ceiling above, which hurt on touch and hang back after five seconds
         Prefab("Game/Stage/Seeele", Root("Seeele", "Object", typeof(SeeeleObject), typeof(SpriteRenderer), typeof(Animator),
-                typeof(IceSeeeleClip), typeof(BoxCollider2D))
+                typeof(ClipKeys), typeof(BoxCollider2D))
+            .Set("ClipKeys.animator", "@Seeele").Set("ClipKeys.starts", "isJump").Set("ClipKeys.keyTime", 1f)
+            .Set("ClipKeys.length", 1.5f).Set("ClipKeys.target", "@Seeele").Set("ClipKeys.flag", "isDrop")
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "6,4").Set("BoxCollider2D.offset", "0,1.5")
             .Set("icccles", IceIcicle("Icicle1", -2f, 12.3f), IceIcicle("Icicle2", 0f, 12.3f), IceIcicle("Icicle3", 2f, 12.3f)));
         // an ice ball a yeti throws: rolls along, hurts on touch, melts away after ten seconds
@@ -91,10 +93,12 @@ public static partial class SceneTable {
             .Set("bodyMass", 5f).Set("CircleCollider2D.radius", 0.5f)
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "1.2,1.2")
             .Set("TweenRotation.to", "0,0,360").Set("TweenRotation.style", "Loop"));
-        // a yeti: every 20 to 40 seconds it raises its hands (IceYetiClip) and throws an ice ball from one of them
+        // a yeti: every 20 to 40 seconds it raises its hands and throws an ice ball from one of them
         // to the left (turned round, to the right)
         Prefab("Game/Stage/Yeti", Root("Yeti", "Object", typeof(YetiObject), typeof(SpriteRenderer), typeof(Animator),
-                typeof(IceYetiClip))
+                typeof(ClipKeys))
+            .Set("ClipKeys.animator", "@Yeti").Set("ClipKeys.starts", "isHandup").Set("ClipKeys.keyTime", 0.8f)
+            .Set("ClipKeys.length", 1.5f).Set("ClipKeys.target", "@Yeti").Set("ClipKeys.flag", "isCreate")
             .Set("spawners", Child("LeftHand", null).At(-1f, 2f), Child("RightHand", null).At(1f, 2f))
             .Empty("iceBalls"));
         IceAssets("Game/Stage/Yeti", "iceBalls", "Game/Stage/IceBall");
@@ -136,9 +140,11 @@ public static partial class SceneTable {
             .Set("rightwater", IceSpit("RightWater", 0.5f)).Set("leftwater", IceSpit("LeftWater", -0.5f))
             .Set("particle", Child("Spring", null, typeof(ParticleSystem))));
         // a seal: the balloon in its range makes it clap (its clapping outline takes the place of its resting one),
-        // and its clap (IceSealClip) makes one of its fish jump out of the water
+        // and its clap makes one of its fish jump out of the water
         Prefab("Game/Stage/Seal", Root("Seal", "Object", typeof(SealObject), typeof(SpriteRenderer), typeof(Animator),
-                typeof(IceSealClip), typeof(BoxCollider2D))
+                typeof(ClipKeys), typeof(BoxCollider2D))
+            .Set("ClipKeys.animator", "@Seal").Set("ClipKeys.starts", "isclap").Set("ClipKeys.keyTime", 0.5f)
+            .Set("ClipKeys.length", 1f).Set("ClipKeys.target", "@Seal").Set("ClipKeys.flag", "isFishJump")
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "6,5").Set("BoxCollider2D.offset", "0,2")
             .Set("polygon_idle", Child("Rest", null, typeof(PolygonCollider2D))
                 .Set("path", "-0.8,-0.5", "0.8,-0.5", "0.5,0.6", "-0.5,0.6"))
@@ -259,59 +265,5 @@ public static partial class SceneTable {
                 return;
             }
         });
-    }
-
-    // Stands in for an animator's transition and clip (the stubs run no state machine; they keep triggers set):
-    // when the animator's trigger is set, the clip takes it and plays for its length, keying the script's fields
-    // as it goes (Key gets the time into the clip, the last call the length). A stopped animator stops it.
-    public abstract class IceClip : MonoBehaviour {
-        protected abstract string Trigger { get; }
-        protected abstract float Length { get; }
-        protected abstract void Key(float t);
-        float t = -1f;
-
-        void Update() {
-            Animator a = GetComponent<Animator>();
-            if (a.speed == 0f) return;
-            if (t < 0f) {
-                if (!Take(a, Trigger)) return;
-                t = 0f;
-            }
-            t = Mathf.Min(t + Time.deltaTime * a.speed, Length);
-            Key(t);
-            if (t >= Length) t = -1f;
-        }
-
-        static readonly FieldInfo bools = typeof(Animator).GetField("bools", BindingFlags.Instance | BindingFlags.NonPublic);
-
-        // The trigger set on the animator, taken (reset) as a transition takes it.
-        static bool Take(Animator a, string trigger) {
-            var set = (Dictionary<int, bool>)bools.GetValue(a);
-            int id = Animator.StringToHash(trigger);
-            if (!set.TryGetValue(id, out bool on) || !on) return false;
-            set[id] = false;
-            return true;
-        }
-    }
-
-    // The sea elephant's jump clip: "isJump" lands after a second, keying isDrop on until the clip ends.
-    public class IceSeeeleClip : IceClip {
-        protected override string Trigger => "isJump";
-        protected override float Length => 1.5f;
-        protected override void Key(float t) { GetComponent<SeeeleObject>().isDrop = t >= 1f && t < Length; }
-    }
-
-    // The yeti's hands-up clip: "isHandup" throws at 0.8 s, keying isCreate on until the clip ends.
-    public class IceYetiClip : IceClip {
-        protected override string Trigger => "isHandup";
-        protected override float Length => 1.5f;
-        protected override void Key(float t) { GetComponent<YetiObject>().isCreate = t >= 0.8f && t < Length; }
-    }
-
-    // The seal's clap clip: "isclap" keys isFishJump on from 0.5 s until the clip ends.
-    public class IceSealClip : IceClip {
-        protected override string Trigger => "isclap";
-        protected override float Length => 1f;
-        protected override void Key(float t) { GetComponent<SealObject>().isFishJump = t >= 0.5f && t < Length; }
     }
 }

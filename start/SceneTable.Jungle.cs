@@ -20,7 +20,7 @@ public static partial class SceneTable {
                     typeof(BananatreeGorilla), typeof(SpriteRenderer), typeof(BoxCollider2D))
                 .Set("BoxCollider2D.isTrigger", true).Set("size", "8,8").Set("needWater", 1)
                 .Set("ani", Child("Gorilla", null, typeof(Animator), typeof(SpriteRenderer)).At(1.5f, -1f))
-                .Set("bananaAni", Child("Banana", null, typeof(Animator), typeof(SpriteRenderer), typeof(JungleClip)).At(0f, 2f)
+                .Set("bananaAni", Child("Banana", null, typeof(Animator), typeof(SpriteRenderer), typeof(ClipKeys)).At(0f, 2f)
                     .Set("animator", "@BananatreeGorilla/Banana").Set("starts", "banana fruit")
                     .Set("keyTime", 0.5f).Set("length", 1f).Set("show", "@BananatreeGorilla/Banana/Value").Set("keep", true)
                     .With(Child("Value", null, typeof(SpriteRenderer)).Off()))
@@ -49,7 +49,7 @@ public static partial class SceneTable {
         Prefab("Game/Stage/Anaconda", Root("Anaconda", "Object", typeof(AnacondaObject), typeof(SpriteRenderer),
                 typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "6,5").Set("BoxCollider2D.offset", "2,0")
-            .Set("_ani", Child("Body", null, typeof(Animator), typeof(JungleClip))
+            .Set("_ani", Child("Body", null, typeof(Animator), typeof(ClipKeys))
                 .Set("animator", "@Anaconda/Body").Set("starts", "anaconda_attack")
                 .Set("keyTime", 0.2f).Set("length", 1.2f).Set("show", "@Anaconda/Bite").Set("colliderOnly", true))
             .Set("headCol", Child("Head", null, typeof(PolygonCollider2D)).At(0.6f, 0.3f))
@@ -65,7 +65,7 @@ public static partial class SceneTable {
         Prefab("Game/Stage/AngryMonkey", Root("AngryMonkey", "Object", typeof(AngrymonkeyObject), typeof(SpriteRenderer),
                 typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "10,8").Set("BoxCollider2D.offset", "0,3")
-            .Set("_ani", Child("Body", null, typeof(Animator), typeof(JungleClip))
+            .Set("_ani", Child("Body", null, typeof(Animator), typeof(ClipKeys))
                 .Set("animator", "@AngryMonkey/Body").Set("starts", "rightThrow", "leftThrow")
                 .Set("keyTime", 0.3f).Set("length", 0.6f).Set("target", "@AngryMonkey").Set("flag", "shottiming"))
             .Set("shotPointer", Child("Hand", null).At(0f, 1f))
@@ -156,64 +156,5 @@ public static partial class SceneTable {
         return animal.Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "4,4").Set("BoxCollider2D.offset", "0,1")
             .Set("animal_ani", Child("Body", null, typeof(Animator), typeof(SpriteRenderer)))
             .Set("heart_ani", Child("Heart", null, typeof(Animator), typeof(SpriteRenderer)).At(0f, 1.5f));
-    }
-}
-
-// Stands in for one clip of an Animator (no state machine runs in the stand-in engine): the clip starts when the
-// animator is told to play its state or one of its triggers is set; `keyTime` seconds in (at the animator's speed) it
-// keys on `show` (the object, or only its collider) or the bool `flag` of `target` (an animated property); at `length`
-// the key goes back (unless `keep`) and the animator is back in its default state.
-public class JungleClip : MonoBehaviour {
-    public Animator animator;
-    public string[] starts;
-    public float keyTime;
-    public float length = 1f;
-    public GameObject show;
-    public bool colliderOnly;
-    public bool keep;
-    public MonoBehaviour target;
-    public string flag;
-
-    // The stand-in Animator keeps the state played and the triggers set; this reads them back.
-    static readonly FieldInfo stateField = typeof(Animator).GetField("stateName", BindingFlags.Instance | BindingFlags.NonPublic);
-    static readonly FieldInfo boolsField = typeof(Animator).GetField("bools", BindingFlags.Instance | BindingFlags.NonPublic);
-
-    float time = -1f;
-    bool keyed, byState;
-
-    void Update() {
-        if (time < 0f && !Begin()) return;
-        time += Time.deltaTime * animator.speed;
-        if (!keyed && time >= keyTime) {
-            keyed = true;
-            Key(true);
-        }
-        if (time >= length) {
-            if (!keep) Key(false);
-            if (byState) animator.Stop();
-            time = -1f;
-        }
-    }
-
-    bool Begin() {
-        var bools = (Dictionary<int, bool>)boolsField.GetValue(animator);
-        foreach (string s in starts) {
-            bool trigger;
-            byState = (string)stateField.GetValue(animator) == s;
-            if (!byState && !(bools.TryGetValue(Animator.StringToHash(s), out trigger) && trigger)) continue;
-            if (!byState) animator.SetBool(s, false);   // a trigger is used up by the transition it starts
-            time = 0f;
-            keyed = false;
-            return true;
-        }
-        return false;
-    }
-
-    void Key(bool on) {
-        if (show != null) {
-            if (colliderOnly) show.GetComponent<Collider2D>().enabled = on;
-            else show.SetActive(on);
-        }
-        if (target != null && !string.IsNullOrEmpty(flag)) target.GetType().GetField(flag).SetValue(target, on);
     }
 }

@@ -1,7 +1,7 @@
 // The host's table for the ice area's objects (area 3): penguins, the reward places (ice hall, whale, the area's
 // reward), snowman, statue, harp, icicles, yeti, mammoth, seals and the trees, placed in stages 3-1, 3-2, 3-4 to 3-10.
-// Where the editor's animator clips key the scripts' fields (no state machine runs here), a small clip stand-in
-// (ClipKeys, ClipClock) takes the animator's trigger and keys them as the clip would.
+// Where the editor's animator clips key the scripts' fields (no state machine runs here), the clip stand-ins
+// (ClipKeys, ClipClock) take the animator's trigger and key them as the clip would.
 using System;
 using System.Collections.Generic;
 using System.Linq;

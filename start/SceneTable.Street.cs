@@ -323,14 +323,4 @@ public static partial class SceneTable {
         return Child(name, null, typeof(Rigidbody2D), typeof(DamageObject), typeof(PolygonCollider2D), typeof(SpriteRenderer))
             .At(x, 0f).Set("isTrigger", true).Set("path", "-0.3,-0.3", "0.3,-0.3", "0.35,0.3", "-0.35,0.3");
     }
-
-    // Stands in for the damage box's clips: "damageBox_open" brings the glove out (its collider on) and the closing
-    // clip puts it back when the box is done (its isDamage off again).
-    public class DamageBoxClip : MonoBehaviour {
-        public Collider2D glove;
-
-        void Update() {
-            glove.enabled = GetComponent<DamageBoxObject>().isDamage;
-        }
-    }
 }

@@ -234,7 +234,7 @@ public static partial class SceneTable {
 
     static Obj WorksWireTrigger(string name, float y) {
         return Child(name, null, typeof(TriggerCheck), typeof(BoxCollider2D)).At(3f, y)
-            .Set("layer", "Balloon").Set("isTrigger", true).Set("size", "6,0.4");
+            .Set("layer", "Balloon").Set("BoxCollider2D.isTrigger", true).Set("size", "6,0.4");
     }
 
     // A transformer's body: solid; it shakes (the code widens its tween) while it charges.
@@ -255,7 +255,7 @@ public static partial class SceneTable {
     // A button of the switch: notes the balloon on it.
     static Obj WorksButton(string name, float x) {
         return Child(name, null, typeof(TriggerCheck), typeof(BoxCollider2D), typeof(SpriteRenderer)).At(x, 0.61f)
-            .Set("layer", "Balloon").Set("isTrigger", true).Set("size", "0.8,0.5");
+            .Set("layer", "Balloon").Set("BoxCollider2D.isTrigger", true).Set("size", "0.8,0.5");
     }
 
     // A gate of the switch: the solid door and its shade, lowered out of the way and raised again together.

@@ -29,7 +29,8 @@ public class WorksObjectTests {
         game.Wait(0.8f);   // the fall waits 1 s
         Assert.Equal(State.STATE_IDLE, b._state);
         Assert.True(game.WaitFor(() => b._state == State.STATE_DAMAGE, 3f), "bar at " + falling.position);
-        b.SetIdle();
+        b.SetIdle();   // hold still again
+        b.SetBalloonControll(false);
 
         GameObject craneCar = StageTests.Placed("CraneCar");
         Transform car = craneCar.transform.Find("Car"), bar = craneCar.transform.Find("Ironbar");
@@ -41,6 +42,118 @@ public class WorksObjectTests {
             return b._state == State.STATE_DAMAGE;
         }, 12f), "car at " + car.position + ", bar at " + bar.position);
         Assert.True(reach < at.x - 2.8f, "reached " + reach);   // its end, 3 to the left   // its end, 3 to the left
+        Assert.Empty(game.Errors);
+    }
+
+    // The bulldozer's bucket shoves the rocks before it, and a rock hurts the balloon; the mixer drives to its end
+    // and its cement sets the balloon under the chute; the steel frame's lamps rest while the camera is far.
+    [Fact]
+    public void BulldozerShovesRocksAndMixerPoursCement() {
+        var game = new GameHost();
+        Random.InitState(2);
+        GameController core = StageTests.Play(game, 3, 1);
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+        TweenScale lamp = StageTests.Placed("SteelFrame").GetComponentInChildren<TweenScale>();
+        Assert.False(lamp.enabled);   // the camera is far, by the balloon's start
+        Transform rock = StageTests.Placed("Bulldozer").transform.Find("Rock1");
+        float x = rock.position.x;
+        Assert.True(game.WaitFor(() => rock.position.x < x - 0.3f, 10f), "rock at " + rock.position);
+        b.transform.position = rock.position + new Vector3(0f, 0.6f, 0f);
+        Assert.True(game.WaitFor(() => b._state == State.STATE_DAMAGE, 1f));
+        b.SetIdle();   // hold still again
+        b.SetBalloonControll(false);
+
+        GameObject mixer = StageTests.Placed("Remicon");
+        Vector3 chute = mixer.transform.position + new Vector3(-2f - 2.3f, 0.6f, 0f);   // its end 2 to the left
+        b.transform.position = chute;
+        Assert.True(game.WaitFor(() => b._state == State.STATE_FROZEN, 14f), "mixer at " + mixer.transform.Find("Car").position);
+        var cemented = (GameObject)Placeholders.Field(typeof(BalloonController), "cementSprite").GetValue(b);
+        Assert.True(cemented.activeSelf);
+
+        b.transform.position = StageTests.Placed("SteelFrame").transform.position + new Vector3(0f, -2f, 0f);
+        Assert.True(game.WaitFor(() => lamp.enabled, 2f));
+        Assert.Empty(game.Errors);
+    }
+
+    // The dump truck tips its bed and the rocks tumble out the back onto the balloon; a skull rising from the power
+    // plant's chimney bursts the balloon; the switch's button lowers its side's gate, which rises again.
+    [Fact]
+    public void DumpTruckRocksSkullSmokeAndSwitch() {
+        var game = new GameHost();
+        Random.InitState(5);
+        GameController core = StageTests.Play(game, 3, 2);
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+
+        GameObject sw = StageTests.Placed("Switch");
+        Transform left = sw.transform.Find("LeftGate/Door"), right = sw.transform.Find("RightGate/Door");
+        b.transform.position = sw.transform.position + new Vector3(-1.063f, 0.3f, 0f);
+        Assert.True(game.WaitFor(() => left.localPosition.y < -0.6f, 1.5f), "door at " + left.localPosition);
+        Assert.True(right.localPosition.y > 0.6f);
+        b.transform.position = sw.transform.position + new Vector3(0f, 5f, 0f);
+        Assert.True(game.WaitFor(() => left.localPosition.y > 0.6f, 7f), "door at " + left.localPosition);
+
+        GameObject truck = StageTests.Placed("DumpTruck");
+        Transform rock = truck.transform.Find("Rock1");
+        Assert.True(game.WaitFor(() => rock.position.y < truck.transform.position.y + 1f, 12f), "rock at " + rock.position);
+        Assert.True(rock.position.x < truck.transform.position.x - 1.5f);   // out the back
+        b.transform.position = rock.position + new Vector3(0f, 0.6f, 0f);
+        Assert.True(game.WaitFor(() => b._state == State.STATE_DAMAGE, 1f));
+        b.SetIdle();   // hold still again
+        b.SetBalloonControll(false);
+
+        Transform chimney = StageTests.Placed("NPP").transform.Find("Chimney1");
+        b.transform.position = chimney.position + new Vector3(0f, 2f, 0f);
+        Assert.True(game.WaitFor(() => b._state == State.STATE_DEATH, 14f));
+        Assert.Empty(game.Errors);
+    }
+
+    // The pylon's wires spark after its wait and hold the balloon on them a while; near a transformer the balloon is
+    // struck by its lightning once it has charged (both kinds).
+    [Fact]
+    public void PylonShocksAndTransformersStrike() {
+        var game = new GameHost();
+        GameController core = StageTests.Play(game, 3, 3);
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+        GameObject pylon = StageTests.Placed("Pylon");
+        b.transform.position = pylon.transform.position + new Vector3(3f, 6f, 0f);   // on the upper wire
+        game.Wait(1f);
+        Assert.Equal(State.STATE_IDLE, b._state);
+        Assert.True(game.WaitFor(() => b._state == State.STATE_HOLD, 3f));
+        Assert.True(game.WaitFor(() => b._state == State.STATE_IDLE, 2.5f));
+
+        foreach (string name in new[] { "Transformer", "Transformer2" }) {
+            b.transform.position = StageTests.Placed(name).transform.position + new Vector3(-1.6f, 1.2f, 0f);
+            game.Wait(1.5f);   // it charges 2 s
+            Assert.Equal(State.STATE_IDLE, b._state);
+            Assert.True(game.WaitFor(() => b._state == State.STATE_DAMAGE, 1f), name);
+            b.SetIdle();   // hold still again
+            b.SetBalloonControll(false);
+        }
+        Assert.Empty(game.Errors);
+    }
+
+    // The train runs along its track into the balloon; the voltage sticks rise and their arc holds the balloon until
+    // it dies down.
+    [Fact]
+    public void TrainRunsAndVoltageHolds() {
+        var game = new GameHost();
+        GameController core = StageTests.Play(game, 3, 4);
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+        GameObject trans = StageTests.Placed("Trans");
+        b.transform.position = trans.transform.position + new Vector3(0f, 0.8f, 0f);
+        Assert.True(game.WaitFor(() => b._state == State.STATE_DAMAGE, 9f));
+        b.SetIdle();   // hold still again
+        b.SetBalloonControll(false);
+
+        b.transform.position = StageTests.Placed("VoltageStick").transform.position;
+        Assert.True(game.WaitFor(() => b._state == State.STATE_HOLD, 2f));
+        game.Wait(4f);
+        Assert.Equal(State.STATE_HOLD, b._state);
+        Assert.True(game.WaitFor(() => b._state == State.STATE_IDLE, 3f));
         Assert.Empty(game.Errors);
     }
 }

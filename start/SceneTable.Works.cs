@@ -87,7 +87,7 @@ public static partial class SceneTable {
                 .Set("size", "3.4,1.2").Set("offset", "0,0.6")
                 .With(WorksWheel("Wheel1", -1.1f), WorksWheel("Wheel2", 1.1f),
                     Child("Dump", null, typeof(AreaEffector2D), typeof(BoxCollider2D)).At(0f, 1.8f)
-                        .Set("forceAngle", 180f).Set("forceMagnitude", 20f).Set("isTrigger", true).Set("size", "3.4,1.2"),
+                        .Set("forceAngle", 180f).Set("forceMagnitude", 12f).Set("isTrigger", true).Set("size", "3.4,1.2"),
                     Child("Exhaust", null).At(1.5f, 2f)))
             .Set("wheel", "@DumpTruck/Car/Wheel1", "@DumpTruck/Car/Wheel2")
             .Set("ani", "@DumpTruck/Car").Set("effectCol", "@DumpTruck/Car/Dump").Set("spawner", "@DumpTruck/Car/Exhaust")
@@ -218,7 +218,7 @@ public static partial class SceneTable {
     static Obj WorksRock(string name) {
         return Child(name, "Object", typeof(RockObject), typeof(TriggerCheck), typeof(Rigidbody2D), typeof(CircleCollider2D),
                 typeof(BoxCollider2D), typeof(SpriteRenderer))
-            .Set("layer", "Balloon").Set("bodyMass", 2f).Set("drag", 1f)
+            .Set("layer", "Balloon").Set("bodyMass", 2f).Set("drag", 3f)
             .Set("CircleCollider2D.radius", 0.45f).Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "1.2,1.2")
             .Empty("body", "rockTrigger");
     }

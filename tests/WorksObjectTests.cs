@@ -41,7 +41,7 @@ public class WorksObjectTests {
             reach = Mathf.Min(reach, car.position.x);
             return b._state == State.STATE_DAMAGE;
         }, 12f), "car at " + car.position + ", bar at " + bar.position);
-        Assert.True(reach < at.x - 2.8f, "reached " + reach);   // its end, 3 to the left   // its end, 3 to the left
+        Assert.True(reach < at.x - 2.8f, "reached " + reach);   // its end, 3 to the left
         Assert.Empty(game.Errors);
     }
 
@@ -76,8 +76,9 @@ public class WorksObjectTests {
         Assert.Empty(game.Errors);
     }
 
-    // The dump truck tips its bed and the rocks tumble out the back onto the balloon; a skull rising from the power
-    // plant's chimney bursts the balloon; the switch's button lowers its side's gate, which rises again.
+    // The dump truck's exhaust smoke clings to the balloon and weighs it down; its bed tips and the rocks tumble out
+    // the back onto the balloon; a skull rising from the power plant's chimney bursts the balloon; the switch's
+    // button lowers its side's gate, which rises again.
     [Fact]
     public void DumpTruckRocksSkullSmokeAndSwitch() {
         var game = new GameHost();
@@ -85,6 +86,9 @@ public class WorksObjectTests {
         GameController core = StageTests.Play(game, 3, 2);
         BalloonController b = core.balloon;
         b.SetBalloonControll(false);
+        GameObject truck = StageTests.Placed("DumpTruck");
+        b.transform.position = truck.transform.Find("Car/Exhaust").position + new Vector3(0f, 1f, 0f);   // clear of the rocks
+        Assert.True(game.WaitFor(() => b.body.gravityScale > 1.3f, 5f));
 
         GameObject sw = StageTests.Placed("Switch");
         Transform left = sw.transform.Find("LeftGate/Door"), right = sw.transform.Find("RightGate/Door");
@@ -94,7 +98,6 @@ public class WorksObjectTests {
         b.transform.position = sw.transform.position + new Vector3(0f, 5f, 0f);
         Assert.True(game.WaitFor(() => left.localPosition.y > 0.6f, 7f), "door at " + left.localPosition);
 
-        GameObject truck = StageTests.Placed("DumpTruck");
         Transform rock = truck.transform.Find("Rock1");
         Assert.True(game.WaitFor(() => rock.position.y < truck.transform.position.y + 1f, 12f), "rock at " + rock.position);
         Assert.True(rock.position.x < truck.transform.position.x - 1.5f);   // out the back

@@ -123,14 +123,11 @@ public static partial class SceneTable {
                 Child("Lamp2", null, typeof(TweenScale), typeof(SpriteRenderer)).At(2.5f, 0.5f)
                     .Set("to", "1.3,1.3,1").Set("style", "PingPong").Set("duration", 0.5f)));
 
-        // a pylon: after its wait its wires spark for the attack time (type 0 all at once; type 1 every other wire,
-        // the rest when the first ones have flashed); the balloon on a sparking wire is held by the shock a while
-        Prefab("Game/Stage/Pylon", Root("Pylon", "Object", typeof(PylonObject))
-            .Set("waitTime", 3f).Set("attackTime", 5f).Set("shockTime", 2f)
-            .With(Child("Tower", null, typeof(SpriteRenderer), typeof(BoxCollider2D)).Set("size", "0.6,7").Set("offset", "0,3.5"))
-            .Set("lines1", WorksWire("Wire1", 6f), WorksWire("Wire2", 5f))
-            .Set("lines2", WorksSpark("Spark1", 6f), WorksSpark("Spark2", 5f))
-            .Set("triggers", WorksWireTrigger("Trigger1", 6f), WorksWireTrigger("Trigger2", 5f)));
+        // a pylon: after its wait its wires spark for the attack time, all at once; the balloon on a sparking wire is
+        // held by the shock a while
+        Prefab("Game/Stage/Pylon", WorksPylon("Pylon", PylonObject.PylonType.TYPE1));
+        // the other pylon: its upper wire sparks first, the lower one when the upper one's sparks have run through
+        Prefab("Game/Stage/Pylon2", WorksPylon("Pylon2", PylonObject.PylonType.TYPE2));
 
         // a transformer: the balloon flying near makes it hum and light up (2 s), then lightning strikes around it for
         // its attack time, hurting; it rests a while before it can go again
@@ -223,13 +220,23 @@ public static partial class SceneTable {
             .Empty("body", "rockTrigger");
     }
 
+    // A pylon of the type: a tower and two wires, each plain or sparking, with the range where it shocks.
+    static Obj WorksPylon(string name, PylonObject.PylonType type) {
+        return Root(name, "Object", typeof(PylonObject))
+            .Set("type", type).Set("waitTime", 3f).Set("attackTime", 5f).Set("shockTime", 2f)
+            .With(Child("Tower", null, typeof(SpriteRenderer), typeof(BoxCollider2D)).Set("size", "0.6,7").Set("offset", "0,3.5"))
+            .Set("lines1", WorksWire("Wire1", 6f), WorksWire("Wire2", 5f))
+            .Set("lines2", WorksSpark("Spark1", 6f), WorksSpark("Spark2", 5f))
+            .Set("triggers", WorksWireTrigger("Trigger1", 6f), WorksWireTrigger("Trigger2", 5f));
+    }
+
     // A pylon's wire at a height: the plain one, its sparking one (8 frames), and the range where it shocks.
     static Obj WorksWire(string name, float y) {
         return Child(name, null, typeof(SpriteRenderer)).At(3f, y);
     }
 
     static Obj WorksSpark(string name, float y) {
-        return Child(name, null, typeof(SpriteAnimation), typeof(SpriteRenderer)).At(3f, y).Set("sprites", 8).Set("frame", 30f);
+        return Child(name, null, typeof(SpriteAnimation), typeof(SpriteRenderer)).At(3f, y).Set("sprites", 8).Set("frame", 10f);
     }
 
     static Obj WorksWireTrigger(string name, float y) {

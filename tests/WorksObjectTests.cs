@@ -120,12 +120,15 @@ public class WorksObjectTests {
         GameController core = StageTests.Play(game, 3, 3);
         BalloonController b = core.balloon;
         b.SetBalloonControll(false);
-        GameObject pylon = StageTests.Placed("Pylon");
+        GameObject pylon = StageTests.Placed("Pylon"), pylon2 = StageTests.Placed("Pylon2");
+        GameObject upper = pylon2.transform.Find("Spark1").gameObject, lower = pylon2.transform.Find("Spark2").gameObject;
         b.transform.position = pylon.transform.position + new Vector3(3f, 6f, 0f);   // on the upper wire
         game.Wait(1f);
         Assert.Equal(State.STATE_IDLE, b._state);
         Assert.True(game.WaitFor(() => b._state == State.STATE_HOLD, 3f));
-        Assert.True(game.WaitFor(() => b._state == State.STATE_IDLE, 2.5f));
+        Assert.True(upper.activeSelf && !lower.activeSelf);   // the pylons wait alike
+        Assert.True(game.WaitFor(() => lower.activeSelf, 1.5f));
+        Assert.True(game.WaitFor(() => b._state == State.STATE_IDLE, 2f));
 
         foreach (string name in new[] { "Transformer", "Transformer2" }) {
             b.transform.position = StageTests.Placed(name).transform.position + new Vector3(-1.6f, 1.2f, 0f);

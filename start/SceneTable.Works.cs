@@ -126,7 +126,8 @@ public static partial class SceneTable {
         // a pylon: after its wait its wires spark for the attack time, all at once; the balloon on a sparking wire is
         // held by the shock a while
         Prefab("Game/Stage/Pylon", WorksPylon("Pylon", PylonObject.PylonType.TYPE1));
-        // the other pylon: its upper wire sparks first, the lower one when the upper one's sparks have run through
+        // the other pylon: its upper wire sparks first, the lower one once the upper one's sparks have run through;
+        // from the first sparks on, either wire holds the balloon
         Prefab("Game/Stage/Pylon2", WorksPylon("Pylon2", PylonObject.PylonType.TYPE2));
 
         // a transformer: the balloon flying near makes it hum and light up (2 s), then lightning strikes around it for

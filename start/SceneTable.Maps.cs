@@ -71,13 +71,8 @@ public static partial class SceneTable {
 
     // A prefab's field that points to another prefab (an asset, not a copy): set when the prefab is built.
     static void Asset(string path, Type component, string field, string assetPath) {
-        Func<GameObject> build = Engine.Prefabs[path];
-        Engine.Prefabs[path] = () => {
-            GameObject go = build();
-            Placeholders.Field(component, field).SetValue(go.GetComponent(component),
-                Resources.Load(assetPath, typeof(GameObject)));
-            return go;
-        };
+        After(path, go => Placeholders.Field(component, field).SetValue(go.GetComponent(component),
+            Resources.Load(assetPath, typeof(GameObject))));
     }
 
     // One island button of the world map, at its place on the map.

@@ -283,15 +283,12 @@ public static partial class SceneTable {
     // A prefab whose tween on the child at `path` calls, at its end, `method` of the game's component on the object at
     // `target` ("" for the prefab's root): the tween's On Finished list, set in the editor.
     static void WorksFinished(string prefab, string path, string target, string method) {
-        Func<GameObject> build = Engine.Prefabs[prefab];
-        Engine.Prefabs[prefab] = () => {
-            GameObject go = build();
+        After(prefab, go => {
             Transform t = target == "" ? go.transform : go.transform.Find(target);
             MonoBehaviour mb = null;
             foreach (MonoBehaviour m in t.GetComponents<MonoBehaviour>())
                 if (m.GetType().Assembly == typeof(Logo).Assembly) { mb = m; break; }
             go.transform.Find(path).GetComponent<UITweener>().onFinished.Add(new EventDelegate(mb, method));
-            return go;
-        };
+        });
     }
 }

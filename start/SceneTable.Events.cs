@@ -80,6 +80,8 @@ public static partial class SceneTable {
         // the Halloween obstacles the data (Date/HalloFly_build) puts into the tiles, and what they spawn
         foreach (Type t in HalloObjects)
             Prefab("Game/Hallo/" + t.Name, EvHalloObject(t));
+        // the death port's skull is gone when it has risen
+        FinishedAt("Game/Hallo/HalloDeathPortObject", "Templates/SkullSmoke", "Templates/SkullSmoke", "DestroyObject");
         Prefab("Game/UI/HalloResult", Root("HalloResult", null, typeof(HalloResultController))
             .Set("loadObj", EvFade("Load").Off()).Set("avatarObj", Child("Avatar", null, typeof(Animator)))
             .Off("gameover", "infoObj", "rewardObj", "buttonObj"));
@@ -177,6 +179,16 @@ public static partial class SceneTable {
                 .Set("ball", Child("Ball", null, typeof(HalloCanonBallObject), typeof(Rigidbody2D), typeof(CircleCollider2D)).Off());
         if (t == typeof(HalloIcccleObject)) o = EvIcicle(t.Name);
         if (t == typeof(HalloWolfObject)) o.Set("icccles", EvIcicle("Icicle1"), EvIcicle("Icicle2"));
+        // the death port lets a skull of smoke rise now and then; the skull bursts the balloon it touches
+        if (t == typeof(HalloDeathPortObject))
+            o.Set("skullsmoke", "@HalloDeathPortObject/Templates/SkullSmoke").With(Child("Templates", null).Off().With(
+                Child("SkullSmoke", "Object", typeof(HalloSkullCloudObject), typeof(CircleCollider2D), typeof(SpriteRenderer),
+                        typeof(TweenPosition), typeof(TweenAlpha))
+                    .Set("isTrigger", true).Set("radius", 0.6f)
+                    .Set("TweenPosition.to", "0,4,0").Set("TweenPosition.duration", 4f)
+                    .Set("TweenAlpha.from", 1f).Set("TweenAlpha.to", 0f).Set("TweenAlpha.duration", 4f)
+                    .Set("tp", "@HalloDeathPortObject/Templates/SkullSmoke")
+                    .Set("tas", "@HalloDeathPortObject/Templates/SkullSmoke").Set("tss", 0)));
         if (t == typeof(HalloSpiderWebObject))
             o.Set("spider", Child("Spider", null, typeof(HalloSpiderObject), typeof(Animation), typeof(Animator)));
         if (t == typeof(HalloMudWaterFallObject))

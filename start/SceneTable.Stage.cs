@@ -233,6 +233,18 @@ public static partial class SceneTable {
             .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("type", item);
     }
 
+    // A prefab whose tween on the child at `path` calls, at its end, `method` of the game's component on the object at
+    // `target` ("" for the prefab's root): the tween's On Finished list, set in the editor.
+    static void FinishedAt(string prefab, string path, string target, string method) {
+        After(prefab, go => {
+            Transform t = target == "" ? go.transform : go.transform.Find(target);
+            MonoBehaviour mb = null;
+            foreach (MonoBehaviour m in t.GetComponents<MonoBehaviour>())
+                if (m.GetType().Assembly == typeof(Logo).Assembly) { mb = m; break; }
+            go.transform.Find(path).GetComponent<UITweener>().onFinished.Add(new EventDelegate(mb, method));
+        });
+    }
+
     // A prefab whose children's position tweens, when they end, call methods of the script on its root (the tweens'
     // On Finished lists, set in the editor): pairs of child name and method name.
     static void Finished(string prefab, params string[] pairs) {

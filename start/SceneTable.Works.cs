@@ -17,7 +17,7 @@ public static partial class SceneTable {
                 .With(Child("Point", null).At(0f, -1f)))
             .Set("point", "@Crane/Line/Point")
             .Set("ironbar", WorksIronbar().At(0f, -1f)));
-        WorksFinished("Game/Stage/Crane", "Line", "", "TweenScaleFinish");
+        FinishedAt("Game/Stage/Crane", "Line", "", "TweenScaleFinish");
 
         // a crane car: now and then it drives from its start to its end, stops, (type 1) drops its iron bar, and drives
         // back; its exhaust puffs smoke that weighs the balloon down while it clings
@@ -38,7 +38,7 @@ public static partial class SceneTable {
             .Set("ironbar", WorksIronbar().At(-1.5f, 5f))
             .Set("smoke", "@CraneCar/Templates/Smoke")
             .With(Child("Templates", null).Off().With(WorksSmoke("Smoke"))));
-        WorksFinished("Game/Stage/CraneCar", "Car/Boom/Line", "", "TweenScaleFinish");
+        FinishedAt("Game/Stage/CraneCar", "Car/Boom/Line", "", "TweenScaleFinish");
 
         // a bulldozer: now and then it drives from its start to its end, shoves its bucket forward and back, and drives
         // back; the rocks before it hurt the balloon that touches them (set back where they were at each run); its
@@ -111,7 +111,7 @@ public static partial class SceneTable {
                     .Set("tp", "@NPP/Templates/SkullSmoke").Set("tas", "@NPP/Templates/SkullSmoke")
                     .Set("tss", "@NPP/Templates/SkullSmoke"))));
         // the skull is gone when it has risen
-        WorksFinished("Game/Stage/NPP", "Templates/SkullSmoke", "Templates/SkullSmoke", "DestroyObject");
+        FinishedAt("Game/Stage/NPP", "Templates/SkullSmoke", "Templates/SkullSmoke", "DestroyObject");
 
         // a steel frame under construction: a solid girder; its welding sparks and lamps rest while the camera is far
         Prefab("Game/Stage/SteelFrame", Root("SteelFrame", "Object", typeof(SteelFrameObject), typeof(SpriteRenderer),
@@ -278,17 +278,5 @@ public static partial class SceneTable {
         return Child(name, null, typeof(SpriteRenderer), typeof(TweenScale), typeof(TweenRotation)).At(x, 2.5f)
             .Set("TweenScale.from", "0,0,1").Set("TweenScale.duration", 0.3f).Set("TweenScale.m_enabled", false)
             .Set("TweenRotation.to", "0,0,15").Set("TweenRotation.duration", 0.3f).Set("TweenRotation.m_enabled", false);
-    }
-
-    // A prefab whose tween on the child at `path` calls, at its end, `method` of the game's component on the object at
-    // `target` ("" for the prefab's root): the tween's On Finished list, set in the editor.
-    static void WorksFinished(string prefab, string path, string target, string method) {
-        After(prefab, go => {
-            Transform t = target == "" ? go.transform : go.transform.Find(target);
-            MonoBehaviour mb = null;
-            foreach (MonoBehaviour m in t.GetComponents<MonoBehaviour>())
-                if (m.GetType().Assembly == typeof(Logo).Assembly) { mb = m; break; }
-            go.transform.Find(path).GetComponent<UITweener>().onFinished.Add(new EventDelegate(mb, method));
-        });
     }
 }

@@ -218,11 +218,25 @@ public class EventTests {
         Assert.True(game.Errors.Count == 0, Trace(game));
     }
 
-    // Ways a run ends: the Halloween ghosts at the left edge empty the air; HappyLand's replay without a heart opens
-    // the heart store instead; the tutorial out of air stops after its fall.
+    // Ways a run ends: a skull of smoke from the Halloween death port bursts the balloon; the Halloween ghosts at the
+    // left edge empty the air; HappyLand's replay without a heart opens the heart store instead; the tutorial out of
+    // air stops after its fall.
     [Fact]
     public void DeathPaths() {
         var game = new GameHost();
+        var port = Started<HalloGameController>(game, "HalloFly_build", c => c.isStart);
+        GameObject deathPort = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Game/Hallo/HalloDeathPortObject"));
+        deathPort.GetComponent<HalloDeathPortObject>().Init();
+        HalloSkullCloudObject skull = null;
+        for (int i = 0; i < 16 && skull == null; i++) {
+            port.air = 50;   // kept flying until the skull rises (8 to 15 s)
+            game.Wait(1f);
+            skull = deathPort.GetComponentInChildren<HalloSkullCloudObject>();
+        }
+        Assert.NotNull(skull);
+        port.balloon.transform.position = skull.transform.position;
+        Assert.True(game.WaitFor(() => port.air == 0, 1f), Trace(game));
+
         var hallo = Started<HalloGameController>(game, "HalloFly_build", c => c.isStart);
         Assert.True(hallo.air > 10);
         FlyTo(game, -9.5f, 0f, 8f, () => hallo.air == 0);

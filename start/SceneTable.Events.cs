@@ -37,9 +37,6 @@ public static partial class SceneTable {
                 .Set("object_loading2", Child("Loading2", null).Off())
                 .Off("pause"),
             EvBalloon(typeof(TutorialBalloonController), 0f, 0f));
-        Prefab("Game/Effectes/get_flower_01", Root("get_flower_01", null, typeof(ParticleSystem)));
-        for (int i = 2; i <= 5; i++)
-            Prefab("Game/Effectes/gitter_flower_0" + i, Root("gitter_flower_0" + i, null, typeof(ParticleSystem)));
 
         // J20, J21: the endless mission and the HappyLand event share their scene and controllers.
         Scene("InfinityFly_build", EvFlyScene("TYPE_INFINITY"));

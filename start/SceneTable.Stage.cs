@@ -44,8 +44,10 @@ public static partial class SceneTable {
         // Effects the stage code loads.
         Prefab("Game/Effectes/get_flower_01", Root("get_flower_01", null, typeof(ParticleSystem), typeof(NcDetachObject))
             .Set("m_LinkGameObject", Child("Link", null, typeof(ParticleSystem))));
+        // a flower's glitter: one burst that removes itself; the flower, not yet watered, starts the next
         for (int i = 2; i <= 5; i++)
-            Prefab("Game/Effectes/gitter_flower_0" + i, Root("gitter_flower_0" + i, null, typeof(ParticleSystem)));
+            Prefab("Game/Effectes/gitter_flower_0" + i, Root("gitter_flower_0" + i, null, typeof(ParticleSystem),
+                typeof(ParticleSelfDestroy)).Set("loop", false).Set("duration", 2f));
 
         // The stage's own objects (the names the stage data under Resources/Date uses).
         Prefab("Game/Stage/AirItem", AirItem("AirItem", 5));

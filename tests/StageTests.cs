@@ -447,6 +447,19 @@ public class StageTests {
         Assert.True(core.GetWater(1));
     }
 
+    // A flower not yet watered glitters: each burst removes itself and the flower starts the next.
+    [Fact]
+    public void FlowerGlitterComesAgain() {
+        var game = new GameHost();
+        Play(game);
+        Transform flower = Placed("Flower").transform;
+        GameObject burst = flower.GetComponentsInChildren<ParticleSystem>().Single(p => p.gameObject.activeSelf).gameObject;
+        Assert.True(game.WaitFor(() => burst == null, 3f));
+        game.Step();
+        Assert.Single(flower.GetComponentsInChildren<ParticleSystem>());
+        Assert.Empty(game.Errors);
+    }
+
     // Triggers: a drop counts only the balloon's own collider (not the magnet reach); a flower wants enough water.
     [Fact]
     public void TriggerDispatch() {

@@ -18,16 +18,8 @@ public class ExcavatorObject : ObjectController {
 
 	float timer;
 
-	public bool GetIsMove() {
-		return this.isMove;
-	}
-
 	public void SetIsMove(bool b) {
 		this.isMove = b;
-	}
-
-	public float GetMoveSpeed() {
-		return this.moveSpeed;
 	}
 
 	public void SetMoveSpeed(float f) {

@@ -121,21 +121,9 @@ public static partial class SceneTable {
             .Set("rewardItems", "@" + name + "/Templates/Reward_AIR_CHARGER", "@" + name + "/Templates/Reward_BOOSTER",
                 "@" + name + "/Templates/Reward_SHIELD", "@" + name + "/Templates/Reward_TIMESTOP",
                 "@" + name + "/Templates/Reward_RADAR", "@" + name + "/Templates/Reward_MAGNET", "@" + name + "/Templates/Gem")
-            .With(Child("Templates", null).Off().With(
-                Child("Air", "Item", typeof(AirItem), typeof(SpriteRenderer), typeof(Animation), typeof(CircleCollider2D))
-                    .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("airCount", 10)
-                    .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off()).Off(),
-                RewardItem("AIR_CHARGER"), RewardItem("BOOSTER"), RewardItem("SHIELD"), RewardItem("TIMESTOP"),
-                RewardItem("RADAR"), RewardItem("MAGNET"),
-                Child("Gem", "Item", typeof(GemItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
-                    .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 1)
-                    .Set("CountEffect", Child("CountEffect", null, typeof(SpriteCount), typeof(TweenPosition))
-                        .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()).Off()).Off()));
-    }
-
-    static Obj RewardItem(string item) {
-        return Child("Reward_" + item, "Item", typeof(GameRewardItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
-            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("type", item).Off();
+            .With(Child("Templates", null).Off().With(AirItem("Air", 10, name + "/Templates/Air").Off(),
+                FoundItem("AIR_CHARGER").Off(), FoundItem("BOOSTER").Off(), FoundItem("SHIELD").Off(),
+                FoundItem("TIMESTOP").Off(), FoundItem("RADAR").Off(), FoundItem("MAGNET").Off(), Gem("Gem").Off()));
     }
 
     // A spider under its web's range: its thread (scaled by how far it has dropped), the point it drops to.

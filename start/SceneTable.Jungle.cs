@@ -36,11 +36,10 @@ public static partial class SceneTable {
                 .Set("spawner", Child("Spawner", null, typeof(TweenPosition), typeof(TweenScale)).At(1.5f, 0f)
                     .Set("TweenPosition.from", "1.5,0,0").Set("TweenPosition.to", "3.5,1,0").Set("TweenPosition.m_enabled", false)
                     .Set("TweenScale.from", "0.5,0.5,1").Set("TweenScale.to", "1,1,1").Set("TweenScale.m_enabled", false))
-                .Set("defaultreward", JungleAir("Reward", 10).Off())
-                .Set("rewardItems", JungleItem("AIR_CHARGER"), JungleItem("BOOSTER"), JungleItem("SHIELD"),
-                    JungleItem("TIMESTOP"), JungleItem("RADAR"), JungleItem("MAGNET"),
-                    Child("Gem", "Item", typeof(GemItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
-                        .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 3).Off()));
+                .Set("defaultreward", AirItem("Reward", 10, "BananatreeGorilla/Reward").Off())
+                .Set("rewardItems", FoundItem("AIR_CHARGER").Off(), FoundItem("BOOSTER").Off(), FoundItem("SHIELD").Off(),
+                    FoundItem("TIMESTOP").Off(), FoundItem("RADAR").Off(), FoundItem("MAGNET").Off(),
+                    Gem("Gem").Set("gem", 3).Off()));
         // the exclamation hidden when it has slid back; the reward catchable once it is out
         Finished("Game/Stage/BananatreeGorilla", "Exclamation", "ExclamationFinish", "Spawner", "TriggerEventFinish");
 
@@ -122,19 +121,6 @@ public static partial class SceneTable {
     static Obj JungleBee(string name, float x, float y) {
         return Obstacle(name, typeof(BeeObject), typeof(Animation))
             .At(x, y).Set("CircleCollider2D.radius", 0.3f).Set("ani", "@BeeHouse/" + name);
-    }
-
-    // An air item kept in an object for a reward (inactive until given).
-    static Obj JungleAir(string name, int air) {
-        return Child(name, "Item", typeof(AirItem), typeof(SpriteRenderer), typeof(Animation), typeof(CircleCollider2D))
-            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("airCount", air)
-            .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off());
-    }
-
-    // A free item kept in an object for a reward.
-    static Obj JungleItem(string item) {
-        return Child("Reward_" + item, "Item", typeof(GameRewardItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
-            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("type", item).Off();
     }
 
     // Falling things (leaves, coconuts) shaken off: a particle burst that doesn't play until the tree is touched.

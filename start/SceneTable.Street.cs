@@ -31,7 +31,7 @@ public static partial class SceneTable {
             .Set("spawner", StreetSpawner(0f, 1.5f))
             .Set("defaultreward", "@Hydrant/Rewards/Air")
             .Set("rewardItems", StreetRewardList("Hydrant"))
-            .With(StreetRewards()));
+            .With(StreetRewards("Hydrant")));
         // a fire truck: the balloon with enough air on its switch raises the ladder; a reward comes out where the fire was
         Prefab("Game/Stage/FireTruck", StreetRewardRoot("FireTruck", typeof(FireTurckObject), 3f)
             .Set("needAir", 10)
@@ -51,7 +51,7 @@ public static partial class SceneTable {
             .Set("spawner", StreetSpawner(-4f, 5f))
             .Set("defaultreward", "@FireTruck/Rewards/Air")
             .Set("rewardItems", StreetRewardList("FireTruck"))
-            .With(Child("Body", null, typeof(SpriteRenderer)), StreetRewards()));
+            .With(Child("Body", null, typeof(SpriteRenderer)), StreetRewards("FireTruck")));
         // a manhole: the balloon over it makes water blow the cover off and spout up a while; cover and water hurt
         Prefab("Game/Stage/ManholeCover", Root("ManholeCover", "Object", typeof(ManholeCoverObject), typeof(BoxCollider2D))
             .Set("BoxCollider2D.isTrigger", true).Set("BoxCollider2D.size", "1.6,3").Set("BoxCollider2D.offset", "0,1.5")
@@ -245,29 +245,19 @@ public static partial class SceneTable {
     }
 
     // The rewards a reward object copies: air (the usual one), water, a gem and the free items.
-    static Obj StreetRewards() {
+    static Obj StreetRewards(string root) {
         return Child("Rewards", null).Off().With(
-            Child("Air", "Item", typeof(AirItem), typeof(SpriteRenderer), typeof(Animation), typeof(CircleCollider2D))
-                .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("airCount", 10)
-                .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off()),
+            AirItem("Air", 10, root + "/Rewards/Air"),
             Child("Water", "Item", typeof(WaterItem), typeof(SpriteRenderer), typeof(Animation), typeof(CircleCollider2D))
                 .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f)
                 .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off()),
-            Child("Gem", "Item", typeof(GemItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
-                .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 1)
-                .Set("CountEffect", Child("CountEffect", null, typeof(SpriteCount), typeof(TweenPosition))
-                    .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()).Off()),
-            StreetFreeItem("BOOSTER"), StreetFreeItem("SHIELD"), StreetFreeItem("TIMESTOP"), StreetFreeItem("MAGNET"));
-    }
-
-    static Obj StreetFreeItem(string item) {
-        return Child(item, "Item", typeof(GameRewardItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
-            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("type", item);
+            Gem("Gem"), FoundItem("BOOSTER"), FoundItem("SHIELD"), FoundItem("TIMESTOP"), FoundItem("MAGNET"));
     }
 
     static object[] StreetRewardList(string root) {
         string p = "@" + root + "/Rewards/";
-        return new object[] { p + "Water", p + "Gem", p + "BOOSTER", p + "SHIELD", p + "TIMESTOP", p + "MAGNET", p + "Air" };
+        return new object[] { p + "Water", p + "Gem", p + "Reward_BOOSTER", p + "Reward_SHIELD", p + "Reward_TIMESTOP",
+            p + "Reward_MAGNET", p + "Air" };
     }
 
     // A mud stream: grows up out of the manhole; the balloon in it gets mud on.

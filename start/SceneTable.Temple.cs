@@ -134,18 +134,9 @@ public static partial class SceneTable {
     static readonly string[] templeRewardNames = { "AIR_CHARGER", "BOOSTER", "SHIELD", "TIMESTOP", "RADAR", "MAGNET" };
 
     static Obj TempleRewards(string owner) {
-        Obj holder = Child("Templates", null).Off().With(
-            Child("Air", "Item", typeof(AirItem), typeof(SpriteRenderer), typeof(Animation), typeof(CircleCollider2D))
-                .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("airCount", 5)
-                .Set("effobj", Child("Effect", null, typeof(TweenAlpha), typeof(TweenPosition)).Off())
-                .Set("sprites", "@" + owner + "/Templates/Air"));
-        foreach (string item in templeRewardNames)
-            holder.With(Child("Reward_" + item, "Item", typeof(GameRewardItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
-                .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("type", item));
-        return holder.With(Child("Gem", "Item", typeof(GemItem), typeof(SpriteRenderer), typeof(CircleCollider2D))
-            .Set("CircleCollider2D.isTrigger", true).Set("radius", 0.6f).Set("gem", 1)
-            .Set("CountEffect", Child("CountEffect", null, typeof(SpriteCount), typeof(TweenPosition))
-                .Set("spriteobj", Child("Number", null, typeof(SpriteRenderer)).Off()).Off()));
+        Obj holder = Child("Templates", null).Off().With(AirItem("Air", 5, owner + "/Templates/Air"));
+        foreach (string item in templeRewardNames) holder.With(FoundItem(item));
+        return holder.With(Gem("Gem"));
     }
 
     // The reward list: the six free items, then the gem.

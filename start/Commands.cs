@@ -1,6 +1,7 @@
 // The host's part, standing in for what Unity does with the player's phone: typed commands that touch the screen,
-// press keys and tap NGUI buttons (a button calls a public method of a component, so `call TYPE.METHOD` does the same),
-// and that show what the screen shows (labels) and what the game saved. Used by the program and by the tests.
+// press keys, tap the NGUI buttons the table wires (`call TYPE.METHOD` taps the one wired to that method), leave the
+// game and come back, and that show what the screen shows (labels) and what the game saved. Used by the program and
+// by the tests.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,14 +37,16 @@ public static class Commands {
         try {
             switch (w[0]) {
                 case "wait": Wait(w.Count > 1 ? Float(w[1]) : 1f); break;
-                case "call": Call(w[1], w.Skip(2).ToArray()); break;
+                case "call": Call(w[1]); break;
                 case "touch": Engine.Touch(new Vector2(Float(w[1]), Float(w[2]))); Step(); break;
                 case "release": Engine.Release(); Step(); break;
                 case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true)); Step(); break;
+                case "home": Engine.SendApplicationFocus(false); Step(); break;
+                case "return": Engine.SendApplicationFocus(true); Step(); break;
                 case "show": Show(); break;
                 case "scene": Print("[scene now] " + Engine.CurrentScene); break;
                 case "quit": return false;
-                default: Print("[?] commands: wait S | call TYPE[N].METHOD [ARGS] | touch X Y | release | key NAME | show | scene | quit"); break;
+                default: Print("[?] commands: wait S | call TYPE[N].METHOD | touch X Y | release | key NAME | home | return | show | scene | quit"); break;
             }
         } catch (Exception e) when (e is ArgumentException || e is FormatException || e is OverflowException) {
             Print("[?] " + (e is ArgumentOutOfRangeException ? "missing arguments" : e.Message));
@@ -51,58 +54,28 @@ public static class Commands {
         return true;
     }
 
-    // What an NGUI button wired to TYPE.METHOD does: calls the method on the active component of that type (TYPE[N]:
-    // the Nth one, from 0, in scene order); then a frame.
-    public static void Call(string target, params string[] args) {
+    // A tap on the NGUI button of the screen that the table wires to TYPE.METHOD (TYPE[N]: the button wired to the
+    // Nth active TYPE, from 0, in scene order); then a frame. The button hands the method what its wiring sets; a
+    // disabled button does nothing. No such button: one line, and nothing runs.
+    public static void Call(string target) {
         int dot = target.LastIndexOf('.');
-        if (dot < 0) throw new ArgumentException("call TYPE.METHOD [ARGS]");
-        string typeName = target.Substring(0, dot);
+        string typeName = dot < 0 ? target : target.Substring(0, dot);
         int index = 0, br = typeName.IndexOf('[');
         if (br > 0) {
             index = int.Parse(typeName.Substring(br + 1).TrimEnd(']'), CultureInfo.InvariantCulture);
             typeName = typeName.Substring(0, br);
         }
         Type type = FindType(typeName);
-        if (type == null) throw new ArgumentException("no type " + typeName);
-        string name = target.Substring(dot + 1);
-        UnityEngine.Object[] all = UnityEngine.Object.FindObjectsOfType(type);
-        UnityEngine.Object obj = index < all.Length ? all[index] : null;
-        MethodInfo m = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
-            .Where(x => x.Name == name && x.GetParameters().Length >= args.Length &&
-                x.GetParameters().Skip(args.Length).All(p => p.IsOptional))
-            .OrderBy(x => x.GetParameters().Length).FirstOrDefault();
-        if (m == null) throw new ArgumentException("no public " + type.Name + "." + name + " taking " + args.Length + " arguments");
-        if (obj == null && !m.IsStatic) {
-            Print("[call] no active " + type.Name + (index > 0 ? "[" + index + "]" : ""));
+        UnityEngine.Object[] all = type == null ? new UnityEngine.Object[0] : UnityEngine.Object.FindObjectsOfType(type);
+        MonoBehaviour obj = index < all.Length ? all[index] as MonoBehaviour : null;
+        UIButton button = obj == null ? null : UnityEngine.Object.FindObjectsOfType<UIButton>()
+            .FirstOrDefault(b => b.onClick.Contains(new EventDelegate(obj, target.Substring(dot + 1))));
+        if (button == null) {
+            Print("[call] no button for " + target);
             return;
         }
-        // a button wired to this method (in the table) is pressed instead, so its other handlers run too (toggles flip)
-        UIButton button = args.Length == 0 && obj is MonoBehaviour mb ? UnityEngine.Object.FindObjectsOfType<UIButton>()
-            .FirstOrDefault(b => b.onClick.Contains(new EventDelegate(mb, name))) : null;
-        if (button != null) {
-            button.OnClick();
-            Step();
-            return;
-        }
-        ParameterInfo[] ps = m.GetParameters();
-        object[] values = new object[ps.Length];
-        for (int i = 0; i < ps.Length; i++)
-            values[i] = i < args.Length ? Arg(args[i], ps[i].ParameterType) : ps[i].DefaultValue;
-        try {
-            m.Invoke(m.IsStatic ? null : obj, values);
-        } catch (TargetInvocationException e) {
-            Debug.LogException(e.InnerException);
-        }
+        button.OnClick();
         Step();
-    }
-
-    static object Arg(string s, Type t) {
-        if (typeof(GameObject) == t || typeof(Component).IsAssignableFrom(t)) {
-            GameObject go = GameObject.Find(s);
-            if (go == null) throw new ArgumentException("no object " + s);
-            return t == typeof(GameObject) ? go : (object)go.GetComponent(t);
-        }
-        return Obj.ConvertValue(s, t);
     }
 
     // A type by its name: the game's first, then the stand-ins'.

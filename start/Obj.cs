@@ -15,6 +15,9 @@ public class Obj {
     readonly List<Obj> children = new List<Obj>();
     readonly List<string> offFields = new List<string>();
     readonly List<string> emptyFields = new List<string>();
+    readonly List<string> buttons = new List<string>();
+    string click;
+    string[] clickValues;
     bool active = true;
     int layer = -1;
     Vector3? position;
@@ -68,6 +71,21 @@ public class Obj {
         return this;
     }
 
+    // A row of buttons: a child per method, named after it, whose UIButton calls that method of this object's
+    // component, as the editor wires a window's buttons to its controller.
+    public Obj Buttons(params string[] methods) {
+        buttons.AddRange(methods);
+        return this;
+    }
+
+    // The object is a button itself: its UIButton calls this method of its own component, handing it the values of
+    // the component's fields named (the parameters the editor sets).
+    public Obj Click(string method, params string[] fields) {
+        click = method;
+        clickValues = fields;
+        return this;
+    }
+
     // Builds the object tree; references by "@path" are queued in refs, to be resolved by the scene builder.
     internal GameObject Build(Transform parent, TableBuild b) {
         GameObject go = new GameObject(Name);
@@ -78,11 +96,27 @@ public class Obj {
         foreach (Type t in Types) Placeholders.AddComponent(go, t);
         b.Explicit.Add(go);
         foreach (Obj c in children) c.Build(go.transform, b);
+        foreach (string m in buttons) {
+            GameObject button = new GameObject(m);
+            button.transform.SetParent(go.transform, false);
+            Wire((UIButton)Placeholders.AddComponent(button, typeof(UIButton)), go, m);
+        }
+        if (click != null) Wire((UIButton)Placeholders.AddComponent(go, typeof(UIButton)), go, click, clickValues);
         foreach (var kv in values) Assign(go, kv.Key, kv.Value, b);
         foreach (string f in offFields) b.Off.Add(new KeyValuePair<GameObject, string>(go, f));
         foreach (string f in emptyFields) b.Empty.Add(new KeyValuePair<GameObject, string>(go, f));
         if (!active) go.SetActive(false);
         return go;
+    }
+
+    // The button's tap calls `method` of the component of go that has it.
+    void Wire(UIButton button, GameObject go, string method, params string[] fields) {
+        MonoBehaviour target = go.GetComponents<MonoBehaviour>()
+            .FirstOrDefault(c => c.GetType().GetMethods().Any(m => m.Name == method));
+        if (target == null) throw new ArgumentException("table: no method " + method + " on " + Name);
+        EventDelegate d = new EventDelegate(target, method);
+        d.parameters = fields.Select(f => new EventDelegate.Parameter(target, f)).ToArray();
+        button.onClick.Add(d);
     }
 
     void Assign(GameObject go, string field, object[] value, TableBuild b) {

@@ -60,7 +60,7 @@ public static partial class SceneTable {
         Prefab("Game/UI/PopupAD_dutyfree", Root("PopupAD_dutyfree", null, typeof(PopADController)).Set("type", "TYPE_AD1"));
         Prefab("Game/UI/PopupAD_ticket", Root("PopupAD_ticket", null, typeof(PopADController)).Set("type", "TYPE_TICKET"));
         Prefab("Game/UI/popup_warning", Root("popup_warning", null, typeof(warningController)));
-        Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton), typeof(UIButton))
+        Prefab("Game/UI/StageButton", Root("StageButton", null, typeof(StageButton), typeof(UIButton)).Click("IsSelect")
             .Set("_no", Child("No", null, typeof(UILabel)))
             .Set("_star", Child("Star1", null, typeof(UISprite)).Off(), Child("Star2", null, typeof(UISprite)).Off(),
                 Child("Star3", null, typeof(UISprite)).Off()));

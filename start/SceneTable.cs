@@ -34,8 +34,9 @@ public static partial class SceneTable {
 
         // Prefabs the game loads from Resources: the root's controller as far as the code shows it.
         Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController), typeof(TweenScale))
-            .Set("TweenScale.from", "0.5,0.5,1").Set("TweenScale.to", "1,1,1").Set("TweenScale.duration", 0.2f));
-        Prefab("Game/UI/Popup_itemstore", Root("Popup_itemstore", null, typeof(PopupController)));
+            .Set("TweenScale.from", "0.5,0.5,1").Set("TweenScale.to", "1,1,1").Set("TweenScale.duration", 0.2f)
+            .Buttons("Ok", "Close"));
+        Prefab("Game/UI/Popup_itemstore", Root("Popup_itemstore", null, typeof(PopupController)).Buttons("Ok", "Close"));
         Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)));
         Prefab("Game/UI/Option", Root("Option", null, typeof(OptionController)));
         Prefab("Game/UI/Passport", Root("Passport", null, typeof(PassportController)));

@@ -10,9 +10,36 @@ using UnityEngine;
 public class EventDelegate {
 	public delegate void Callback();
 
+	// A value the editor sets for a parameter of the method: a field or property of an object (the object itself
+	// when no field is named), read when the delegate runs.
+	[Serializable]
+	public class Parameter {
+		public UnityEngine.Object obj;
+		public string field;
+
+		Parameter() {
+		}
+
+		public Parameter(UnityEngine.Object obj, string field) {
+			this.obj = obj;
+			this.field = field;
+		}
+
+		public object value {
+			get {
+				string name = this.field;
+				if (string.IsNullOrEmpty(name)) return obj;
+				Type t = obj.GetType();
+				FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				return f != null ? f.GetValue(obj) : t.GetProperty(name).GetValue(obj);
+			}
+		}
+	}
+
 	MonoBehaviour mTarget;
 	string mMethodName;
 	Callback mCallback;
+	Parameter[] mParameters = new Parameter[0];
 
 	// For Instantiate, which copies delegates lists field by field.
 	EventDelegate() {
@@ -27,8 +54,14 @@ public class EventDelegate {
 		mMethodName = methodName;
 	}
 
+	// The values set for the method's parameters, in order.
+	public Parameter[] parameters {
+		get { return mParameters; }
+		set { mParameters = value; }
+	}
+
 	// Calls the delegate, or the named method of the target (none if the target was destroyed). Parameters of a
-	// method with any get their default values.
+	// method get the values set for them, the others their default values.
 	public bool Execute() {
 		if (mCallback != null) {
 			mCallback();
@@ -49,7 +82,8 @@ public class EventDelegate {
 		ParameterInfo[] ps = method.GetParameters();
 		object[] args = new object[ps.Length];
 		for (int i = 0; i < ps.Length; i++)
-			args[i] = ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null;
+			args[i] = i < mParameters.Length ? mParameters[i].value
+				: ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null;
 		try {
 			method.Invoke(mTarget, args);
 		} catch (TargetInvocationException e) {

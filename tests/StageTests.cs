@@ -186,6 +186,20 @@ public class StageTests {
         Assert.Equal(1, Find<GameController>().stage);
     }
 
+    // J10: the result's avatar gets its animator (loaded untyped), with no warning.
+    [Fact]
+    public void ResultAvatarHasItsAnimator() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        game.Do("touch 364 243");
+        Assert.True(game.WaitFor(() => core.balloon._state == BalloonController.BalloonState.STATE_CLEAR, 2f));
+        game.Do("release");
+        Assert.True(game.WaitFor(() => Find<ResultController>() != null, 6f));
+        var avatar = (GameObject)Placeholders.Field(typeof(ResultController), "avatarObj").GetValue(Find<ResultController>());
+        Assert.NotNull(avatar.GetComponent<Animator>().runtimeAnimatorController);
+        Assert.DoesNotContain(game.Output, l => l.StartsWith("Warning:"));
+    }
+
     // ---- rules ----
 
     // Every stage of the five areas has its data: the balloon placed, flowers, water enough for them, no errors.

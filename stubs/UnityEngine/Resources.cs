@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Resources (Unity engine is not available here): prefabs come from the host's table
 // (Engine.Prefabs, built once and cached), text assets from files under Engine.ResourcesRoot, and art of any other
-// asked type is a blank placeholder named after the path.
+// asked type is a blank placeholder named after the path; untyped, art is the one kind the game loads so, an
+// animator controller.
 using System;
 
 namespace UnityEngine {
@@ -24,11 +25,11 @@ namespace UnityEngine {
                 TextAsset t = Engine.LoadText(path);
                 if (t != null) return t;
             }
-            if (type == typeof(Object) || type == typeof(GameObject) || type == typeof(TextAsset)) {
+            if (type == typeof(GameObject) || type == typeof(TextAsset)) {
                 Debug.LogWarning("Resources.Load: nothing at '" + path + "'");
                 return null;
             }
-            return Engine.Placeholder(path, type);
+            return Engine.Placeholder(path, type == typeof(Object) ? typeof(RuntimeAnimatorController) : type);
         }
 
         public static AsyncOperation UnloadUnusedAssets() {

@@ -122,6 +122,20 @@ public class StageTests {
         Assert.Contains("Loading", game.Scenes);
     }
 
+    // J8, J25: the share sheet takes the phone's focus and gives it back: the pause window shows, resuming goes on.
+    [Fact]
+    public void ShareLeavesThePauseWindow() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        Find<ShareSNS>().ShareSns();
+        Assert.True(game.WaitFor(() => game.Output.Any(l => l.StartsWith("[share] ")), 5f));
+        Assert.NotNull(Find<PauseController>());
+        int air = core.air;
+        game.Do("call PauseController.Close");
+        game.Wait(2f);
+        Assert.True(core.air < air);
+    }
+
     // J9: game over -> continue after an ad (half air), then again for 20 gems (full air); or leave to the stage map.
     [Fact]
     public void GameOverContinueAdThenGemsThenLeave() {

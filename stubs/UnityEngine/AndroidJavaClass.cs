@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.AndroidJavaClass (Unity engine is not available here): there is no Java side here;
 // static calls are recorded ("class.method(args)") and answered with defaults, except the sharing plugin's
-// GetImagePath, which names a file in Application.persistentDataPath where the shared image is copied.
+// GetImagePath, which names a file in Application.persistentDataPath where the shared image is copied, and its Share,
+// which prints what is shared and, as the phone's share sheet does, takes the app's focus and gives it back.
 using System.Collections.Generic;
 using System.IO;
 
@@ -16,6 +17,10 @@ namespace UnityEngine {
 
         public void CallStatic(string methodName, params object[] args) {
             Record(methodName, args);
+            if (className != "net.agasper.unitysharingplugin.Sharing" || methodName != "Share") return;
+            Debug.Log("[share] " + args[0] + ": " + args[1]);
+            Engine.SendApplicationFocus(false);
+            Engine.SendApplicationFocus(true);
         }
 
         public T CallStatic<T>(string methodName, params object[] args) {

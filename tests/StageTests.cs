@@ -122,6 +122,20 @@ public class StageTests {
         Assert.Contains("Loading", game.Scenes);
     }
 
+    // J8, J25: the share sheet takes the phone's focus and gives it back: the pause window shows, resuming goes on.
+    [Fact]
+    public void ShareLeavesThePauseWindow() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        Find<ShareSNS>().ShareSns();
+        Assert.True(game.WaitFor(() => game.Output.Any(l => l.StartsWith("[share] ")), 5f));
+        Assert.NotNull(Find<PauseController>());
+        int air = core.air;
+        game.Do("call PauseController.Close");
+        game.Wait(2f);
+        Assert.True(core.air < air);
+    }
+
     // J9: game over -> continue after an ad (half air), then again for 20 gems (full air); or leave to the stage map.
     [Fact]
     public void GameOverContinueAdThenGemsThenLeave() {
@@ -184,6 +198,20 @@ public class StageTests {
         Assert.True(game.WaitFor(() => game.Scenes.Count(x => x == "stage_build") == 2, 10f));
         game.Step();
         Assert.Equal(1, Find<GameController>().stage);
+    }
+
+    // J10: the result's avatar gets its animator (loaded untyped), with no warning.
+    [Fact]
+    public void ResultAvatarHasItsAnimator() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        game.Do("touch 364 243");
+        Assert.True(game.WaitFor(() => core.balloon._state == BalloonController.BalloonState.STATE_CLEAR, 2f));
+        game.Do("release");
+        Assert.True(game.WaitFor(() => Find<ResultController>() != null, 6f));
+        var avatar = (GameObject)Placeholders.Field(typeof(ResultController), "avatarObj").GetValue(Find<ResultController>());
+        Assert.NotNull(avatar.GetComponent<Animator>().runtimeAnimatorController);
+        Assert.DoesNotContain(game.Output, l => l.StartsWith("Warning:"));
     }
 
     // ---- rules ----

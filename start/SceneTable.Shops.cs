@@ -107,7 +107,7 @@ public static partial class SceneTable {
         object[] sprites = Enumerable.Range(0, 7).Select(i => (object)("icon_app" + i)).ToArray();
         Obj[] buttons = Enumerable.Range(0, 6).Select(i => Child("ads" + i, null, typeof(ZalnorelAdsButton))
             .Set("_controller", "@ZalnorelAds").Set("passIndex", 0).Set("spriteNames", sprites)
-            .Set("button", Child("button", null, typeof(UIButton)))).ToArray();
+            .Buttons("ClickEvent").Set("button", "@ZalnorelAds/ads" + i + "/ClickEvent")).ToArray();
         return Root("ZalnorelAds", null, typeof(ZalnorelAdsButtonController))
             .Set("list_ads", buttons.Select((b, i) => (object)("@ZalnorelAds/ads" + i)).ToArray())
             .Set("list_balloon", "@ZalnorelAds/ads0", "@ZalnorelAds/ads1", "@ZalnorelAds/ads2")

@@ -291,7 +291,7 @@ public class MapTests {
         Assert.Equal("4", Field<UILabel>(info, "count").text);
         string timer = Field<UILabel>(info, "timer").text;
         Assert.True(timer == "15:00" || timer == "14:59", timer);
-        game.Do("call WorldMenuController.OpenHeartStare");
+        game.Do("call HeartInfo.HeartStoreOpen");
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<HeartStoreController>());
 
         new GameHost(game.SaveFolder);
@@ -364,9 +364,9 @@ public class MapTests {
         Assert.NotNull(GameObject.Find("FortuneCookie(Clone)"));              // the day's first visit
         var promo = UnityEngine.Object.FindObjectOfType<PopADController>();
         Assert.Equal(PopADController.Type.TYPE_AD1, promo.type);
-        game.Do("call PopADController.DontShow");
-        game.Do("call PopADController.GoDutyFreeTicket");
-        Assert.Equal(DutyFreeController.Page.TICKET, UnityEngine.Object.FindObjectOfType<DutyFreeController>().page);
+        game.Do("call PopADController.DontShowToday");
+        game.Do("call PopADController.GoDutyFree");
+        Assert.Equal(DutyFreeController.Page.MAIN, UnityEngine.Object.FindObjectOfType<DutyFreeController>().page);
         Assert.Null(UnityEngine.Object.FindObjectOfType<PopADController>());
         Assert.False(Envirement.Instance.isPopupAd1);
         NoErrors(game);

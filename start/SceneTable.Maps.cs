@@ -6,8 +6,8 @@ using UnityEngine;
 
 public static partial class SceneTable {
     static partial void Maps() {
-        // J3, J4, J28: the world map. The islands sit on the map layer the finger drags; the five areas first, then
-        // the event islands (Halloween 5, HappyLand 6), whose star and stage labels were left unset.
+        // J3, J4, J28: the world map. The islands and the balloon sit on the map layer the finger drags; the five areas
+        // first, then the event islands (Halloween 5, HappyLand 6), whose star and stage labels were left unset.
         Scene("WorldMenu", MainCamera(), MapUiRoot(), Sfx(), MapCanvas(), ZalnorelAds(),
             Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
                 typeof(HeartController), typeof(AudioSource))
@@ -15,14 +15,15 @@ public static partial class SceneTable {
                     "Achievement", "Mission", "NextArea", "PrevArea", "CloseHelp1", "CloseHelp2")
                 .Set("btn_record", "@WorldMenu/Record").Set("achiButton", "@WorldMenu/Achievement")
                 .Set("helperObject1", "@WorldMenu/CloseHelp1").Set("helperObject2", "@WorldMenu/CloseHelp2")
+                .Set("AudioSource.clip", Bgm()).Set("AudioSource.loop", true)
                 .Set("moveObject", Child("Map", null, typeof(DragController)).With(
                     Island(0, 200, -300), Island(1, 500, 100), Island(2, 800, 400), Island(3, 1000, -200),
                     Island(4, 1200, 300), Island(5, 300, 500).Empty("label_star", "label_stage").Click("HalloClickEvent"),
-                    Island(6, 700, -500).Empty("label_star", "label_stage").Click("HappyClickEvent")))
+                    Island(6, 700, -500).Empty("label_star", "label_stage").Click("HappyClickEvent"), Character()))
                 .Set("charPosList", "@WorldMenu/Map/Island0", "@WorldMenu/Map/Island1", "@WorldMenu/Map/Island2",
                     "@WorldMenu/Map/Island3", "@WorldMenu/Map/Island4", "@WorldMenu/Map/Island5",
                     "@WorldMenu/Map/Island6")
-                .Set("character", Character())
+                .Set("character", "@WorldMenu/Map/Character")
                 .Set("loading", Child("Loading", null, typeof(TweenAlpha)).Off())
                 .Set("missionBalloon", Child("MissionBalloon", null, typeof(TweenAlpha)))
                 .Set("tutorial", Child("Tutorial", null, typeof(TutorialTextEditer)).Buttons("Click"))
@@ -44,6 +45,7 @@ public static partial class SceneTable {
                 .Set("btn_record", "@MainMenu/Record").Set("achivButton", "@MainMenu/Achivement")
                 .Set("missionButton", "@MainMenu/Mission").Set("helperObject", "@MainMenu/HelperClose")
                 .Set("heartinfo", Child("HeartInfo", null, typeof(HeartInfo)).Click("HeartStoreOpen"))
+                .Set("AudioSource.clip", Bgm()).Set("AudioSource.loop", true)
                 .Set("dragList", Child("Stages", null, typeof(DragController))
                     .With(Child("Lines", null, typeof(LineController)), Child("Buttons", null), Character()))
                 .Set("lines", "@MainMenu/Stages/Lines")
@@ -96,6 +98,9 @@ public static partial class SceneTable {
     static Obj Island(int index, float x, float y) {
         return Child("Island" + index, null, typeof(IslandButton)).At(x, y).Off("infoObj").Click("ClickEvent");
     }
+
+    // The maps' music: a blank clip, looping as menu music does.
+    static AudioClip Bgm() { return (AudioClip)Resources.Load("Placeholders/bgm_menu", typeof(AudioClip)); }
 
     // Stands in for the Mission window's script: a prefab can't point into the scene, so its Play button is wired,
     // when the window opens, to PlayMission of the map's controller (found as the game finds it); Close destroys it.

@@ -54,6 +54,18 @@ public class MapTests {
         game.Wait(1f);
         Assert.Equal(new Vector3(-500, -100, 0), map.localPosition);
         Assert.Equal(0, Envirement.Instance.selectArea);                 // island 1 is locked: not chosen
+        Vector3 onIsland0 = GameObject.Find("Island0").GetComponent<IslandButton>().CharPos.position;
+        Assert.True(Vector3.Distance(onIsland0, UnityEngine.Object.FindObjectOfType<PlayButtonController>()
+            .transform.position) < 0.01f);                               // the balloon moved with the map
+
+        // the options' BGM toggle stops and restarts the map's music
+        var music = UnityEngine.Object.FindObjectOfType<WorldMenuController>().GetComponent<AudioSource>();
+        Assert.True(music.isPlaying);
+        game.Do("call WorldMenuController.Option");
+        game.Do("call OptionController.SetBGM");
+        Assert.False(music.isPlaying);
+        game.Do("call OptionController.SetBGM");
+        Assert.True(music.isPlaying);
 
         game.Do("call IslandButton[0].ClickEvent");
         game.Wait(1f);

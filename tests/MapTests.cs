@@ -54,6 +54,18 @@ public class MapTests {
         game.Wait(1f);
         Assert.Equal(new Vector3(-500, -100, 0), map.localPosition);
         Assert.Equal(0, Envirement.Instance.selectArea);                 // island 1 is locked: not chosen
+        Vector3 onIsland0 = GameObject.Find("Island0").GetComponent<IslandButton>().CharPos.position;
+        Assert.True(Vector3.Distance(onIsland0, UnityEngine.Object.FindObjectOfType<PlayButtonController>()
+            .transform.position) < 0.01f);                               // the balloon moved with the map
+
+        // the options' BGM toggle stops and restarts the map's music
+        var music = UnityEngine.Object.FindObjectOfType<WorldMenuController>().GetComponent<AudioSource>();
+        Assert.True(music.isPlaying);
+        game.Do("call WorldMenuController.Option");
+        game.Do("call OptionController.SetBGM");
+        Assert.False(music.isPlaying);
+        game.Do("call OptionController.SetBGM");
+        Assert.True(music.isPlaying);
 
         game.Do("call IslandButton[0].ClickEvent");
         game.Wait(1f);
@@ -291,7 +303,7 @@ public class MapTests {
         Assert.Equal("4", Field<UILabel>(info, "count").text);
         string timer = Field<UILabel>(info, "timer").text;
         Assert.True(timer == "15:00" || timer == "14:59", timer);
-        game.Do("call WorldMenuController.OpenHeartStare");
+        game.Do("call HeartInfo.HeartStoreOpen");
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<HeartStoreController>());
 
         new GameHost(game.SaveFolder);
@@ -364,9 +376,9 @@ public class MapTests {
         Assert.NotNull(GameObject.Find("FortuneCookie(Clone)"));              // the day's first visit
         var promo = UnityEngine.Object.FindObjectOfType<PopADController>();
         Assert.Equal(PopADController.Type.TYPE_AD1, promo.type);
-        game.Do("call PopADController.DontShow");
-        game.Do("call PopADController.GoDutyFreeTicket");
-        Assert.Equal(DutyFreeController.Page.TICKET, UnityEngine.Object.FindObjectOfType<DutyFreeController>().page);
+        game.Do("call PopADController.DontShowToday");
+        game.Do("call PopADController.GoDutyFree");
+        Assert.Equal(DutyFreeController.Page.MAIN, UnityEngine.Object.FindObjectOfType<DutyFreeController>().page);
         Assert.Null(UnityEngine.Object.FindObjectOfType<PopADController>());
         Assert.False(Envirement.Instance.isPopupAd1);
         NoErrors(game);

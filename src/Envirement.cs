@@ -596,7 +596,7 @@ public class Envirement : MonoBehaviour {
 			AreaInfo area = new AreaInfo();
 			area.areaIndex = i + 1;
 			for (int j = 0; j < stageCounts[i]; j++) {
-				area.stages.Add(new StageInfo(i + 1, j + 1, 1));
+				area.stages.Add(new StageInfo(i + 1, j + 1, GetFlowerCount(i + 1, j + 1)));
 			}
 			string val = PlayerPrefs.GetString("AREA" + area.areaIndex + "_OPEN", CryptoString.Encrypt("0"));
 			string dec = CryptoStringDecrypt.GetString(val);
@@ -619,6 +619,19 @@ public class Envirement : MonoBehaviour {
 		if (GetArea(selectArea) == null || !GetArea(selectArea).isOpen) {
 			selectArea = 0;
 		}
+	}
+
+	//	스테이지 목표: 스테이지 데이터에 놓인 꽃 수
+	private int GetFlowerCount(int _area, int _stage) {
+		TextAsset file = Resources.Load(string.Format("Date/{0}{1:00}_build", _area, _stage)) as TextAsset;
+		int count = 0;
+		foreach (string line in file.text.Split('\n')) {
+			string pt = line.Split('|')[0];
+			if (pt.Equals("pt:Game/Stage/Flower") || pt.Equals("pt:Game/Stage/Flower3")) {
+				count++;
+			}
+		}
+		return count;
 	}
 
 	//	기기 언어 -> 게임 언어 코드

@@ -168,6 +168,16 @@ public class MapTests {
         Assert.Equal(0, Envirement.Instance.GetArea(0).selectStage);
     }
 
+    // J5: the stage info's goal is the number of flowers the stage's data places (three in stage 1-9).
+    [Fact]
+    public void StageInfoGoalCountsTheStageFlowers() {
+        var game = Started().Load("MainMenu");
+        game.Wait(2.5f);
+        game.Do("call StageButton[8].IsSelect");
+        Assert.Equal(8, Envirement.Instance.GetArea(0).selectStage);
+        Assert.Equal("x 3", Field<UILabel>(UnityEngine.Object.FindObjectOfType<StageInfoController>(), "label_goal").text);
+    }
+
     // J5: the finger drags the stage path along x; the area's background follows over its own width.
     [Fact]
     public void StageMapDragsAlongItsPath() {

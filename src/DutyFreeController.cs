@@ -15,6 +15,8 @@ public class DutyFreeController : MonoBehaviour
     private GemInfo geminfo;
     [SerializeField]
     private HeartInfo heartinfo;
+    [SerializeField]
+    private MileageInfo mileageinfo;
 
     // one page object per Page value, in enum order
     public GameObject[] pages;
@@ -40,6 +42,7 @@ public class DutyFreeController : MonoBehaviour
     {
         geminfo.Init();
         heartinfo.Init();
+        mileageinfo.Init();
 
         // the goods open their popups above the shop
         foreach (StoreItem item in GetComponentsInChildren<StoreItem>(true))

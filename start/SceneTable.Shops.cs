@@ -51,7 +51,7 @@ public static partial class SceneTable {
                         Child("costume2", null).With(Goods("DutyFree", 50, 51, 52, 53, 54, 55)),
                         Child("costume3", null).With(Goods("DutyFree", 56, 57, 58, 59, 60, 61))))
                 .Set("costumePages", Enumerable.Range(0, 4).Select(i => (object)("@DutyFree/COSTUME/costume" + i)).ToArray())
-                .With(Child("mileage", null, typeof(MileageInfo))
+                .Set("mileageinfo", Child("mileage", null, typeof(MileageInfo))
                     .Set("gemplusefflabel", Child("plus", null, typeof(UILabel), typeof(TweenPosition), typeof(TweenAlpha)).Off()))
                 .Set("tutorial", Tutorial()));
 

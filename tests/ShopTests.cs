@@ -124,6 +124,15 @@ public class ShopTests {
         Assert.Equal(Envirement.CharacterInfo.CHAR_CHARLES, Envirement.Instance.GetSelectAvatar().index);
     }
 
+    // Rule: the duty-free opened with the mileage unchanged shows no gain.
+    [Fact]
+    public void DutyFreeOpensWithoutAMileageGain() {
+        var game = World(mileage: 30);
+        game.Do("call WorldMenuController.DutyFree");
+        game.Wait(0.5f);
+        Assert.False(Find<MileageInfo>().transform.Find("plus").gameObject.activeSelf);
+    }
+
     [Fact]
     public void J16_ShopOnlyCharacterOpensTheDutyFreePage() {
         var game = World();

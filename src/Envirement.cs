@@ -149,7 +149,7 @@ public class Envirement : MonoBehaviour {
 
 	//	실행 후 첫 월드맵 팝업 한번
 	public bool isGameOn = true;
-	public bool isNotice1 = true;
+	public bool isNotice1 = false;
 	public bool isPopupWarning = false;
 
 	//	"오늘 보지 않기" 팝업 (끈 날짜를 저장)

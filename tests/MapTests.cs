@@ -366,7 +366,7 @@ public class MapTests {
     }
 
     // J3, J28: the first world map of the day shows the fortune cookie and of a run the duty-free promo; "don't show"
-    // is saved for the day, so the next run shows neither and asks for notices instead (there are none).
+    // is saved for the day, so the next run shows neither.
     [Fact]
     public void PromoPopupAndNotices() {
         var game = Started().Load("WorldMenu");
@@ -385,7 +385,6 @@ public class MapTests {
         again.Wait(2f);
         Assert.Null(UnityEngine.Object.FindObjectOfType<PopADController>());
         Assert.Null(GameObject.Find("FortuneCookie(Clone)"));
-        Assert.Equal(1, UnityEngine.Object.FindObjectOfType<NaNooController>().postCount);
         NoErrors(again);
     }
 
@@ -408,7 +407,6 @@ public class MapTests {
     public void TicketPromoWhenMileageAllows() {
         var game = Started();
         Envirement.Instance.isPopupAd1 = false;
-        Envirement.Instance.isNotice1 = false;
         Player.mileage = 30;
         game.Load("WorldMenu");
         game.Wait(2f);

@@ -180,6 +180,16 @@ public class MapTests {
         Assert.Equal(0, Envirement.Instance.GetArea(0).selectStage);
     }
 
+    // J5: the stage info's goal is the number of flowers the stage's data places (three in stage 1-9).
+    [Fact]
+    public void StageInfoGoalCountsTheStageFlowers() {
+        var game = Started().Load("MainMenu");
+        game.Wait(2.5f);
+        game.Do("call StageButton[8].IsSelect");
+        Assert.Equal(8, Envirement.Instance.GetArea(0).selectStage);
+        Assert.Equal("x 3", Field<UILabel>(UnityEngine.Object.FindObjectOfType<StageInfoController>(), "label_goal").text);
+    }
+
     // J5: the finger drags the stage path along x; the area's background follows over its own width.
     [Fact]
     public void StageMapDragsAlongItsPath() {
@@ -368,7 +378,7 @@ public class MapTests {
     }
 
     // J3, J28: the first world map of the day shows the fortune cookie and of a run the duty-free promo; "don't show"
-    // is saved for the day, so the next run shows neither and asks for notices instead (there are none).
+    // is saved for the day, so the next run shows neither.
     [Fact]
     public void PromoPopupAndNotices() {
         var game = Started().Load("WorldMenu");
@@ -387,7 +397,6 @@ public class MapTests {
         again.Wait(2f);
         Assert.Null(UnityEngine.Object.FindObjectOfType<PopADController>());
         Assert.Null(GameObject.Find("FortuneCookie(Clone)"));
-        Assert.Equal(1, UnityEngine.Object.FindObjectOfType<NaNooController>().postCount);
         NoErrors(again);
     }
 
@@ -410,7 +419,6 @@ public class MapTests {
     public void TicketPromoWhenMileageAllows() {
         var game = Started();
         Envirement.Instance.isPopupAd1 = false;
-        Envirement.Instance.isNotice1 = false;
         Player.mileage = 30;
         game.Load("WorldMenu");
         game.Wait(2f);

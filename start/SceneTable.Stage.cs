@@ -21,7 +21,8 @@ public static partial class SceneTable {
             Root("CameraParent", null).With(MainCamera()),
             Root("GameController", "GameController", typeof(GameController), typeof(PrefabController), typeof(ShareSNS))
                 .Set("flowers", 0).Set("area1_tiles", 0).Set("area2_tiles", 0).Set("area3_tiles", 0)
-                .Set("area4_tiles", 0).Set("area5_tiles", 0),
+                .Set("area4_tiles", 0).Set("area5_tiles", 0)
+                .Buttons("ShareSns"),   // the HUD's share button
             StageHud(),
             StageBalloon());
 
@@ -31,12 +32,23 @@ public static partial class SceneTable {
             .Set("loadObj", Tween("Load").Off())
             .Set("avatarObj", Child("Avatar", null, typeof(Animator)))
             .Set("lightning_glow", Child("LightningGlow", null, typeof(UISprite), typeof(TweenAlpha)))
-            .Set("lightning1", Tween("Lightning1")).Set("lightning2", Tween("Lightning2")));
+            .Set("lightning1", Tween("Lightning1")).Set("lightning2", Tween("Lightning2"))
+            // the continue buttons and the row of the others, shown once the effect ends (or a tap skips it)
+            .Buttons("SpendGem", "ContinueFree")
+            .Set("continueBtn", "@GameOver/SpendGem").Set("continueBtn_free", "@GameOver/ContinueFree")
+            .Set("buttons", Child("Buttons", null)
+                .With(WindowButton("WorldMap"), WindowButton("Stage"), WindowButton("OpenReStartPopup"))));
+        Clicks("Game/UI/GameOver", "Buttons/WorldMap", "WorldMap", "Buttons/Stage", "Stage",
+            "Buttons/OpenReStartPopup", "OpenReStartPopup");
         Prefab("Game/UI/Result", Root("Result", null, typeof(ResultController))
             .Set("loadObj", Tween("Load").Off())
             .Set("avatarObj", Child("Avatar", null, typeof(Animator)))
-            .Set("button_list", Child("WorldMap", null), Child("Stage", null), Child("MyBalloon", null),
-                Child("ReStart", null), Child("NextStage", null)));
+            .Set("buttons", Child("Buttons", null).With(WindowButton("WorldMap"), WindowButton("Stage"),
+                WindowButton("MyBalloon"), WindowButton("ReStart"), WindowButton("NextStage")))
+            .Set("button_list", "@Result/Buttons/WorldMap", "@Result/Buttons/Stage", "@Result/Buttons/MyBalloon",
+                "@Result/Buttons/ReStart", "@Result/Buttons/NextStage"));
+        Clicks("Game/UI/Result", "Buttons/WorldMap", "WorldMap", "Buttons/Stage", "Stage",
+            "Buttons/MyBalloon", "OpenMyballoon", "Buttons/ReStart", "ReStart", "Buttons/NextStage", "NextStage");
         Prefab("Game/UI/Indicator", Root("Indicator", "Indicator", typeof(IndicatorController)));
         // the result's "My Balloon" button asks for this spelling
         Engine.Prefabs["Game/UI/Myballoon"] = () => Engine.Prefabs["Game/UI/MyBalloon"]();
@@ -205,11 +217,14 @@ public static partial class SceneTable {
             .Set("itemSlot", Child("ItemSlot", null, typeof(ItemSlotController)).Set("items", 0)
                 .Set("itemList", SlotItem("AIR_CHARGER"), SlotItem("BOOSTER"), SlotItem("SHIELD"), SlotItem("TIMESTOP"),
                     SlotItem("RADAR"), SlotItem("MAGNET")))
+            // the pause button; the first-play helpers, each tapped to close
+            .Buttons("Pause", "HelperClose1", "HelperClose2").Set("helperObject1", "@HUD/HelperClose1")
+            .Set("helperObject2", "@HUD/HelperClose2")
             .Off("helperObject1", "helperObject2", "warning_obj");
     }
 
     static Obj SlotItem(string item) {
-        return Child("Item_" + item, null, typeof(GameItem), typeof(UIButton)).Set("item", item).Off();
+        return Child("Item_" + item, null, typeof(GameItem)).Set("item", item).Click("OnClicked").Off();
     }
 
     // An air or water gauge: the bar, the count and the "+n" label it copies.
@@ -219,14 +234,16 @@ public static partial class SceneTable {
     }
 
     static Obj Tween(string name) { return Child(name, null, typeof(TweenAlpha)); }
+    static Obj WindowButton(string name) { return Child(name, null, typeof(UIButton)); }
 
-    // The pause window: sound toggles, stage number, buttons.
+    // The pause window: sound toggles (their code wires them), stage number, buttons.
     static Obj PauseWindow(string name) {
         return Root(name, null, typeof(PauseController))
             .Set("loadObj", Tween("Load").Off())
             .Set("sfx", Child("SFX", null, typeof(UIButton), typeof(UISprite), typeof(ToggleButton)))
             .Set("bgm", Child("BGM", null, typeof(UIButton), typeof(UISprite), typeof(ToggleButton)))
-            .Set("clouds", 2);
+            .Set("clouds", 2)
+            .Buttons("Close", "OpenWorldPopup", "OpenStagePopup", "OpenReStartPopup");
     }
 
     // A free item found in the stage: used at once, no slot spent.

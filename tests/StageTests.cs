@@ -100,8 +100,7 @@ public class StageTests {
         Assert.Equal(air, core.air);
 
         bool bgm = Envirement.Instance.isBGM;
-        var toggle = (ToggleButton)Placeholders.Field(typeof(PauseController), "bgm").GetValue(Find<PauseController>());
-        toggle.GetComponent<UIButton>().OnClick();   // the music toggle
+        game.Do("call PauseController.BGMSetValue");   // the music toggle
         Assert.Equal(!bgm, Envirement.Instance.isBGM);
 
         game.Do("call PauseController.Close");
@@ -111,8 +110,7 @@ public class StageTests {
         Assert.NotEqual(at, core.balloon.transform.position);
 
         int hearts = Envirement.Instance.playerInfo.heart;
-        Engine.SendApplicationFocus(false);   // the phone leaves the game: paused
-        game.Step();
+        game.Do("home");   // the phone leaves the game: paused
         Assert.True(core.isPause);
         game.Do("call PauseController.OpenReStartPopup");
         game.Do("call PopupController.Ok");
@@ -127,7 +125,7 @@ public class StageTests {
     public void ShareLeavesThePauseWindow() {
         var game = new GameHost();
         GameController core = Play(game);
-        Find<ShareSNS>().ShareSns();
+        game.Do("call ShareSNS.ShareSns");
         Assert.True(game.WaitFor(() => game.Output.Any(l => l.StartsWith("[share] ")), 5f));
         Assert.NotNull(Find<PauseController>());
         int air = core.air;
@@ -143,7 +141,7 @@ public class StageTests {
         GameController core = Play(game);
         PlayerInfo p = Envirement.Instance.playerInfo;
         core.DeathEvent(Vector3.zero);
-        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        GameOverShown(game);
         int shown = AdsShown();
         game.Do("call GameOverController.ContinueFree");
         game.Do("call PopupController.Ok");
@@ -156,7 +154,7 @@ public class StageTests {
         p.gem = 25;
         game.Wait(3.5f);   // past the immortal time after a continue
         core.DeathEvent(Vector3.zero);
-        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        GameOverShown(game);
         game.Do("call GameOverController.SpendGem");
         game.Do("call PopupController.Ok");
         Assert.Equal(5, p.gem);
@@ -165,9 +163,16 @@ public class StageTests {
 
         game.Wait(3.5f);
         core.DeathEvent(Vector3.zero);
-        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        GameOverShown(game);
         game.Do("call GameOverController.Stage");
         Assert.True(game.WaitFor(() => game.Scene == "MainMenu", 3f));
+    }
+
+    // The game-over window shown; a tap skips its effect to its buttons.
+    static void GameOverShown(GameHost game) {
+        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        game.Do("touch 640 600");
+        game.Do("release");
     }
 
     static int AdsShown() {
@@ -298,7 +303,7 @@ public class StageTests {
         core.continueCount = 3;
         Envirement.Instance.playerInfo.gem = 59;
         core.DeathEvent(Vector3.zero);
-        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        GameOverShown(game);
         var label = (UILabel)Placeholders.Field(typeof(GameOverController), "gemCount").GetValue(Find<GameOverController>());
         Assert.Equal("60", label.text);
         game.Do("call GameOverController.SpendGem");
@@ -339,8 +344,7 @@ public class StageTests {
 
     // What the slot's button does.
     static void Tap(GameHost game, Envirement.ItemInfo item) {
-        Object.FindObjectsOfType<GameItem>().First(g => g.item == item).OnClicked();
-        game.Step();
+        game.Do("call GameItem[" + System.Array.FindIndex(Object.FindObjectsOfType<GameItem>(), g => g.item == item) + "].OnClicked");
     }
 
     // An item found in the stage works at once and spends nothing saved.

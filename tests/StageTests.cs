@@ -104,6 +104,7 @@ public class StageTests {
         Assert.Equal(!bgm, Envirement.Instance.isBGM);
 
         game.Do("call PauseController.Close");
+        Assert.Equal(1, GameObject.FindGameObjectWithTag("SFX").transform.childCount);   // the clicks' sounds played and went: the template alone
         Assert.False(core.isPause);
         Assert.True(Object.FindObjectsOfType<DamageObject>().All(o => !o.isTimeStop));
         game.Wait(1.5f);
@@ -382,7 +383,8 @@ public class StageTests {
         Assert.Empty(game.Errors);
     }
 
-    // A helper's range: the balloon flies in, the gifts parachute down, one caught gives an item.
+    // A helper's range: the balloon flies in, the HUD's helper crosses the screen, the gifts parachute down, one caught
+    // gives an item.
     [Fact]
     public void HelperDropsGifts() {
         var game = new GameHost();
@@ -392,6 +394,8 @@ public class StageTests {
         core.balloon.SetBalloonControll(false);
         core.balloon.transform.position = helper.transform.position + new Vector3(-1f, 2f, 0f);
         Assert.True(game.WaitFor(() => Object.FindObjectsOfType<HelpItem>().Length == 2, 1f));
+        var plane = (TweenPosition)Placeholders.Field(typeof(HUDController), "helper").GetValue(core.hud);
+        Assert.Equal(640f + 1700f, plane.from.x);   // it sets out past the right edge of the 1280-wide screen
         Assert.True(game.WaitFor(() => Object.FindObjectsOfType<HelpItem>().Length == 1, 5f));
     }
 

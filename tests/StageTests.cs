@@ -100,19 +100,18 @@ public class StageTests {
         Assert.Equal(air, core.air);
 
         bool bgm = Envirement.Instance.isBGM;
-        var toggle = (ToggleButton)Placeholders.Field(typeof(PauseController), "bgm").GetValue(Find<PauseController>());
-        toggle.GetComponent<UIButton>().OnClick();   // the music toggle
+        game.Do("call PauseController.BGMSetValue");   // the music toggle
         Assert.Equal(!bgm, Envirement.Instance.isBGM);
 
         game.Do("call PauseController.Close");
+        Assert.Equal(1, GameObject.FindGameObjectWithTag("SFX").transform.childCount);   // the clicks' sounds played and went: the template alone
         Assert.False(core.isPause);
         Assert.True(Object.FindObjectsOfType<DamageObject>().All(o => !o.isTimeStop));
         game.Wait(1.5f);
         Assert.NotEqual(at, core.balloon.transform.position);
 
         int hearts = Envirement.Instance.playerInfo.heart;
-        Engine.SendApplicationFocus(false);   // the phone leaves the game: paused
-        game.Step();
+        game.Do("home");   // the phone leaves the game: paused
         Assert.True(core.isPause);
         game.Do("call PauseController.OpenReStartPopup");
         game.Do("call PopupController.Ok");
@@ -127,7 +126,7 @@ public class StageTests {
     public void ShareLeavesThePauseWindow() {
         var game = new GameHost();
         GameController core = Play(game);
-        Find<ShareSNS>().ShareSns();
+        game.Do("call ShareSNS.ShareSns");
         Assert.True(game.WaitFor(() => game.Output.Any(l => l.StartsWith("[share] ")), 5f));
         Assert.NotNull(Find<PauseController>());
         int air = core.air;
@@ -143,7 +142,7 @@ public class StageTests {
         GameController core = Play(game);
         PlayerInfo p = Envirement.Instance.playerInfo;
         core.DeathEvent(Vector3.zero);
-        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        GameOverShown(game);
         int shown = AdsShown();
         game.Do("call GameOverController.ContinueFree");
         game.Do("call PopupController.Ok");
@@ -156,7 +155,7 @@ public class StageTests {
         p.gem = 25;
         game.Wait(3.5f);   // past the immortal time after a continue
         core.DeathEvent(Vector3.zero);
-        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        GameOverShown(game);
         game.Do("call GameOverController.SpendGem");
         game.Do("call PopupController.Ok");
         Assert.Equal(5, p.gem);
@@ -165,9 +164,16 @@ public class StageTests {
 
         game.Wait(3.5f);
         core.DeathEvent(Vector3.zero);
-        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        GameOverShown(game);
         game.Do("call GameOverController.Stage");
         Assert.True(game.WaitFor(() => game.Scene == "MainMenu", 3f));
+    }
+
+    // The game-over window shown; a tap skips its effect to its buttons.
+    static void GameOverShown(GameHost game) {
+        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        game.Do("touch 640 600");
+        game.Do("release");
     }
 
     static int AdsShown() {
@@ -298,7 +304,7 @@ public class StageTests {
         core.continueCount = 3;
         Envirement.Instance.playerInfo.gem = 59;
         core.DeathEvent(Vector3.zero);
-        Assert.True(game.WaitFor(() => Find<GameOverController>() != null, 7f));
+        GameOverShown(game);
         var label = (UILabel)Placeholders.Field(typeof(GameOverController), "gemCount").GetValue(Find<GameOverController>());
         Assert.Equal("60", label.text);
         game.Do("call GameOverController.SpendGem");
@@ -339,8 +345,7 @@ public class StageTests {
 
     // What the slot's button does.
     static void Tap(GameHost game, Envirement.ItemInfo item) {
-        Object.FindObjectsOfType<GameItem>().First(g => g.item == item).OnClicked();
-        game.Step();
+        game.Do("call GameItem[" + System.Array.FindIndex(Object.FindObjectsOfType<GameItem>(), g => g.item == item) + "].OnClicked");
     }
 
     // An item found in the stage works at once and spends nothing saved.
@@ -378,7 +383,8 @@ public class StageTests {
         Assert.Empty(game.Errors);
     }
 
-    // A helper's range: the balloon flies in, the gifts parachute down, one caught gives an item.
+    // A helper's range: the balloon flies in, the HUD's helper crosses the screen, the gifts parachute down, one caught
+    // gives an item.
     [Fact]
     public void HelperDropsGifts() {
         var game = new GameHost();
@@ -388,6 +394,8 @@ public class StageTests {
         core.balloon.SetBalloonControll(false);
         core.balloon.transform.position = helper.transform.position + new Vector3(-1f, 2f, 0f);
         Assert.True(game.WaitFor(() => Object.FindObjectsOfType<HelpItem>().Length == 2, 1f));
+        var plane = (TweenPosition)Placeholders.Field(typeof(HUDController), "helper").GetValue(core.hud);
+        Assert.Equal(640f + 1700f, plane.from.x);   // it sets out past the right edge of the 1280-wide screen
         Assert.True(game.WaitFor(() => Object.FindObjectsOfType<HelpItem>().Length == 1, 5f));
     }
 

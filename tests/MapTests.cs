@@ -183,8 +183,9 @@ public class MapTests {
     // J5: the stage info's goal is the number of flowers the stage's data places (three in stage 1-9).
     [Fact]
     public void StageInfoGoalCountsTheStageFlowers() {
-        var game = Started().Load("MainMenu");
-        game.Wait(2.5f);
+        var game = Started();
+        Envirement.Instance.GetArea(0).stages[8].isOpen = true;
+        game.Load("MainMenu").Wait(2.5f);
         game.Do("call StageButton[8].IsSelect");
         Assert.Equal(8, Envirement.Instance.GetArea(0).selectStage);
         Assert.Equal("x 3", Field<UILabel>(UnityEngine.Object.FindObjectOfType<StageInfoController>(), "label_goal").text);

@@ -128,7 +128,7 @@ public class ShopTests {
     [Fact]
     public void DutyFreeOpensWithoutAMileageGain() {
         var game = World(mileage: 30);
-        game.Do("call WorldMenuController.DutyFree");
+        game.Do("call WorldMenuController.DutyFree2");
         game.Wait(0.5f);
         Assert.False(Find<MileageInfo>().transform.Find("plus").gameObject.activeSelf);
     }

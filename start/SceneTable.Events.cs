@@ -25,7 +25,9 @@ public static partial class SceneTable {
                 .With(EvWall("Floor", 0f, -5f, 40f, 1f), EvWall("Ceiling", 0f, 6f, 40f, 1f),
                     EvWall("LeftWall", -10f, 0f, 1f, 20f), EvWall("RightWall", 10f, 0f, 1f, 20f)),
             Root("HUD", "HUDController", typeof(TutorialHUDController), typeof(GemController), typeof(HeartController))
-                .With(Child("TextBox", null, typeof(TutorialTextEditer)))
+                // the text box is the tap that goes on; its collider follows isClickEvent
+                .With(Child("TextBox", null, typeof(TutorialTextEditer)).Buttons("Click")
+                    .Set("textbox", "@HUD/TextBox/Click").Set("buttonCollider", "@HUD/TextBox/Click"))
                 .Set("air", EvGauge("Air")).Set("water", EvGauge("Water"))
                 .With(Child("MissionParent", null).With(EvMissionGauge("Mission")))
                 .Set("mission", "@HUD/MissionParent/Mission")
@@ -35,7 +37,7 @@ public static partial class SceneTable {
                 .Set("iconEffect", Child("IconEffect", null, typeof(UISprite)).Off())
                 .Set("arrow", EvFade("Arrow")).Set("arrow_r", EvFade("ArrowR"))
                 .Set("object_loading2", Child("Loading2", null).Off())
-                .Off("pause"),
+                .Off("pause").Buttons("Pause"),
             EvBalloon(typeof(TutorialBalloonController), 0f, 0f));
 
         // J20, J21: the endless mission and the HappyLand event share their scene and controllers.
@@ -45,16 +47,26 @@ public static partial class SceneTable {
             .Set("isTrigger", true).Set("sprite", EvSprite("Sprite")));
         Prefab("Game/UI/MissionResult", Root("MissionResult", null, typeof(InfinityFlyResultController))
             .Set("loadObj", EvFade("Load").Off()).Set("avatarObj", Child("Avatar", null, typeof(Animator)))
+            .Set("buttonObj", Child("Buttons", null)).Buttons("WorldMap", "Stage", "OpenMyballoon", "Restart")
             .Off("infoObj", "missionObj", "resultObj", "lightsObj", "rewardObj", "buttonObj"));
+        After("Game/UI/MissionResult", go => Within(go, "Buttons", "WorldMap", "Stage", "OpenMyballoon", "Restart"));
         Prefab("Game/UI/HappyResult", Root("HappyResult", null, typeof(HappylandResultController))
             .Set("loadObj", EvFade("Load").Off()).Set("avatarObj", Child("Avatar", null, typeof(Animator)))
+            .Set("buttonObj", Child("Buttons", null)).Buttons("WorldMap", "Restart")
             .Off("gameover", "rewardObj", "buttonObj"));
+        After("Game/UI/HappyResult", go => Within(go, "Buttons", "WorldMap", "Restart"));
+        // the world map's event windows; the runs' pause windows (Close resumes the run: the HUD's SetPlay)
+        Prefab("Game/UI/Event", Root("Event", null, typeof(HalloEventController)).Buttons("Play", "Close"));
+        Prefab("Game/UI/EventHappy", Root("EventHappy", null, typeof(HappyEventController)).Buttons("Play", "Close"));
+        Prefab("Game/UI/MissionPaused", EvPause("MissionPaused").Buttons("Close", "OpenStagePopup", "OpenWorldPopup"));
+        Prefab("Game/UI/HalloPaused", EvPause("HalloPaused").Buttons("Close", "OpenStagePopup", "OpenWorldPopup"));
 
         // J22: the Halloween event, flying to the right.
         Scene("HalloFly_build", Root("CameraParent", null).With(
                 Child("Main Camera", "MainCamera", typeof(Camera), typeof(AudioListener))),
             UiRoot(), Sfx(), CanvasTag(),
             Root("GameController", "GameController", typeof(HalloGameController), typeof(PrefabController), typeof(ShareSNS))
+                .Buttons("ShareSns")
                 .Set("tilegroup", Child("TileGroup", null))
                 .Set("tileObjects", Child("TileObjects", null).With(
                     EvHalloTile("HalloTile0"),
@@ -81,7 +93,20 @@ public static partial class SceneTable {
         FinishedAt("Game/Hallo/HalloDeathPortObject", "Templates/SkullSmoke", "Templates/SkullSmoke", "DestroyObject");
         Prefab("Game/UI/HalloResult", Root("HalloResult", null, typeof(HalloResultController))
             .Set("loadObj", EvFade("Load").Off()).Set("avatarObj", Child("Avatar", null, typeof(Animator)))
+            .Set("buttonObj", Child("Buttons", null)).Buttons("WorldMap", "Restart", "OpenMyballoon")
             .Off("gameover", "infoObj", "rewardObj", "buttonObj"));
+        After("Game/UI/HalloResult", go => Within(go, "Buttons", "WorldMap", "Restart", "OpenMyballoon"));
+    }
+
+    // Buttons of a window (the Buttons word) that sit in a part of it shown later: moved there.
+    static void Within(GameObject window, string part, params string[] buttons) {
+        foreach (string b in buttons) window.transform.Find(b).SetParent(window.transform.Find(part), false);
+    }
+
+    // A pause window (as the stage's): its controller, the sound toggles it wires, the cover of its scene change.
+    static Obj EvPause(string name) {
+        return Child(name, null, typeof(PauseController)).Set("loadObj", EvFade("Load").Off())
+            .Set("sfx", Toggle("SFX")).Set("bgm", Toggle("BGM"));
     }
 
     // The endless mission / HappyLand scene: tiles scroll down past the balloon; the bottom edge is deadly.
@@ -96,6 +121,7 @@ public static partial class SceneTable {
                 EvPattern("Pattern3", 5), EvPattern("Pattern4", 6));
         return new[] { MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("GameController", "GameController", typeof(InfinityFlyGameController), typeof(PrefabController), typeof(ShareSNS))
+                .Buttons("ShareSns")
                 .Set("game_type", type)
                 .Set("tilegroup", Child("TileGroup", null))
                 .Set("tileObjects", Child("TileObjects", null).With(
@@ -221,7 +247,7 @@ public static partial class SceneTable {
 
     // The HUD of the endless and Halloween runs.
     static Obj EvHud(Type controller) {
-        return Root("HUD", "HUDController", controller, typeof(GemController), typeof(HeartController))
+        return Root("HUD", "HUDController", controller, typeof(GemController), typeof(HeartController)).Buttons("Pause")
             .Set("object_letsploat", EvFade("LetsFloat").Off())
             .Set("gempiece", EvFade("GemPiece1"), EvFade("GemPiece2"), EvFade("GemPiece3"), EvFade("GemPiece4"),
                 EvFade("GemPiece5"), EvFade("GemPiece6"))

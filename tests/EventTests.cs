@@ -247,6 +247,7 @@ public class EventTests {
         happy.PlayTime = 0.5f;
         Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<HappylandResultController>() != null, 7f), Trace(game));
         Env.playerInfo.heart = 0;
+        game.Wait(2f);                                  // the result's buttons show
         game.Do("call HappylandResultController.Restart");
         game.Do("call PopupController.Ok");
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<HeartStoreController>());

@@ -37,8 +37,14 @@ public static partial class SceneTable {
                 .Set("iconEffect", Child("IconEffect", null, typeof(UISprite)).Off())
                 .Set("arrow", EvFade("Arrow")).Set("arrow_r", EvFade("ArrowR"))
                 .Set("object_loading2", Child("Loading2", null).Off())
-                .Off("pause").Buttons("Pause"),
+                .Set("pause", EvPause("Paused").Buttons("Close", "OpenWorldPopup")).Off("pause").Buttons("Pause"),
             EvBalloon(typeof(TutorialBalloonController), 0f, 0f));
+        // the pause window's Close resumes the tutorial too (its HUD's PauseClose, as the window's Escape does)
+        AfterScene("Tutorial", () => {
+            GameObject hud = GameObject.Find("HUD");
+            hud.transform.Find("Paused/Close").GetComponent<UIButton>().onClick
+                .Add(new EventDelegate(hud.GetComponent<TutorialHUDController>(), "PauseClose"));
+        });
 
         // J20, J21: the endless mission and the HappyLand event share their scene and controllers.
         Scene("InfinityFly_build", EvFlyScene("TYPE_INFINITY"));
@@ -96,6 +102,12 @@ public static partial class SceneTable {
             .Set("buttonObj", Child("Buttons", null)).Buttons("WorldMap", "Restart", "OpenMyballoon")
             .Off("gameover", "infoObj", "rewardObj", "buttonObj"));
         After("Game/UI/HalloResult", go => Within(go, "Buttons", "WorldMap", "Restart", "OpenMyballoon"));
+    }
+
+    // What the editor wires across a scene's objects, which the table's words don't reach: a change after each build.
+    static void AfterScene(string scene, Action change) {
+        Action build = Engine.Scenes[scene];
+        Engine.Scenes[scene] = () => { build(); change(); };
     }
 
     // Buttons of a window (the Buttons word) that sit in a part of it shown later: moved there.

@@ -61,6 +61,10 @@ public class EventTests {
         Func<int, bool> at = n => game.WaitFor(() => core.tStep == n, 12f);
         Action tap = () => { game.Wait(0.6f); game.Do("call TutorialTextEditer.Click"); };
         Assert.True(at(1), Trace(game));
+        game.Do("key Escape");                          // the pause window, closed by its button
+        Assert.True(core.isPause);
+        game.Do("call PauseController.Close");
+        Assert.False(core.isPause);
         tap(); tap();                                   // steps 2, 3: the balloon drops to the ground
         Assert.True(at(4), Trace(game));
         tap(); FlyTo(game, 7f, -4f, 8f, () => core.tStep == 6);    // 5: right

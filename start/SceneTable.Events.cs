@@ -149,8 +149,9 @@ public static partial class SceneTable {
                 .Set("TileGroupE", EvTiles("Fly", "E"))
                 .Set("TileList", 0)
                 .Set("bgm", Child("BGM", null, typeof(AudioSource)))
-                .Set("collider_top", Child("Top", null, typeof(BoxCollider2D)).Set("size", "40,1"))
-                .Set("collider_bottom", Child("Bottom", "DeathCollider", typeof(BoxCollider2D)).Set("size", "40,1")),
+                // the ceiling and the deadly floor, wider than any flight (the code moves only their height)
+                .Set("collider_top", Child("Top", null, typeof(BoxCollider2D)).Set("size", "100000,1"))
+                .Set("collider_bottom", Child("Bottom", "DeathCollider", typeof(BoxCollider2D)).Set("size", "100000,1")),
             hud,
             EvBalloon(typeof(InfinityFlyBalloonController), 0f, 0f) };
     }

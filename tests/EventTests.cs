@@ -32,8 +32,9 @@ public class EventTests {
         return "scenes: " + string.Join(" -> ", game.Scenes) + "\n" + string.Join("\n", game.Errors);
     }
 
-    // J20: the run starts, a finger under the balloon lifts it through the air points, let go it falls to the deadly
-    // bottom edge; the result pays out and saves the best score; the world map button leads back.
+    // J20: the run starts, a finger under the balloon lifts it through the air points, alternating fingers steer it
+    // far to the side, let go it falls to the deadly bottom edge; the result pays out and saves the best score; the
+    // world map button leads back.
     [Fact]
     public void EndlessMissionRunsToResultAndBack() {
         var game = new GameHost().Load("InfinityFly_build");
@@ -41,6 +42,9 @@ public class EventTests {
         Assert.True(game.WaitFor(() => core.isStart, 10f), Trace(game));
         int gems = Env.playerInfo.gem;
         for (int i = 0; i < 120; i++) { game.Do(TouchBy(0, -200)); }
+        Transform b = GameObject.FindGameObjectWithTag("balloon").transform;
+        for (int i = 0; i < 1800 && Mathf.Abs(b.position.x) < 25f; i++) game.Do(i % 2 == 0 ? "touch 600 150" : "touch 680 150");
+        Assert.True(Mathf.Abs(b.position.x) >= 25f);
         game.Do("release");
         Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<InfinityFlyResultController>() != null, 15f), Trace(game));
         Assert.True(core.point > 0, "no air point collected");

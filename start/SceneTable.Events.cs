@@ -177,7 +177,7 @@ public static partial class SceneTable {
             .Set("isTrigger", true).Set("sprites", EvSprite("Gem"), EvSprite("Glow"));
     }
 
-    // A Halloween tile (width 20, its top-left corner at y 9.75 of the tile group): one air row of three drops,
+    // A Halloween tile (width 20, its top-left corner at y 9.75 of the tile group): one air row of three drops of 10,
     // gem pieces and a heart shown when the game asks.
     static Obj EvHalloTile(string name) {
         return Child(name, null, typeof(HalloBlock)).Set("width", 20f).Set("objects", 0)
@@ -191,7 +191,7 @@ public static partial class SceneTable {
 
     static Obj EvHalloAir(string name, float x, float y) {
         return Child(name, null, typeof(HalloAirItem), typeof(CircleCollider2D), typeof(Animation)).At(x, y)
-            .Set("isTrigger", true).Set("effobj", Child("Eff", null, typeof(TweenPosition), typeof(TweenAlpha)).Off());
+            .Set("isTrigger", true).Set("airCount", 10).Set("effobj", Child("Eff", null, typeof(TweenPosition), typeof(TweenAlpha)).Off());
     }
 
     // The Halloween obstacles placed into the tiles (Date/HalloFly_build).

@@ -126,8 +126,9 @@ public class EventTests {
         Assert.True(game.Errors.Count == 0, Trace(game));
     }
 
-    // J22: Halloween from the world map's event window: the balloon keeps to the middle and drinks the air drops the
-    // tiles bring, then, left alone, runs out of air; the result pays out and the world map follows.
+    // J22: Halloween from the world map's event window: the balloon keeps to the middle, in the row of the next air
+    // drop or gem piece the tiles bring, until six gem pieces are caught; then, left alone, it runs out of air; the
+    // result pays a gem for them and the world map follows.
     [Fact]
     public void HalloweenRunsOutOfAirToResultAndBack() {
         var game = new GameHost().Load("WorldMenu");
@@ -140,11 +141,16 @@ public class EventTests {
         Assert.Equal(hearts - 1, Env.playerInfo.heart);
         var core = UnityEngine.Object.FindObjectOfType<HalloGameController>();
         Assert.True(game.WaitFor(() => core.isStart, 10f), Trace(game));
-        for (int i = 0; i < 40 && core.getAir == 0; i++) { FlyTo(game, 0f, 0f, 0.5f); game.Wait(0.5f); }
-        Assert.True(core.getAir > 0, "no air drop taken");
+        int gems = Env.playerInfo.gem;
+        for (int i = 0; i < 20000 && core.gempicec < 6 && core.air > 0; i++)
+            FlyTo(game, 0f, UnityEngine.Object.FindObjectsOfType<HalloAirItem>().Select(a => a.transform.position)
+                .Concat(UnityEngine.Object.FindObjectsOfType<HalloGemPiece>().Select(g => g.transform.position))
+                .Where(p => p.x > core.balloon.transform.position.x - 0.3f).OrderBy(p => p.x).FirstOrDefault().y, 0.1f);
+        Assert.True(core.gempicec >= 6, "gem pieces: " + core.gempicec + " at " + core.mitter + " m");
         Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<HalloResultController>() != null, 90f), Trace(game));
         Assert.Equal(0, core.air);
         Assert.Equal(core.getAir * 10 + (int)core.mitter, Env.playerInfo.missionScore);
+        Assert.Equal(gems + core.gempicec / 6, Env.playerInfo.gem);
         game.Wait(12f);
         game.Do("call HalloResultController.WorldMap");
         Assert.True(game.WaitFor(() => game.Scene == "WorldMenu", 5f), Trace(game));

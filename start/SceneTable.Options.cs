@@ -14,11 +14,14 @@ public static partial class SceneTable {
                     .Set("kor", "옵션").Set("jap", "オプション").Set("chi_trad", "選項").Set("chi_simp", "选项").Set("eng", "Option")
                     .Set("fr", "Options").Set("gm", "Optionen").Set("it", "Opzioni").Set("pt", "Opções").Set("sp", "Opciones")
                     .Set("ru", "Настройки"),
-                Child("Credit", null, typeof(LanguegeChangeObject))));
+                Child("Credit", null, typeof(LanguegeChangeObject)))
+            .Buttons("Close", "OpenYoutube", "OpenFacebook", "OpenWebsite", "OpenNanoo"));
         // the toggles' taps, wired in the editor before the toggle's own handler (added in its Awake)
         Clicks("Game/UI/Option", "BGM", "SetBGM", "SFX", "SetSFX", "Push", "SetPush", "Vibrate", "SetVibrate",
             "DayNight", "DaynNight", "DayOnly", "DayOnly", "NightOnly", "NightOnly", "Random", "Random",
             "Voice1", "Voice1", "Voice2", "Voice2");
+        // the patch window's OK sits on its question
+        AfterScene("Intro", () => Within(GameObject.Find("Patch"), "Network", "StartDownloadOK"));
     }
 
     // A toggle button: the sprite shows off, the pressed sprite is the on one.
@@ -51,7 +54,7 @@ public static partial class SceneTable {
                 .With(Child("Gage", null, typeof(UISprite)), Child("Count", null, typeof(UILabel))))
             .Set("gage", "@Patch/Progress/Gage").Set("label_text", "@Patch/Progress/Count")
             .Set("label_coment", Child("Comment", null, typeof(UILabel)).Off())
-            .Off("indicator");
+            .Off("indicator").Buttons("StartDownloadOK");
     }
 
     // The phone's frame clock while the patch shows its progress: the files come over the network in real time, so

@@ -55,13 +55,13 @@ public class OptionTests {
         var game = new GameHost();
         game.Load("WorldMenu");
         game.Wait(1f);
-        game.Do("call Envirement.set_languege eng");
+        Envirement.Instance.languege = "eng";   // the phone's language, set for the test
         OpenOptions(game);
         UILabel title = GameObject.Find("Title").GetComponent<UILabel>();
         Assert.Equal("Option", title.text);
         game.Do("call OptionController.Close");
 
-        game.Do("call Envirement.set_languege kor");
+        Envirement.Instance.languege = "kor";
         OptionController option = OpenOptions(game);
         title = GameObject.Find("Title").GetComponent<UILabel>();
         Assert.Equal("옵션", title.text);
@@ -107,17 +107,16 @@ public class OptionTests {
         Assert.DoesNotContain(LocalNotificationController.Instance.schedule, n => n.id == "heart");
     }
 
-    // J25: sharing pauses the game, flashes, writes the screenshot, hands it to the share plugin and resumes.
+    // J25: sharing (here in the endless run) pauses the game, flashes, writes the screenshot, hands it to the share
+    // plugin and resumes.
     [Fact]
     public void ShareWritesTheScreenshotAndCallsTheSharePlugin() {
-        var game = new GameHost();
-        Envirement.Instance.playerInfo.HelperHUD = 1;
-        game.Load("stage_build");
-        game.Wait(1f);
+        var game = new GameHost().Load("InfinityFly_build");
+        game.Wait(6f);
         AndroidJavaClass.Calls.Clear();
         game.Do("call ShareSNS.ShareSns");
         Assert.Equal(0f, Time.timeScale);
-        Assert.True(Object.FindObjectOfType<GameController>().isPause);
+        Assert.True(Object.FindObjectOfType<InfinityFlyGameController>().isPause);
         Assert.True(game.WaitFor(() => AndroidJavaClass.Calls.Any(c => c.Contains("Sharing.Share(")), 5f),
             string.Join("\n", game.Errors));
         Assert.True(File.Exists(Path.Combine(game.SaveFolder, "screenshot.png")));

@@ -32,8 +32,9 @@ public class EventTests {
         return "scenes: " + string.Join(" -> ", game.Scenes) + "\n" + string.Join("\n", game.Errors);
     }
 
-    // J20: the run starts, a finger under the balloon lifts it through the air points, let go it falls to the deadly
-    // bottom edge; the result pays out and saves the best score; the world map button leads back.
+    // J20: the run starts, a finger under the balloon lifts it through the air points, alternating fingers steer it
+    // far to the side, let go it falls to the deadly bottom edge; the result pays out and saves the best score; the
+    // world map button leads back.
     [Fact]
     public void EndlessMissionRunsToResultAndBack() {
         var game = new GameHost().Load("InfinityFly_build");
@@ -41,6 +42,9 @@ public class EventTests {
         Assert.True(game.WaitFor(() => core.isStart, 10f), Trace(game));
         int gems = Env.playerInfo.gem;
         for (int i = 0; i < 120; i++) { game.Do(TouchBy(0, -200)); }
+        Transform b = GameObject.FindGameObjectWithTag("balloon").transform;
+        for (int i = 0; i < 1800 && Mathf.Abs(b.position.x) < 25f; i++) game.Do(i % 2 == 0 ? "touch 600 150" : "touch 680 150");
+        Assert.True(Mathf.Abs(b.position.x) >= 25f);
         game.Do("release");
         Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<InfinityFlyResultController>() != null, 15f), Trace(game));
         Assert.True(core.point > 0, "no air point collected");
@@ -61,6 +65,10 @@ public class EventTests {
         Func<int, bool> at = n => game.WaitFor(() => core.tStep == n, 12f);
         Action tap = () => { game.Wait(0.6f); game.Do("call TutorialTextEditer.Click"); };
         Assert.True(at(1), Trace(game));
+        game.Do("key Escape");                          // the pause window, closed by its button
+        Assert.True(core.isPause);
+        game.Do("call PauseController.Close");
+        Assert.False(core.isPause);
         tap(); tap();                                   // steps 2, 3: the balloon drops to the ground
         Assert.True(at(4), Trace(game));
         tap(); FlyTo(game, 7f, -4f, 8f, () => core.tStep == 6);    // 5: right
@@ -118,8 +126,9 @@ public class EventTests {
         Assert.True(game.Errors.Count == 0, Trace(game));
     }
 
-    // J22: Halloween from the world map's event window: the balloon keeps to the middle and drinks the air drops the
-    // tiles bring, then, left alone, runs out of air; the result pays out and the world map follows.
+    // J22: Halloween from the world map's event window: the balloon keeps to the middle, in the row of the next air
+    // drop or gem piece the tiles bring, until six gem pieces are caught; then, left alone, it runs out of air; the
+    // result pays a gem for them and the world map follows.
     [Fact]
     public void HalloweenRunsOutOfAirToResultAndBack() {
         var game = new GameHost().Load("WorldMenu");
@@ -132,11 +141,16 @@ public class EventTests {
         Assert.Equal(hearts - 1, Env.playerInfo.heart);
         var core = UnityEngine.Object.FindObjectOfType<HalloGameController>();
         Assert.True(game.WaitFor(() => core.isStart, 10f), Trace(game));
-        for (int i = 0; i < 40 && core.getAir == 0; i++) { FlyTo(game, 0f, 0f, 0.5f); game.Wait(0.5f); }
-        Assert.True(core.getAir > 0, "no air drop taken");
+        int gems = Env.playerInfo.gem;
+        for (int i = 0; i < 20000 && core.gempicec < 6 && core.air > 0; i++)
+            FlyTo(game, 0f, UnityEngine.Object.FindObjectsOfType<HalloAirItem>().Select(a => a.transform.position)
+                .Concat(UnityEngine.Object.FindObjectsOfType<HalloGemPiece>().Select(g => g.transform.position))
+                .Where(p => p.x > core.balloon.transform.position.x - 0.3f).OrderBy(p => p.x).FirstOrDefault().y, 0.1f);
+        Assert.True(core.gempicec >= 6, "gem pieces: " + core.gempicec + " at " + core.mitter + " m");
         Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<HalloResultController>() != null, 90f), Trace(game));
         Assert.Equal(0, core.air);
         Assert.Equal(core.getAir * 10 + (int)core.mitter, Env.playerInfo.missionScore);
+        Assert.Equal(gems + core.gempicec / 6, Env.playerInfo.gem);
         game.Wait(12f);
         game.Do("call HalloResultController.WorldMap");
         Assert.True(game.WaitFor(() => game.Scene == "WorldMenu", 5f), Trace(game));
@@ -247,6 +261,7 @@ public class EventTests {
         happy.PlayTime = 0.5f;
         Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<HappylandResultController>() != null, 7f), Trace(game));
         Env.playerInfo.heart = 0;
+        game.Wait(2f);                                  // the result's buttons show
         game.Do("call HappylandResultController.Restart");
         game.Do("call PopupController.Ok");
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<HeartStoreController>());

@@ -37,14 +37,10 @@ public static partial class SceneTable {
                 .Set("iconEffect", Child("IconEffect", null, typeof(UISprite)).Off())
                 .Set("arrow", EvFade("Arrow")).Set("arrow_r", EvFade("ArrowR"))
                 .Set("object_loading2", Child("Loading2", null).Off())
-                .Set("pause", EvPause("Paused").Buttons("Close", "OpenWorldPopup")).Off("pause").Buttons("Pause"),
+                .Set("pause", EvPause("Paused").Buttons("OpenWorldPopup")).Off("pause").Buttons("Pause", "PauseClose"),
             EvBalloon(typeof(TutorialBalloonController), 0f, 0f));
-        // the pause window's Close resumes the tutorial too (its HUD's PauseClose, as the window's Escape does)
-        AfterScene("Tutorial", () => {
-            GameObject hud = GameObject.Find("HUD");
-            hud.transform.Find("Paused/Close").GetComponent<UIButton>().onClick
-                .Add(new EventDelegate(hud.GetComponent<TutorialHUDController>(), "PauseClose"));
-        });
+        // the pause window's close button resumes the tutorial through its HUD's PauseClose, as the window's Escape does
+        AfterScene("Tutorial", () => Within(GameObject.Find("HUD"), "Paused", "PauseClose"));
 
         // J20, J21: the endless mission and the HappyLand event share their scene and controllers.
         Scene("InfinityFly_build", EvFlyScene("TYPE_INFINITY"));

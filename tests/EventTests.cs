@@ -67,7 +67,7 @@ public class EventTests {
         Assert.True(at(1), Trace(game));
         game.Do("key Escape");                          // the pause window, closed by its button
         Assert.True(core.isPause);
-        game.Do("call PauseController.Close");
+        game.Do("call TutorialHUDController.PauseClose");
         Assert.False(core.isPause);
         tap(); tap();                                   // steps 2, 3: the balloon drops to the ground
         Assert.True(at(4), Trace(game));
@@ -104,7 +104,8 @@ public class EventTests {
         var game = new GameHost().Load("WorldMenu");
         game.Wait(3f);
         int hearts = Env.playerInfo.heart;
-        game.Do("call WorldMenuController.OpenHappyGame");
+        game.Do("call IslandButton[6].HappyClickEvent");   // the HappyLand island, selected, then tapped again
+        game.Do("call IslandButton[6].HappyClickEvent");
         game.Do("call HappyEventController.Play");
         game.Do("call PopupController.Ok");
         Assert.True(game.WaitFor(() => game.Scene == "HappyFly_build", 5f), Trace(game));
@@ -134,7 +135,8 @@ public class EventTests {
         var game = new GameHost().Load("WorldMenu");
         game.Wait(3f);
         int hearts = Env.playerInfo.heart;
-        game.Do("call WorldMenuController.OpenHalloGame");
+        game.Do("call IslandButton[5].HalloClickEvent");   // the Halloween island, selected, then tapped again
+        game.Do("call IslandButton[5].HalloClickEvent");
         game.Do("call HalloEventController.Play");
         game.Do("call PopupController.Ok");
         Assert.True(game.WaitFor(() => game.Scene == "HalloFly_build", 5f), Trace(game));

@@ -3,7 +3,7 @@
 // buttons. The goods are StoreItem children whose index picks their entry of Envirement.storeItemList:
 // 0-5 and 63-68 gems for money, 6-11 / 17-22 / 23-28 items (x1, x6, x13), 12-16 hearts, 29 the free-pass ticket,
 // 30-33 packages, 34-37 capacity packs, 38-61 character packs (two per character), 62 the empty entry that the
-// rewarded-ad buttons sit on.
+// rewarded-ad buttons sit on. Each good has the buttons its entry implies (Pays).
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -13,6 +13,7 @@ public static partial class SceneTable {
         // J13, J15: gems for money (billing), two free-gem ad buttons.
         Prefab("Game/UI/GemStore",
             Root("GemStore", null, typeof(InAppStoreController), typeof(GemStoreController))
+                .Buttons("RestorePurchase", "Close")
                 .With(Child("popup_parent", null))
                 .Set("items", Child("items", null).With(Goods("GemStore", 0, 1, 2, 3, 4, 5, 63, 64, 65, 66, 67, 68)
                     .Concat(new[] { Good("FreeGem", 62, "GemStore"), Good("FreeGem2", 62, "GemStore") }).ToArray()))
@@ -20,7 +21,8 @@ public static partial class SceneTable {
 
         // J14: items for gems, three pages (x1, x6, x13).
         Prefab("Game/UI/ItemStore",
-            Root("ItemStore", null, typeof(ItemStoreController))
+            Root("ItemStore", null, typeof(ItemStoreController)).Buttons("GoPrev", "GoNext", "Close")
+                .Set("btn_prev", "@ItemStore/GoPrev").Set("btn_next", "@ItemStore/GoNext")
                 .With(Child("popup_parent", null))
                 .Set("itemPages",
                     Child("page0", null).With(Goods("ItemStore", 6, 7, 8, 9, 10, 11)),
@@ -32,7 +34,7 @@ public static partial class SceneTable {
 
         // J12, J14, J15: hearts for gems, a free heart for an ad.
         Prefab("Game/UI/HeartStore",
-            Root("HeartStore", null, typeof(HeartStoreController))
+            Root("HeartStore", null, typeof(HeartStoreController)).Buttons("Close")
                 .Set("popup_parent", Child("popup_parent", null))
                 .With(Goods("HeartStore", 12, 13, 14, 15, 16))
                 .With(Good("FreeHeart", 62, "HeartStore"))
@@ -41,6 +43,7 @@ public static partial class SceneTable {
         // J14, J16, J18: the duty-free shop. Its Init hands every StoreItem under it the shop's popup parent.
         Prefab("Game/UI/DutyFree",
             Root("DutyFree", null, typeof(DutyFreeController))
+                .Buttons("OpenMain", "OpenTicket", "OpenCostume", "PrevCostume", "NextCostume", "Close")
                 .Set("popup_parent", Child("popup_parent", null))
                 .Set("pages",
                     Child("MAIN", null).With(Goods("DutyFree", 30, 31, 32, 33, 34, 35, 36, 37)),
@@ -55,12 +58,16 @@ public static partial class SceneTable {
                     .Set("gemplusefflabel", Child("plus", null, typeof(UILabel), typeof(TweenPosition), typeof(TweenAlpha)).Off()))
                 .Set("tutorial", Tutorial()));
 
-        // J16: the costume list, one row (a copy of tableItem) per character for sale. The screens that open it (and
-        // My Balloon) set the references to themselves.
+        // J16: the costume list, one row (a copy of tableItem, a button checking it) per character for sale. The
+        // screens that open it (and My Balloon) set the references to themselves. The buy, change and shop buttons
+        // are the objects SetBalloon shows for the checked character.
         Prefab("Game/UI/Costume",
-            Root("Costume", null, typeof(CostumeController))
+            Root("Costume", null, typeof(CostumeController)).Buttons("BuyBalloon", "ChangeBalloon", "OpenShop",
+                    "OpenAbilityInfo", "CloseAbilityInfo", "AvatarRandomAnimation", "Close")
+                .Set("gemObject", "@Costume/BuyBalloon").Set("changeObject", "@Costume/ChangeBalloon")
+                .Set("goShopObject", "@Costume/OpenShop")
                 .Set("costumeTable", Child("table", null, typeof(UITable)))
-                .Set("tableItem", Child("tableItem", null, typeof(CostumeItem)))
+                .Set("tableItem", Child("tableItem", null, typeof(CostumeItem)).Click("SetCheck", "trueValue"))
                 .Set("costumes", 0)
                 .Set("scrollObject", Child("scrollObject", null, typeof(UISprite)))
                 .Set("scrollView", Child("scrollView", null, typeof(UIPanel)))
@@ -73,10 +80,13 @@ public static partial class SceneTable {
                 .Off("ability_airbag", "scrollviewCollider")
                 .Set("tutorial", Tutorial()));
 
-        // J17: My Balloon (two paths load it), the item slots and the six items that go into them.
-        foreach (string path in new[] { "Game/UI/MyBalloon", "Game/UI/Myballoon" })
+        // J17: My Balloon (two paths load it), the item slots (a tap takes the item out) and the six items that go
+        // into them.
+        foreach (string path in new[] { "Game/UI/MyBalloon", "Game/UI/Myballoon" }) {
             Prefab(path,
-                Root("MyBalloon", null, typeof(MyBalloonController))
+                Root("MyBalloon", null, typeof(MyBalloonController)).Buttons("OpenGemStore", "OpenItemStore",
+                        "OpenCostume", "OpenAirBuildUp", "OpenWaterBuildUp", "OpenAbilityInfo", "CloseAbilityInfo",
+                        "AvatarRandomAnimation", "Close")
                     .Set("itemslot", Enumerable.Range(0, 4).Select(i =>
                         (object)Child("itemslot" + i, null, typeof(UISprite), typeof(UIButton))).ToArray())
                     .Set("ability", Abilities())
@@ -87,14 +97,19 @@ public static partial class SceneTable {
                     .Empty("airbuildup", "result", "h_result", "m_result")
                     .Off("ability_airbag")
                     .With(System.Enum.GetNames(typeof(Envirement.ItemInfo)).Select(n =>
-                        Child("item_" + n, null, typeof(MyBalloonItem)).Set("itemIndex", n).Set("myballoon", "@MyBalloon")).ToArray())
+                        Child("item_" + n, null, typeof(MyBalloonItem)).Set("itemIndex", n).Set("myballoon", "@MyBalloon")
+                        .Click("ClickItem")).ToArray())
                     .Set("tutorial", Tutorial()));
+            Clicks(path, "itemslot0", "PutItemSlot0", "itemslot1", "PutItemSlot1", "itemslot2", "PutItemSlot2",
+                "itemslot3", "PutItemSlot3");
+        }
         Prefab("Game/UI/AirBuildUp", BuildUp("AirBuildUp", "AIR"));
         Prefab("Game/UI/WaterBuildUp", BuildUp("WaterBuildUp", "WATER"));
 
         // J18: the passport, one visa page per area.
         Prefab("Game/UI/Passport",
-            Root("Passport", null, typeof(PassportController))
+            Root("Passport", null, typeof(PassportController)).Buttons("PrevVisaPage", "NextVisaPage",
+                    "GoFreePassTicketShop", "GoDutiFree", "AvatarRandomAnimation", "Close")
                 .Set("avatarObj", Child("avatar", null, typeof(Animator)))
                 .Set("ability", Enumerable.Range(0, 3).Select(i => (object)Child("ability" + i, null, typeof(UISprite))).ToArray())
                 .Set("visa", Enumerable.Range(0, 5).Select(i => (object)Child("visa" + i, null, typeof(VisaItem))).ToArray())
@@ -121,11 +136,24 @@ public static partial class SceneTable {
 
     static Obj Good(string name, int index, string screen) {
         return Child(name, null, typeof(StoreItem)).Set("index", index).Set("popup", "@" + screen + "/popup_parent")
-            .Off("bestIcon", "hitIcon");
+            .Off("bestIcon", "hitIcon").Buttons(Pays(name, index));
     }
 
-    // First-visit help, shown by the screen's code.
-    static Obj Tutorial() { return Child("tutorial", null, typeof(TutorialTextEditer)).Off(); }
+    // A good's buttons: its price in gems or money (the character and capacity packs: BuyOkEvent2) and in mileage
+    // where its entry has one; on the empty entry, the rewarded ad its name says.
+    static string[] Pays(string name, int index) {
+        if (index == 62) return new[] { "ShowRewardedAdIn" + name };
+        if (index >= 38 && index < 62) return new[] { "BuyOkEvent2", "BuyOkEventMileage2" };
+        if (index >= 34 && index < 38) return new[] { "BuyOkEvent2" };
+        if (index >= 29 && index < 34) return new[] { "BuyOkEvent", "BuyOkEventMileage" };
+        return new[] { "BuyOkEvent" };
+    }
+
+    // First-visit help, shown by the screen's code: a tap on it goes on (where the screen set a next step), its close
+    // button hides it.
+    static Obj Tutorial() {
+        return Child("tutorial", null, typeof(TutorialTextEditer)).Off().Click("Click").Buttons("Close");
+    }
 
     // The three ability rows of a character.
     static object[] Abilities() {
@@ -133,7 +161,7 @@ public static partial class SceneTable {
     }
 
     static Obj BuildUp(string name, string type) {
-        return Root(name, null, typeof(BuildUpController)).Set("type", type)
+        return Root(name, null, typeof(BuildUpController)).Buttons("StatusBuildUp", "Close").Set("type", type)
             .Set("effectPanel", Child("effect", null, typeof(UIPanel)))
             .Set("effectTS", Child("effectTS", null, typeof(TweenScale)));
     }

@@ -31,17 +31,17 @@ public class ShopTests {
     static string Text(PopupController p) =>
         string.Join("|", p.GetComponentsInChildren<UILabel>(true).Select(l => l.text));
 
-    // Presses the popup's OK button and lets the frame run.
-    static void Ok(GameHost game) {
-        Popup().Ok();
-        game.Step();
-    }
+    // Taps the button wired to that method of this component: `call TYPE[N].METHOD`, N its place in scene order.
+    static void Tap<T>(GameHost game, T c, string method) where T : Object =>
+        game.Do("call " + typeof(T).Name + "[" + System.Array.IndexOf(Object.FindObjectsOfType<T>(), c) + "]." + method);
+
+    // Presses the newest popup's OK button.
+    static void Ok(GameHost game) => Tap(game, Popup(), "Ok");
 
     // Taps the My Balloon item button of that kind.
     static void Slot(GameHost game, Envirement.ItemInfo kind) {
         FieldInfo f = typeof(MyBalloonItem).GetField("itemIndex", BindingFlags.Instance | BindingFlags.NonPublic);
-        Object.FindObjectsOfType<MyBalloonItem>().First(i => (Envirement.ItemInfo)f.GetValue(i) == kind).ClickItem();
-        game.Step();
+        Tap(game, Object.FindObjectsOfType<MyBalloonItem>().First(i => (Envirement.ItemInfo)f.GetValue(i) == kind), "ClickItem");
     }
 
     [Fact]
@@ -50,7 +50,7 @@ public class ShopTests {
         game.Do("call WorldMenuController.MyBalloon");
         game.Do("call MyBalloonController.OpenGemStore");
         Assert.True(Find<GemStoreController>().isReady);
-        Item(0).BuyOkEvent();
+        Tap(game, Item(0), "BuyOkEvent");
         game.Wait(0.5f);
         Assert.Contains(game.Output, l => l.Contains("[billing] purchase floatyballoon_gem_20 not paid"));
         Assert.Contains(game.Output, l => l.StartsWith("IAP_OnPurchaseFailed"));
@@ -62,8 +62,7 @@ public class ShopTests {
     public void J14_ItemsForGemsAndTicketForMileageAreSaved() {
         var game = World(gems: 10, mileage: 40);
         game.Do("call WorldMenuController.Store");
-        Item(6).BuyOkEvent();
-        game.Step();
+        Tap(game, Item(6), "BuyOkEvent");
         Assert.Contains("Protects the balloon", Text(Popup()));
         Ok(game);
         Assert.Equal(7, Player.gem);
@@ -72,8 +71,7 @@ public class ShopTests {
         game.Do("call ItemStoreController.Close");
         game.Do("call WorldMenuController.DutyFree");
         game.Do("call DutyFreeController.OpenTicket");
-        Item(29).BuyOkEventMileage();
-        game.Step();
+        Tap(game, Item(29), "BuyOkEventMileage");
         Ok(game);
         Assert.Equal(10, Player.mileage);
         Assert.Equal(1, Envirement.Instance.GetTicket());
@@ -91,8 +89,7 @@ public class ShopTests {
         var game = World();
         int hearts = Player.heart;
         game.Do("call HeartInfo.HeartStoreOpen");
-        Item(62).ShowRewardedAdInFreeHeart();
-        game.Step();
+        Tap(game, Item(62), "ShowRewardedAdInFreeHeart");
         Ok(game);
         game.Wait(0.5f);
         Assert.Contains("[ads] AppLovin rewarded ad played", game.Output);
@@ -111,7 +108,7 @@ public class ShopTests {
         game.Do("call WorldMenuController.Costume");
         CostumeItem charles = Object.FindObjectsOfType<CostumeItem>()
             .First(c => c.avatar.index == Envirement.CharacterInfo.CHAR_CHARLES);
-        charles.SetCheck(true);
+        Tap(game, charles, "SetCheck");
         game.Do("call CostumeController.BuyBalloon");
         Assert.Contains("100", Text(Popup()));
         Ok(game);
@@ -128,7 +125,8 @@ public class ShopTests {
     public void J16_ShopOnlyCharacterOpensTheDutyFreePage() {
         var game = World();
         game.Do("call WorldMenuController.Costume");
-        Object.FindObjectsOfType<CostumeItem>().First(c => c.avatar.index == Envirement.CharacterInfo.CHAR_PENGUIN).SetCheck(true);
+        Tap(game, Object.FindObjectsOfType<CostumeItem>().First(c => c.avatar.index == Envirement.CharacterInfo.CHAR_PENGUIN),
+            "SetCheck");
         game.Do("call CostumeController.OpenShop");
         DutyFreeController duty = Find<DutyFreeController>();
         Assert.Equal(DutyFreeController.Page.COSTUME, duty.page);
@@ -169,8 +167,7 @@ public class ShopTests {
         Assert.Equal("x0", Find<PassportController>().GetComponentsInChildren<UILabel>(true).First(l => l.name == "ticket_count").text);
         game.Do("call PassportController.GoFreePassTicketShop");
         Assert.Equal(DutyFreeController.Page.TICKET, Find<DutyFreeController>().page);
-        Item(29).BuyOkEvent();
-        game.Step();
+        Tap(game, Item(29), "BuyOkEvent");
         Ok(game);
         game.Do("call DutyFreeController.Close");
         Assert.Equal(0, Player.gem);
@@ -198,8 +195,7 @@ public class ShopTests {
     public void RefusalsSpendNothing() {
         var game = World(gems: 2, mileage: 10);
         game.Do("call WorldMenuController.Store");
-        Item(6).BuyOkEvent();
-        game.Step();
+        Tap(game, Item(6), "BuyOkEvent");
         Assert.Contains("Insufficient Gem", Text(Popup()));
         Assert.Null(Object.FindObjectsOfType<PopupController>().FirstOrDefault(p => p.name.StartsWith("Popup_itemstore")));
         Ok(game);
@@ -207,25 +203,21 @@ public class ShopTests {
 
         game.Do("call WorldMenuController.DutyFree");
         game.Do("call DutyFreeController.OpenTicket");
-        Item(29).BuyOkEventMileage();
-        game.Step();
+        Tap(game, Item(29), "BuyOkEventMileage");
         Assert.Contains("Insufficient mileage", Text(Popup()));
 
         Player.gem = 500;
         Player.mileage = 500;
         Envirement.Instance.SetBuyAvatar(Envirement.Instance.GetAvatar(Envirement.CharacterInfo.CHAR_PARAO));
         game.Do("call DutyFreeController.OpenCostume");
-        Item(38).BuyOkEvent2();
-        game.Step();
+        Tap(game, Item(38), "BuyOkEvent2");
         Assert.Contains("Unavailable", Text(Popup()));
-        Item(38).BuyOkEventMileage2();
-        game.Step();
+        Tap(game, Item(38), "BuyOkEventMileage2");
         Assert.Contains("Unavailable", Text(Popup()));
         Player.SetMAxAir(110);
         Player.SetMAxWater(6);
         game.Do("call DutyFreeController.OpenMain");
-        Item(34).BuyOkEvent2();
-        game.Step();
+        Tap(game, Item(34), "BuyOkEvent2");
         Assert.Contains("Unavailable", Text(Popup()));
         game.Wait(6f);
         Assert.Equal(500, Player.gem);
@@ -241,15 +233,13 @@ public class ShopTests {
         int hearts = Player.heart;
         game.Do("call WorldMenuController.DutyFree");
         game.Do("call DutyFreeController.OpenCostume");
-        Item(40).BuyOkEvent2();
-        game.Step();
+        Tap(game, Item(40), "BuyOkEvent2");
         Ok(game);
         Assert.Equal(50, Player.gem);
         Assert.Equal(Envirement.CharacterInfo.CHAR_MOAI, Envirement.Instance.GetSelectAvatar().index);
         Assert.Equal(14, Player.GetItemCount(Envirement.ItemInfo.MAGNET));
         Assert.Equal(hearts + 16, Player.heart);
-        Item(43).BuyOkEventMileage2();
-        game.Step();
+        Tap(game, Item(43), "BuyOkEventMileage2");
         Ok(game);
         Assert.Equal(0, Player.mileage);
         Assert.Equal(Envirement.CharacterInfo.CHAR_SNOWMAN, Envirement.Instance.GetSelectAvatar().index);
@@ -262,22 +252,19 @@ public class ShopTests {
         var game = World();
         game.Do("call WorldMenuController.MyBalloon");
         game.Do("call MyBalloonController.OpenGemStore");
-        Item(62).ShowRewardedAdInFreeGem();
-        game.Step();
+        Tap(game, Item(62), "ShowRewardedAdInFreeGem");
         Ok(game);
         game.Wait(0.5f);
         Assert.Equal(2, Player.gem);
         Assert.InRange((Player.adTimerGem - System.DateTime.Now).TotalMinutes, 59, 60);
         Assert.True(Player.isWatchAD);
         int popups = Object.FindObjectsOfType<PopupController>().Length;
-        Item(62).ShowRewardedAdInFreeGem();
-        game.Step();
+        Tap(game, Item(62), "ShowRewardedAdInFreeGem");
         Assert.Equal(popups, Object.FindObjectsOfType<PopupController>().Length);
 
         Advertisement.NoAdAvailable = AppLovin.NoAdAvailable = true;
         try {
-            Object.FindObjectsOfType<StoreItem>().Last(s => s.name == "FreeGem2").ShowRewardedAdInFreeGem2();
-            game.Step();
+            Tap(game, Object.FindObjectsOfType<StoreItem>().Last(s => s.name == "FreeGem2"), "ShowRewardedAdInFreeGem2");
             Ok(game);
             game.Wait(3.5f);
             Assert.Contains("Failed to connect", Text(Popup()));

@@ -74,7 +74,8 @@ public static partial class SceneTable {
                 .Set("ability", Abilities())
                 .Set("avatarObj", Child("avatar", null, typeof(Animator)))
                 .Set("abilityInfo", Child("abilityInfo", null).Off())
-                .Set("ability_item", Child("ability_item", null, typeof(AbilityInfoItem)).Off())
+                .Set("ability_airbag", AbilityRow("ability_airbag"))
+                .Set("ability_item", AbilityRow("ability_item").Off())
                 .Set("list_abilityinfo", 0)
                 .Empty("myballoon", "result", "h_result", "m_result")
                 .Off("ability_airbag", "scrollviewCollider")
@@ -92,7 +93,8 @@ public static partial class SceneTable {
                     .Set("ability", Abilities())
                     .Set("avatarObj", Child("avatar", null, typeof(Animator)))
                     .Set("abilityInfo", Child("abilityInfo", null).Off())
-                    .Set("ability_item", Child("ability_item", null, typeof(AbilityInfoItem)).Off())
+                    .Set("ability_airbag", AbilityRow("ability_airbag"))
+                    .Set("ability_item", AbilityRow("ability_item").Off())
                     .Set("list_abilityinfo", 0)
                     .Empty("airbuildup", "result", "h_result", "m_result")
                     .Off("ability_airbag")
@@ -153,6 +155,12 @@ public static partial class SceneTable {
     // button hides it.
     static Obj Tutorial() {
         return Child("tutorial", null, typeof(TutorialTextEditer)).Off().Click("Click").Buttons("Close");
+    }
+
+    // A row of the ability info: its name is a text in the player's language.
+    static Obj AbilityRow(string name) {
+        return Child(name, null, typeof(AbilityInfoItem))
+            .Set("sprite_name", Child("name", null, typeof(LanguegeChange)).Empty("sprite_text"));
     }
 
     // The three ability rows of a character.

@@ -114,6 +114,11 @@ public class ShopTests {
         Ok(game);
         Assert.Equal(20, Player.gem);
         Assert.Equal(Envirement.CharacterInfo.CHAR_CHARLES, Envirement.Instance.GetSelectAvatar().index);
+        // the ability info: the air bag's row once, then a row per ability, each with its name as text
+        game.Do("call CostumeController.OpenAbilityInfo");
+        var texts = Object.FindObjectsOfType<AbilityInfoItem>().SelectMany(r => r.GetComponentsInChildren<UILabel>())
+            .Select(l => l.text);
+        Assert.Equal(new[] { "50", "Air Bag", "Speed" }, texts.Where(t => t.Length is > 0 and < 10).OrderBy(t => t));
         Assert.Empty(game.Errors);
 
         new GameHost(game.SaveFolder);

@@ -69,7 +69,7 @@ public class ShopTests {
         Assert.Equal(1, Player.GetItemCount(Envirement.ItemInfo.SHIELD));
 
         game.Do("call ItemStoreController.Close");
-        game.Do("call WorldMenuController.DutyFree");
+        game.Do("call WorldMenuController.DutyFree2");
         game.Do("call DutyFreeController.OpenTicket");
         Tap(game, Item(29), "BuyOkEventMileage");
         Ok(game);
@@ -215,7 +215,7 @@ public class ShopTests {
         Ok(game);
         Assert.NotNull(Find<GemStoreController>());
 
-        game.Do("call WorldMenuController.DutyFree");
+        game.Do("call WorldMenuController.DutyFree2");
         game.Do("call DutyFreeController.OpenTicket");
         Tap(game, Item(29), "BuyOkEventMileage");
         Assert.Contains("Insufficient mileage", Text(Popup()));
@@ -245,7 +245,7 @@ public class ShopTests {
     public void CharacterPacksGrantTheCharacter() {
         var game = World(gems: 200, mileage: 200);
         int hearts = Player.heart;
-        game.Do("call WorldMenuController.DutyFree");
+        game.Do("call WorldMenuController.DutyFree2");
         game.Do("call DutyFreeController.OpenCostume");
         Tap(game, Item(40), "BuyOkEvent2");
         Ok(game);

@@ -8,7 +8,7 @@ public static partial class SceneTable {
     static partial void Maps() {
         // J3, J4, J28: the world map. The islands and the balloon sit on the map layer the finger drags; the five areas
         // first, then the event islands (Halloween 5, HappyLand 6), whose star and stage labels were left unset.
-        Scene("WorldMenu", MainCamera(), MapUiRoot(), Sfx(), MapCanvas(), ZalnorelAds(),
+        Scene("WorldMenu", MainCamera(), MapUiRoot(), Sfx(), CanvasTag(), ZalnorelAds(),
             Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
                 typeof(HeartController), typeof(AudioSource))
                 .Buttons("Exit", "Store", "Passport", "MyBalloon", "Costume", "DutyFree2", "Option", "Quest", "Record",
@@ -37,7 +37,7 @@ public static partial class SceneTable {
             Root("TopBar", null, typeof(WorldHelper)).Set("gem", "@WorldMenu/GemInfo").Set("heart", "@WorldMenu/HeartInfo"));
 
         // J5: the stage map of the selected area. The stage path, its buttons and the balloon scroll together.
-        Scene("MainMenu", MainCamera(), MapUiRoot(), Sfx(), MapCanvas(),
+        Scene("MainMenu", MainCamera(), MapUiRoot(), Sfx(), CanvasTag(),
             Root("MainMenu", "HUDController", typeof(MainMenuController), typeof(GemController),
                 typeof(HeartController), typeof(AudioSource))
                 .Buttons("Paused", "Store", "MyBalloon", "Costume", "Passport", "Option", "Mission", "DutyFree2", "Quest",
@@ -120,10 +120,5 @@ public static partial class SceneTable {
         return Root("UI Root", null, typeof(UIRoot)).With(
             Child("Camera", null, typeof(Camera), typeof(UICamera)).Set("orthographic", true).Set("orthographicSize", 360),
             Child("TouchArea", "TouchInput", typeof(BoxCollider)).Set("size", "4000,4000,1"));
-    }
-
-    // The screen-sized widget the maps scale drags by.
-    static Obj MapCanvas() {
-        return Root("Canvas", "Canvas", typeof(UISprite)).Set("mWidth", 1280).Set("mHeight", 720);
     }
 }

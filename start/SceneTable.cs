@@ -76,7 +76,11 @@ public static partial class SceneTable {
     static Obj Character() {
         return Child("Character", null, typeof(PlayButtonController)).Set("avatar", Child("Avatar", null, typeof(Animator)));
     }
-    static Obj Sfx() { return Root("SFX", "SFX", typeof(SFXController)).Set("asObject", Child("AudioSource", null, typeof(AudioSource)).Off()).Set("clipList", 12); }
+    static Obj Sfx() {
+        return Root("SFX", "SFX", typeof(SFXController))
+            .Set("asObject", Child("AudioSource", null, typeof(AudioSource)).Off()).Set("clipList", 12);
+    }
+    // The screen-sized widget the game scenes read as the screen, and the maps scale drags by.
     static Obj CanvasTag() { return Root("Canvas", "Canvas", typeof(UISprite)).Set("mWidth", 1280).Set("mHeight", 720); }
     static Obj Particle(string name) { return Child(name, null, typeof(RectTransform), typeof(Image), typeof(IntroParticle)); }
     static Obj Ui(string name) { return Child(name, null, typeof(RectTransform), typeof(Image)); }

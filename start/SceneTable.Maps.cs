@@ -68,7 +68,7 @@ public static partial class SceneTable {
         Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)).Buttons("ExitStart", "ExitCancel"));
         // J11: the daily quests; the lucky wheel is copied from its template.
         Prefab("Game/UI/Wheel", Root("Wheel", null, typeof(WheelController)).Buttons("Close").Set("btn_close", "@Wheel/Close"));
-        Prefab("Game/UI/Quest", Root("Quest", null, typeof(QuestController)).Empty("wheel").Off("tutorial")
+        Prefab("Game/UI/Quest", Root("Quest", null, typeof(QuestController)).Empty("wheel").Set("tutorial", Tutorial())
             .Buttons("Quest1Open", "Quest2Open", "Quest3Open", "Close"));
         Asset("Game/UI/Quest", typeof(QuestController), "wheel", "Game/UI/Wheel");
         Prefab("Game/UI/PopupAD_dutyfree", Root("PopupAD_dutyfree", null, typeof(PopADController)).Set("type", "TYPE_AD1")

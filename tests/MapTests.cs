@@ -268,8 +268,9 @@ public class MapTests {
         NoErrors(game);
     }
 
-    // J11: a quest done five times shows the quest button; its box spins the wheel, which pays out and marks the
-    // quest clear (saved); the box can't be opened twice.
+    // J11: a quest done five times shows the quest button; the window's first-visit help closes by its button, then
+    // the back key closes the window; its box spins the wheel, which pays out and marks the quest clear (saved); the
+    // box can't be opened twice.
     [Fact]
     public void ADoneQuestSpinsTheWheel() {
         var game = Started();
@@ -279,6 +280,12 @@ public class MapTests {
         Assert.True(Field<GameObject>(world, "questButton").activeSelf);
         int gem = Player.gem, heart = Player.heart, items = Enumerable.Range(0, 6).Sum(i => Player.GetItemCount((Envirement.ItemInfo)i));
         game.Do("call WorldMenuController.Quest");
+        // the first visit's help: the back key waits for it; its close button hides it
+        var quest = UnityEngine.Object.FindObjectOfType<QuestController>();
+        game.Do("key Escape");
+        Assert.True(Field<GameObject>(quest, "tutorial").activeSelf);
+        game.Do("call TutorialTextEditer.Close");
+        Assert.False(Field<GameObject>(quest, "tutorial").activeSelf);
         game.Do("call QuestController.Quest1Open");
         var wheel = UnityEngine.Object.FindObjectOfType<WheelController>();
         Assert.True(Player.isQuest1Clear);
@@ -295,6 +302,8 @@ public class MapTests {
         Assert.False(Field<GameObject>(world, "questButton").activeSelf);
         game.Do("call QuestController.Quest1Open");
         Assert.Null(UnityEngine.Object.FindObjectOfType<WheelController>());
+        game.Do("key Escape");
+        Assert.Null(UnityEngine.Object.FindObjectOfType<QuestController>());
         NoErrors(game);
 
         new GameHost(game.SaveFolder);

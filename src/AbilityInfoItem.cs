@@ -88,7 +88,7 @@ public class AbilityInfoItem : MonoBehaviour
 				label_text.text = string.Format( "Первоначальная вместимость воздушного мешка становится {0}{1}%[-].", ( _airbag > 0.5f )? "[00ff00]": "[ff0000]", (_airbag * 100).ToString( "0" ) );
 			}else
 			{
-				label_text.text = string.Format( "The initial capacity of Air Bag becomes {0}{1}%[-].", ( _airbag >= 0.5f )? "[00ff00]": "[ff0000]", (_airbag * 100).ToString( "0" )  );
+				label_text.text = string.Format( "The initial capacity of Air Bag becomes {0}{1}%[-].", ( _airbag > 0.5f )? "[00ff00]": "[ff0000]", (_airbag * 100).ToString( "0" )  );
 			}
 		}else
 		{
@@ -194,12 +194,12 @@ public class AbilityInfoItem : MonoBehaviour
 				sprite_name.chi_trad = "充氣";
 				sprite_name.chi_simp = "充气";
 				sprite_name.eng = "Air Charger";
-				sprite_name.fr = "Gardien d'air";
-				sprite_name.gm = "Luft-Wärter";
-				sprite_name.it = "Detentore dell’Aria";
-				sprite_name.pt = "Guardião do ar";
-				sprite_name.sp = "Conservador de aire";
-				sprite_name.ru = "Хранитель воздуха";
+				sprite_name.fr = "Chargeur d'air";
+				sprite_name.gm = "Luftlader";
+				sprite_name.it = "Caricatore d'aria";
+				sprite_name.pt = "Carregador de ar";
+				sprite_name.sp = "Cargador de aire";
+				sprite_name.ru = "Заправщик воздуха";
 
 				if( Envirement.Instance.languege.Equals( "kor" ) )
 				{

@@ -180,7 +180,7 @@ public class Area3Reward : RewardObject {
 		{
 			if(animalAni!=null)
 				animalAni.speed = 1;		
-			if(objectAni!=null)
+			if(objectAni!=null && isReward)
 				objectAni.speed = 1;
 			if(heartAni!=null)
 				heartAni.speed = 1;

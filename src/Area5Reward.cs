@@ -54,6 +54,7 @@ public class Area5Reward : RewardObject {
 			&& col.GetComponent<BalloonController>()._state!=BalloonController.BalloonState.STATE_DAMAGE){
 			isExclamation = true;
 			timer = 0;
+			exclamation.SetFloat("activeTimer",0);
 			exclamation.SetTrigger("activeTrigger");
 		}
 	}

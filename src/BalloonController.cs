@@ -575,7 +575,7 @@ public class BalloonController : MonoBehaviour
 				t += Time.deltaTime;
 			yield return new WaitForEndOfFrame();
 		}
-		yield return new WaitForSeconds( timer );
+		yield return null;
 		_state = BalloonState.STATE_IDLE;
 		body.mass = 0.2f;
 		if ( isFrozen )

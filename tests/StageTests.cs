@@ -453,6 +453,17 @@ public class StageTests {
         Assert.Empty(game.Errors);
     }
 
+    // The ice's freeze (3 s in stage 3-3) lasts its time once.
+    [Fact]
+    public void IceFreezesForItsTime() {
+        var game = new GameHost();
+        BalloonController b = Play(game, 2, 2).balloon;
+        b.SetBalloonControll(false);
+        b.transform.position = Placed("IceFire").transform.position;
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_FROZEN, 1f));
+        Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_IDLE, 3.5f));
+    }
+
     // Ice freezes the balloon for a while, fire hurts; a touched drum drops oil that makes the balloon refuse water.
     [Fact]
     public void IceFreezesAndOilSlicks() {

@@ -22,12 +22,12 @@ public class BigTreeObject : ObjectController
         isTimeStop = b;
         if (b)
         {
-            _ani.playbackTime = 0f;
+            _ani.speed = 0f;
             particle.playbackSpeed = 0f;
         }
         else
         {
-            _ani.playbackTime = 1f;
+            _ani.speed = 1f;
             particle.playbackSpeed = 1f;
         }
     }

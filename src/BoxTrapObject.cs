@@ -126,6 +126,10 @@ public class BoxTrapObject : ObjectController
                         boxVel.Add(boxes[i].GetComponent<Rigidbody2D>().velocity);
                         boxes[i].GetComponent<Rigidbody2D>().isKinematic = true;
                     }
+                    else
+                    {
+                        boxVel.Add(Vector2.zero);
+                    }
                 }
             }
         }

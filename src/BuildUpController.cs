@@ -198,6 +198,7 @@ public class BuildUpController : MonoBehaviour
 		} else if (type == BuildType.WATER && Envirement.Instance.playerInfo.maxWater < Envirement.Instance.upgradeMaxWater) {
 			Init ();
 		} else {
+			Envirement.Instance.PopFocus ();
 			Destroy (this.gameObject);
 		}
 	}

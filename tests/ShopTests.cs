@@ -174,6 +174,22 @@ public class ShopTests {
         Assert.Equal(new[] { 2, 4, -1, -1 }, Player.itemslot);
     }
 
+    // The last upgrade closes its window and gives the focus back: the back key then closes My Balloon.
+    [Fact]
+    public void MaxUpgradeGivesTheFocusBack() {
+        var game = World(gems: 30);
+        Player.SetMAxWater(9);
+        Player.TutorialMyBalloon = 1;
+        game.Do("call WorldMenuController.MyBalloon");
+        game.Do("call MyBalloonController.OpenWaterBuildUp");
+        game.Do("call BuildUpController.StatusBuildUp");
+        game.Wait(3f);
+        Assert.Null(Find<BuildUpController>());
+        game.Do("key Escape");
+        game.Step();
+        Assert.Null(Find<MyBalloonController>());
+    }
+
     [Fact]
     public void J18_PassportShowsTicketsAndBuysOneInTheDutyFree() {
         var game = World(gems: 30);

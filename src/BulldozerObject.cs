@@ -115,6 +115,7 @@ public class BulldozerObject : ObjectController {
 			wheel2.enabled = false;
 		} else {
 			isPlay = true;
+			StopCoroutine ("SmokeCreate");
 			StartCoroutine ("SmokeCreate");
 			ani.Play ();
 			wheel1.enabled = true;

@@ -154,7 +154,7 @@ public class BumpercarObject : ObjectController {
 					carTrans.localEulerAngles = new Vector3(0f, 0f, 0f);
 				}
 
-				if (gamecore.balloon._state == BalloonController.BalloonState.STATE_DEATH && gamecore.balloon._state == BalloonController.BalloonState.STATE_DAMAGE) {
+				if (gamecore.balloon._state == BalloonController.BalloonState.STATE_DEATH || gamecore.balloon._state == BalloonController.BalloonState.STATE_DAMAGE) {
 					isDamage = false;
 				}
 			}

@@ -73,7 +73,7 @@ public class CarAreaObject : ObjectController {
 
         }
 
-        for (int i = 0; i < list_car.Count; i++) {
+        for (int i = list_car.Count - 1; i >= 0; i--) {
             if (start.transform.position.x > goal.transform.position.x) {
                 if (list_car[i].transform.position.x - goal.transform.position.x < 0.2f) {
                     Destroy(list_car[i].gameObject);

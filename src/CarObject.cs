@@ -128,6 +128,7 @@ public class CarObject : ObjectController {
                 wheel3.enabled = false;
         } else {
             isPlay = true;
+            StopCoroutine("SmokeCreate");
             StartCoroutine("SmokeCreate");
             ani.Play();
             if (isMove) {
@@ -161,6 +162,15 @@ public class CarObject : ObjectController {
 
             yield return new WaitForSeconds(2f);
         }
+    }
+
+    private void OnDestroy() {
+        foreach (GameObject s in smokes) {
+            if (s != null) {
+                Destroy(s, s.activeSelf ? 5f : 0f);   // a puff in the air (maybe on the balloon) ends its 4 s first
+            }
+        }
+        smokes.Clear();
     }
 
 }

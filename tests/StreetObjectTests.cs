@@ -154,6 +154,30 @@ public class StreetObjectTests {
         Assert.Empty(game.Errors);
     }
 
+    // Quick time stops leave one smoke loop: out of the puffs the balloon gets its weight back.
+    [Fact]
+    public void SmokeLetsGoAfterQuickTimeStops() {
+        var game = new GameHost();
+        Random.InitState(4);
+        BalloonController b = Street(game, 6, out GameController core);
+        Rigidbody2D body = b.GetComponent<Rigidbody2D>();
+        float weight = body.gravityScale;
+        Vector3 exhaust = Placed("Car").transform.Find("Exhaust").position;
+        for (int i = 0; i < 3; i++) {
+            core.SetTimeStop(true);
+            game.Wait(0.1f);
+            core.SetTimeStop(false);
+            game.Wait(0.1f);
+        }
+        for (int i = 0; i < 600; i++) {   // 10 s in the puffs
+            b.transform.position = exhaust;
+            game.Step();
+        }
+        b.transform.position = exhaust + new Vector3(-4f, 4f, 0f);
+        Assert.True(game.WaitFor(() => Mathf.Approximately(body.gravityScale, weight), 6f), "weight " + body.gravityScale);
+        Assert.Empty(game.Errors);
+    }
+
     // The umbrella floats to and fro; the balloon touching it is caught under it and burst 2 s later.
     [Fact]
     public void UmbrellaCatchesAndBursts() {

@@ -460,7 +460,7 @@ public class CostumeController : MonoBehaviour {
         }
 
         UIPanel panel = scrollView.GetComponent<UIPanel>();
-        panel.transform.localPosition = new Vector3(panel.transform.localPosition.x, Mathf.Clamp( contactPosY + scrollposY, 0, (float)(costumeTableSize - 592) ) + scrollposY, 0);
+        panel.transform.localPosition = new Vector3(panel.transform.localPosition.x, Mathf.Clamp( contactPosY, 0, (float)(costumeTableSize - 592) ) + scrollposY, 0);
         panel.clipOffset = new Vector2(0, scrollposY - panel.transform.localPosition.y);
 
         gemObject.SetActive(false);

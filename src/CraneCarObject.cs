@@ -299,12 +299,13 @@ public class CraneCarObject : ObjectController
 			if(type == CraneType.TYPE_UPDOWN)
 				lineTween.enabled = true;
 			
-			if(type == CraneType.TYPE2_FALL && isDamage)
+			if(type == CraneType.TYPE2_FALL && isFall)
 			{
 				ironbar.isKinematic = false;
 			}
 
             isPlay = true;
+            StopCoroutine("SmokeCreate");
             StartCoroutine("SmokeCreate");
             ani.Play();
 

@@ -13,6 +13,7 @@ public class CraneObject : ObjectController
     [SerializeField] private float downScaleY = 4.0f;
     [SerializeField] private float downSpeedforSec = 1.5f;
     [SerializeField] private float fallWaitTime = 1.0f;
+    private bool isFalling = false;
 
     public CraneType type;
     public enum CraneType
@@ -103,6 +104,7 @@ public class CraneObject : ObjectController
 			
 			if(timer > fallWaitTime)
 			{
+				isFalling = true;
 				b = false;
 				
 				ironbar.isKinematic = false;
@@ -124,6 +126,7 @@ public class CraneObject : ObjectController
 			{
 				b = false;
 				isDamage = false;
+				isFalling = false;
 				ironbar.isKinematic = true;
 				
 				ironbar.gameObject.transform.position = point.transform.position;
@@ -145,7 +148,7 @@ public class CraneObject : ObjectController
 			if(type == CraneType.TYPE_UPDOWN)
 				lineTween.enabled = true;
 			
-			if(type == CraneType.TYPE2_FALL && isDamage)
+			if(type == CraneType.TYPE2_FALL && isDamage && isFalling)
 			{
 				ironbar.isKinematic = false;
 			}

@@ -45,6 +45,38 @@ public class WorksObjectTests {
         Assert.Empty(game.Errors);
     }
 
+    // A pause while a crane waits to drop its bar, or while the crane car drives, keeps the bar on its hook.
+    [Fact]
+    public void CraneBarsStayHungThroughAPause() {
+        var game = new GameHost();
+        Random.InitState(4);
+        GameController core = StageTests.Play(game, 3, 0);
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+        GameObject crane = PlacedAll("Crane")[1];
+        Transform falling = crane.transform.Find("Ironbar");
+        b.transform.position = new Vector3(crane.transform.position.x, 0f, 0f);
+        Vector3 hung = falling.position;
+        game.Wait(0.3f);
+        core.PauseGame(true);
+        game.Wait(0.1f);
+        core.PauseGame(false);
+        game.Wait(0.3f);
+        Assert.Equal(hung, falling.position);   // still waiting out its 1 s
+
+        GameObject craneCar = StageTests.Placed("CraneCar");
+        CraneCarObject cc = craneCar.GetComponent<CraneCarObject>();
+        Vector3 at = craneCar.transform.position;
+        b.transform.position = new Vector3(at.x - 4.5f, at.y + 1f, 0f);
+        Assert.True(game.WaitFor(() => cc.isDamage, 8f));   // the car sets off
+        core.PauseGame(true);
+        game.Step();
+        core.PauseGame(false);
+        game.Step();
+        Assert.True(craneCar.transform.Find("Ironbar").GetComponent<Rigidbody2D>().isKinematic);
+        Assert.Empty(game.Errors);
+    }
+
     // The bulldozer's bucket shoves the rocks before it, and a rock hurts the balloon; the mixer drives to its end
     // and its cement sets the balloon under the chute; the steel frame's lamps rest while the camera is far.
     [Fact]

@@ -39,7 +39,7 @@ public class DamageFlower2Object : ObjectController {
     
     void Update()
     {
-        if (startDamage && col_damage.GetComponent<TriggerCheck>().isTrigger)
+        if (startDamage && !isTimeStop && col_damage.GetComponent<TriggerCheck>().isTrigger)
         {
             gamecore.DamageEvent(transform.position);
         }
@@ -68,6 +68,7 @@ public class DamageFlower2Object : ObjectController {
 
         while (col_damage.radius < 3)
         {
+            while (isTimeStop) yield return new WaitForEndOfFrame();
             col_damage.radius += Time.deltaTime * 3;
             timer += Time.deltaTime;
             yield return new WaitForEndOfFrame();
@@ -75,6 +76,7 @@ public class DamageFlower2Object : ObjectController {
 
         while (col_damage.radius > 0.05f)
         {
+            while (isTimeStop) yield return new WaitForEndOfFrame();
             col_damage.radius -= Time.deltaTime * 3;
             timer += Time.deltaTime;
             yield return new WaitForEndOfFrame();

@@ -121,6 +121,7 @@ public class DatePicker : MonoBehaviour
 
         datePicker.ResetPickerAtContentIndex(initYear);
         monthPicker.ResetPickerAtContentIndex(DateTime.Now.Month - 1);
+        SetSelectedDateTime(a.Year, a.Month);
         dayPicker.ResetPickerAtContentIndex(DateTime.Now.Day - 1);
     }
 

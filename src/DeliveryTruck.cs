@@ -32,6 +32,7 @@ public class DeliveryTruck : ObjectController {
     private float impulseValue = 0.2f;
 
     private bool isStart = false; 
+    private bool isReleased = false;
     [SerializeField]
     private float delay = 20f;
 
@@ -126,7 +127,7 @@ public class DeliveryTruck : ObjectController {
 		while (flag) {
 			if (!isTimeStop) {
 				car.transform.position = car.transform.position + (movevec * Time.deltaTime * 2);
-				if (Mathf.Abs (car.transform.position.x - end.transform.position.x) < 0.1f) {
+				if (Mathf.Abs (car.transform.position.x - end.transform.position.x) < 0.1f || Vector3.Dot (end.transform.position - car.transform.position, movevec) <= 0) {
 					flag = false;
 				}
 			}
@@ -135,6 +136,7 @@ public class DeliveryTruck : ObjectController {
 		car.GetComponent<CarObject> ().SetMove (false);
 
 		effectArea.SetActive (true);
+		isReleased = true;
 
 
 		if (movevec.x > 0) {
@@ -206,7 +208,7 @@ public class DeliveryTruck : ObjectController {
             {
                 car.transform.position = car.transform.position - (movevec * Time.deltaTime * 2);
 
-                if (Mathf.Abs(car.transform.position.x - start.transform.position.x) < 0.1f)
+                if (Mathf.Abs(car.transform.position.x - start.transform.position.x) < 0.1f || Vector3.Dot(start.transform.position - car.transform.position, movevec) >= 0)
                 {
                     flag = false;
                 }
@@ -230,6 +232,7 @@ public class DeliveryTruck : ObjectController {
         CopyObjects();
 
         isStart = false;
+        isReleased = false;
         
 	}
 
@@ -251,12 +254,16 @@ public class DeliveryTruck : ObjectController {
 
                         boxesCopy[i].GetComponent<Rigidbody2D>().isKinematic = true;
                     }
+                    else
+                    {
+                        boxVel.Add(Vector2.zero);
+                    }
                 }
             }
         }
         else
         {
-            if (isStart)
+            if (isStart && isReleased)
             {
                 for (int i = 0; i < boxesCopy.Count; i++)
                 {

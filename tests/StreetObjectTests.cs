@@ -73,6 +73,22 @@ public class StreetObjectTests {
         Assert.Empty(game.Errors);
     }
 
+    // A time stop while the truck drives keeps its cargo on it until the delivery.
+    [Fact]
+    public void DeliveryTruckKeepsItsCargoThroughATimeStop() {
+        var game = new GameHost();
+        BalloonController b = Street(game, 6, out GameController core);
+        GameObject delivery = Placed("DeliveryTruck");
+        b.transform.position = delivery.transform.Find("Truck").position + new Vector3(0f, 4f, 0f);
+        game.Wait(0.5f);
+        core.SetTimeStop(true);
+        game.Wait(0.3f);
+        core.SetTimeStop(false);
+        game.Wait(0.5f);
+        Assert.All(delivery.GetComponentsInChildren<Rigidbody2D>().Where(r => r.tag == "Box"), r => Assert.True(r.isKinematic));
+        Assert.Empty(game.Errors);
+    }
+
     // Over the manhole the water blows the cover off and spouts up: it hurts. Over the mud manhole the
     // mud spurts up and the balloon, muddy, refuses water.
     [Fact]

@@ -116,6 +116,7 @@ public class DumpTruckObject : ObjectController {
 			}
 		}else {
 			isPlay = true;
+			StopCoroutine ("SmokeCreate");
 			StartCoroutine ("SmokeCreate");
 			ani.speed = 1;
 

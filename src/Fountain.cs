@@ -132,7 +132,7 @@ public class Fountain : RewardObject {
 
     public override void RewardEvent()
     {
-        ani.speed = 1.0f;
+        ani.speed = isTimeStop ? 0.0f : 1.0f;
         if (anitimer >= 1.0f && !isItemCreate)
         {
             isItemCreate = true;
@@ -170,7 +170,7 @@ public class Fountain : RewardObject {
 			ani.speed = 0.0f;
 		}
 		else{
-			ani.speed = 1.0f;
+			ani.speed = isReward ? 1.0f : 0.0f;
 		}
 	}
 

@@ -202,23 +202,23 @@ public class GameController : MonoBehaviour
             stage = 1;
         }
 
-        if (area1_tiles.Length > 0 && area1_tiles[stage] != null && area == 0)
+        if (area == 0 && area1_tiles.Length > 0 && area1_tiles[stage] != null)
         {
             area1_tiles[stage].SetActive(true);
         }
-        else if (area2_tiles.Length > 0 && area2_tiles[stage] != null && area == 1)
+        else if (area == 1 && area2_tiles.Length > 0 && area2_tiles[stage] != null)
         {
             area2_tiles[stage].SetActive(true);
         }
-        else if (area3_tiles.Length > 0 && area3_tiles[stage] != null && area == 2)
+        else if (area == 2 && area3_tiles.Length > 0 && area3_tiles[stage] != null)
         {
             area3_tiles[stage].SetActive(true);
         }
-        else if (area4_tiles.Length > 0 && area4_tiles[stage] != null && area == 3)
+        else if (area == 3 && area4_tiles.Length > 0 && area4_tiles[stage] != null)
         {
             area4_tiles[stage].SetActive(true);
         }
-        else if (area5_tiles.Length > 0 && area5_tiles[stage] != null && area == 4)
+        else if (area == 4 && area5_tiles.Length > 0 && area5_tiles[stage] != null)
         {
             area5_tiles[stage].SetActive(true);
         }
@@ -941,10 +941,10 @@ public class GameController : MonoBehaviour
     /// </summary>
     public void AirCharger(int count, int itemslot = -1)
     {
-        Envirement.Instance.playerInfo.allChargerCount += 1;
         count += (int)addAircharger;
         if (itemslot == -1)
         {
+            Envirement.Instance.playerInfo.allChargerCount += 1;
             air = Mathf.Clamp(air + count, 0, Envirement.Instance.playerInfo.maxAir);
             hud.air.AddCount(count);
             balloon.GetChargerAir(count);
@@ -953,6 +953,7 @@ public class GameController : MonoBehaviour
         {
             if (Envirement.Instance.playerInfo.PutItem(Envirement.ItemInfo.AIR_CHARGER, itemslot))
             {
+                Envirement.Instance.playerInfo.allChargerCount += 1;
                 air = Mathf.Clamp(air + count, 0, Envirement.Instance.playerInfo.maxAir);
                 hud.air.AddCount(count);
                 balloon.GetChargerAir(count);
@@ -965,16 +966,17 @@ public class GameController : MonoBehaviour
     /// <param name="t"></param>
     public void SpeedUp(float t, int itemslot = -1)
     {
-        Envirement.Instance.playerInfo.allBoosterCount += 1;
         t += addSpeedup;
         if (itemslot == -1)
         {
+            Envirement.Instance.playerInfo.allBoosterCount += 1;
             balloon.GetSpeedUp(t);
         }
         else
         {
             if (Envirement.Instance.playerInfo.PutItem(Envirement.ItemInfo.BOOSTER, itemslot))
             {
+                Envirement.Instance.playerInfo.allBoosterCount += 1;
                 balloon.GetSpeedUp(t);
             }
         }
@@ -984,16 +986,17 @@ public class GameController : MonoBehaviour
     /// </summary>
     public void Shield(float t, int itemslot = -1)
     {
-        Envirement.Instance.playerInfo.allShieldCount += 1;
         t += addShield;
         if (itemslot == -1)
         {
+            Envirement.Instance.playerInfo.allShieldCount += 1;
             balloon.GetShield(t);
         }
         else
         {
             if (Envirement.Instance.playerInfo.PutItem(Envirement.ItemInfo.SHIELD, itemslot))
             {
+                Envirement.Instance.playerInfo.allShieldCount += 1;
                 balloon.GetShield(t);
             }
         }
@@ -1006,18 +1009,19 @@ public class GameController : MonoBehaviour
     /// <param name="t"></param>
     public void Magnet(float t, int itemslot = -1)
     {
-        Envirement.Instance.playerInfo.allMagnetCount += 1;
         t += addMagnetic;
         magnetWater = 0;
         magnetAir = 0;
         if (itemslot == -1)
         {
+            Envirement.Instance.playerInfo.allMagnetCount += 1;
             balloon.GetMagnet(t);
         }
         else
         {
             if (Envirement.Instance.playerInfo.PutItem(Envirement.ItemInfo.MAGNET, itemslot))
             {
+                Envirement.Instance.playerInfo.allMagnetCount += 1;
                 balloon.GetMagnet(t);
             }
         }
@@ -1103,16 +1107,17 @@ public class GameController : MonoBehaviour
     /// <param name="t"></param>
     public void Radar(float t, int itemslot = -1)
     {
-        Envirement.Instance.playerInfo.allCompassCount += 1;
         t += addRadar;
         if (itemslot == -1)
         {
+            Envirement.Instance.playerInfo.allCompassCount += 1;
             balloon.GetRadar(t);
         }
         else
         {
             if (Envirement.Instance.playerInfo.PutItem(Envirement.ItemInfo.RADAR, itemslot))
             {
+                Envirement.Instance.playerInfo.allCompassCount += 1;
                 balloon.GetRadar(t);
             }
         }

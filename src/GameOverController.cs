@@ -168,6 +168,7 @@ public class GameOverController : MonoBehaviour
             continueBtn.SetActive(true);
         }
         textbox.SetActive(true);
+        isSkip = true;
     }
 
     public void WorldMap()

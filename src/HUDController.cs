@@ -42,6 +42,7 @@ public class HUDController : MonoBehaviour {
 	public GameObject helperObject1,
 						helperObject2;
 	private bool isCreateHelper;
+	private bool ispause;
 	GameObject indicator;
 
 	public void Init() {
@@ -163,11 +164,12 @@ public class HUDController : MonoBehaviour {
 	}
 
 	public void Pause() {
-		if(_game == null || !_game.isStart || balloon._state == BalloonController.BalloonState.STATE_DEATH || balloon._state == BalloonController.BalloonState.STATE_CLEAR) return;
+		if(_game == null || ispause || !_game.isStart || balloon._state == BalloonController.BalloonState.STATE_DEATH || balloon._state == BalloonController.BalloonState.STATE_CLEAR) return;
 		_game.PlaySFX(SFXController.SFXTYPE.CLICK_OK,false,true);
 		GameObject obj = Object.Instantiate(Resources.Load("Game/UI/Paused",typeof(GameObject))) as GameObject;
 		obj.transform.parent = pause_parent.transform;
 		obj.transform.localScale = Vector3.one;
+		ispause = true;
 		_game.PauseGame(true);
 		itemSlot.SetPause(true);
 		obj.GetComponent<PauseController>().SetDestroyEvent(this.gameObject,"SetPlay");
@@ -176,6 +178,7 @@ public class HUDController : MonoBehaviour {
 	}
 
 	public void SetPlay() {
+		ispause = false;
 		itemSlot.SetPause(false);
 		_game.PauseGame(false);
 		if(isCreateHelper)

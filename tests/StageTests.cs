@@ -121,6 +121,19 @@ public class StageTests {
         Assert.Contains("Loading", game.Scenes);
     }
 
+    // A focus loss while the pause window is open keeps that one window; closing it resumes the stage.
+    [Fact]
+    public void FocusLossWhilePausedKeepsOneWindow() {
+        var game = new GameHost();
+        GameController core = Play(game);
+        game.Do("call HUDController.Pause");
+        game.Do("home");
+        Assert.Single(Object.FindObjectsOfType<PauseController>());
+        game.Do("call PauseController.Close");
+        Assert.False(core.isPause);
+        Assert.Empty(Object.FindObjectsOfType<PauseController>());
+    }
+
     // J8, J25: the share sheet takes the phone's focus and gives it back: the pause window shows, resuming goes on.
     [Fact]
     public void ShareLeavesThePauseWindow() {

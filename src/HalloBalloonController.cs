@@ -313,7 +313,6 @@ public class HalloBalloonController : BalloonController
             }
             yield return new WaitForEndOfFrame();
         }
-		yield return new WaitForSeconds(timer);
 		_state = BalloonState.STATE_IDLE;
 		body.mass = 0.2f;
 		

@@ -75,6 +75,7 @@ public class HalloBandegeObject : ObjectController {
         {
             isHold = true;
             timer = 0;
+            posTimer = 0;
             hcore.hud.ArrowUISet(true, Vector3.zero, Vector3.zero);
             hcore.hud.ArrowRUISet(true, Vector3.zero, Vector3.zero);
             if (isSpawnerMove) {

@@ -103,7 +103,7 @@ public class HalloDraculaObject : ObjectController {
 				time += Time.deltaTime;
 			}
 
-            for (int i = 0; i < bats.Length; i ++)
+            for (int i = 0; i < bats.Length && !isTimeStop; i ++)
             {
                 bats[i].localPosition += (batMoveVecs[i] * Time.deltaTime * 3) + (Vector3.Cross(batMoveVecs[i], Vector3.forward) * Mathf.Sin(90 * time) * 0.3f);
             }

@@ -25,7 +25,7 @@ public class HalloForgeObject : ObjectController {
 
     private void Update()
     {
-        if (isFire)
+        if (isFire && !isTimeStop)
         {
             timer += Time.deltaTime;
 

@@ -291,44 +291,44 @@ public class HalloGameController : MonoBehaviour {
       }
       else if(level == MissionLevel.LEVEL2){
         if(r % 10 < 6) tile = TileGroupA[GetRandomIndex(TileGroupA[0].index, TileGroupA[TileGroupA.Count-1].index)].gameObject;
-        else tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)%TileGroupB[0].index].gameObject;
+        else tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)-TileGroupB[0].index].gameObject;
       }
       else if(level == MissionLevel.LEVEL3){
         if(r % 10 < 5) tile = TileGroupA[GetRandomIndex(TileGroupA[0].index, TileGroupA[TileGroupA.Count-1].index)].gameObject;
-        else if(r % 10 < 9) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)%TileGroupB[0].index].gameObject;
-        else tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)%TileGroupC[0].index].gameObject;
+        else if(r % 10 < 9) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)-TileGroupB[0].index].gameObject;
+        else tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)-TileGroupC[0].index].gameObject;
       }
       else if(level == MissionLevel.LEVEL4){
         if(r % 10 < 3) tile = TileGroupA[GetRandomIndex(TileGroupA[0].index, TileGroupA[TileGroupA.Count-1].index)].gameObject;
-        else if(r % 10 < 8) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)%TileGroupB[0].index].gameObject;
-        else tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)%TileGroupC[0].index].gameObject;
+        else if(r % 10 < 8) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)-TileGroupB[0].index].gameObject;
+        else tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)-TileGroupC[0].index].gameObject;
       }
       else if(level == MissionLevel.LEVEL5){
         if(r % 10 < 1) tile = TileGroupA[GetRandomIndex(TileGroupA[0].index, TileGroupA[TileGroupA.Count-1].index)].gameObject;
-        else if(r % 10 < 7) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)%TileGroupB[0].index].gameObject;
-        else if(r % 10 < 9) tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)%TileGroupC[0].index].gameObject;
-        else tile = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count-1].index)%TileGroupD[0].index].gameObject;
+        else if(r % 10 < 7) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)-TileGroupB[0].index].gameObject;
+        else if(r % 10 < 9) tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)-TileGroupC[0].index].gameObject;
+        else tile = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count-1].index)-TileGroupD[0].index].gameObject;
       }
       else if(level == MissionLevel.LEVEL6){
-        if(r % 10 < 4) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)%TileGroupB[0].index].gameObject;
-        else if(r % 10 < 8) tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)%TileGroupC[0].index].gameObject;
-        else tile = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count-1].index)%TileGroupD[0].index].gameObject;
+        if(r % 10 < 4) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)-TileGroupB[0].index].gameObject;
+        else if(r % 10 < 8) tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)-TileGroupC[0].index].gameObject;
+        else tile = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count-1].index)-TileGroupD[0].index].gameObject;
       }
       else if(level == MissionLevel.LEVEL7){
-        if(r % 10 < 2) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)%TileGroupB[0].index].gameObject;
-        else if(r % 10 < 6) tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)%TileGroupC[0].index].gameObject;
-        else tile = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count-1].index)%TileGroupD[0].index].gameObject;
+        if(r % 10 < 2) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)-TileGroupB[0].index].gameObject;
+        else if(r % 10 < 6) tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)-TileGroupC[0].index].gameObject;
+        else tile = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count-1].index)-TileGroupD[0].index].gameObject;
       }
       else if(level == MissionLevel.LEVEL8){
-        if(r % 10 < 1) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)%TileGroupB[0].index].gameObject;
-        else if(r % 10 < 4) tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)%TileGroupC[0].index].gameObject;
-        else tile = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count-1].index)%TileGroupD[0].index].gameObject;
+        if(r % 10 < 1) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)-TileGroupB[0].index].gameObject;
+        else if(r % 10 < 4) tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)-TileGroupC[0].index].gameObject;
+        else tile = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count-1].index)-TileGroupD[0].index].gameObject;
       }
       else{
         if(r % 10 < 1) tile = TileGroupA[GetRandomIndex(TileGroupA[0].index, TileGroupA[TileGroupA.Count-1].index)].gameObject;
-        else if(r % 10 < 2) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)%TileGroupB[0].index].gameObject;
-        else if(r % 10 < 5) tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)%TileGroupC[0].index].gameObject;
-        else tile = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count-1].index)%TileGroupD[0].index].gameObject;
+        else if(r % 10 < 2) tile = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count-1].index)-TileGroupB[0].index].gameObject;
+        else if(r % 10 < 5) tile = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count-1].index)-TileGroupC[0].index].gameObject;
+        else tile = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count-1].index)-TileGroupD[0].index].gameObject;
       }
       tile.SetActive(true);
       tile.transform.parent = tilegroup.transform;

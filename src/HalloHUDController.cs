@@ -231,7 +231,12 @@ public class HalloHUDController : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		for (int i = 0; i < gempiece.Length; i++)
 		{
-			gempiece[i].SetActive(false);
+			bool show = i < gempieceCount;
+			gempiece[i].SetActive(show);
+			if (show)
+			{
+				gempiece[i].GetComponent<TweenAlpha>().PlayForward();
+			}
 		}
 	}
 

@@ -168,6 +168,29 @@ public class EventTests {
         return core;
     }
 
+    // A Halloween heart touched while the balloon is oiled is refused, and caught once the oil is gone.
+    [Fact]
+    public void HalloHeartTouchedOiledIsCaughtLater() {
+        var game = new GameHost();
+        var core = Started<HalloGameController>(game, "HalloFly_build", c => c.isStart);
+        core.air = 1000;
+        core.tileMoveSpeed = 0f;
+        core.balloon.SetBalloonControll(false);
+        GameObject heart = UnityEngine.Object.Instantiate(UnityEngine.Object.FindObjectsOfType<HalloBlock>().SelectMany(b => b.heartList).First());
+        heart.transform.position = new Vector3(30f, 30f, 0f);
+        heart.SetActive(true);
+        game.Step();
+        core.balloon.OilShower();
+        game.Step();
+        heart.transform.position = core.balloon.transform.position;
+        game.Wait(0.5f);
+        int hearts = core.heartCount;
+        Assert.True(game.WaitFor(() => !core.balloon.isOil, 8f));
+        heart.transform.position = core.balloon.transform.position;
+        game.Wait(0.5f);
+        Assert.Equal(hearts + 1, core.heartCount);
+    }
+
     // The tiles that follow come from the groups of the level the distance has reached: A only at first, never A or
     // B past 4500 m in the endless mission; A only at first, never A past 1300 m in the Halloween run.
     [Fact]

@@ -7,6 +7,7 @@ public class HalloIcccleObject : ObjectController {
 	Vector3 StartPos;
 
 	bool iskinematic;
+	bool isDropping;
 
 	public override void Init()
 	{
@@ -19,6 +20,7 @@ public class HalloIcccleObject : ObjectController {
 		transform.localEulerAngles = Vector3.zero;
 		GetComponent<Rigidbody2D>().isKinematic = true;
 		StopAllCoroutines();
+		isDropping = false;
 	}
 
 	void OnTriggerExit2D(Collider2D col)
@@ -66,7 +68,7 @@ public class HalloIcccleObject : ObjectController {
 		else
 		{
 			GetComponent<Rigidbody2D>().isKinematic = iskinematic;
-			if (!iskinematic)
+			if (isDropping)
 			{
 				StartCoroutine("Reset");
 			}
@@ -76,6 +78,7 @@ public class HalloIcccleObject : ObjectController {
 	public void StartDrop()
 	{
 		GetComponent<Rigidbody2D>().isKinematic = false;
+		isDropping = true;
 		StartCoroutine("Reset");
 	}
 
@@ -94,5 +97,6 @@ public class HalloIcccleObject : ObjectController {
 		GetComponent<PolygonCollider2D>().isTrigger = true;
 		transform.localPosition = StartPos;
 		transform.localEulerAngles = Vector3.zero;
+		isDropping = false;
 	}
 }

@@ -21,6 +21,7 @@ public class HalloMudWaterFallObject : ObjectController {
 	private System.Collections.Generic.List<GameObject> objectList = new System.Collections.Generic.List<GameObject>();
 	private int listIndex;
 	private bool isinit;
+	private bool isMudFlowing;
 
 	public override void Init()
 	{
@@ -28,6 +29,7 @@ public class HalloMudWaterFallObject : ObjectController {
 		
 		isDamage = false;
 		isTimeStop = false;
+		isMudFlowing = false;
 		
 		hcore = GameObject.FindGameObjectWithTag("GameController").GetComponent<HalloGameController>();
 		
@@ -123,6 +125,7 @@ public class HalloMudWaterFallObject : ObjectController {
 			}
 			yield return new WaitForEndOfFrame();
 		}
+		isMudFlowing = true;
 		StartCoroutine("CreateMud");
 		StartCoroutine("ChangeSprite");
 	}
@@ -184,7 +187,8 @@ public class HalloMudWaterFallObject : ObjectController {
 			
 			tp_mud.enabled = false;
 		}else{
-			StartCoroutine("CreateMud");
+			if(isMudFlowing)
+				StartCoroutine("CreateMud");
 			tp_mud.enabled = true;
 		}
 	}

@@ -32,8 +32,9 @@ public class HalloTreeObject : ObjectController
     {
         if (hcore == null)
             return;
-        if (col.gameObject.tag.Equals("balloon") && !isTimeStop)
+        if (col.gameObject.tag.Equals("balloon") && !isTimeStop && !isAnimation)
         {
+            isAnimation = true;
             StartCoroutine("StartAnimation");
         }
     }

@@ -123,6 +123,7 @@ public class HalloVoltageStickObject : ObjectController
             yield return new WaitForEndOfFrame();
         }
         b = true;
+        t = 0f;
         while (b)
         {
             if(!isTimeStop)

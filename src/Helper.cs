@@ -40,6 +40,7 @@ public class Helper : MonoBehaviour {
 						helpItems[j].gameObject.SetActive(true);
 						helpItems[j].StartHelp();
 					}
+					break;
 				}
 			}
 		}

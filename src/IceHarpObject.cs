@@ -18,7 +18,7 @@ public class IceHarpObject : ObjectController {
 	float wtime = 1f;
 
 	public override void Init() {
-		objectName = "Anubis";
+		objectName = "IceHarp";
 		isDamage = false;
 		isTimeStop = false;
 		gamecore = GameObject.FindGameObjectWithTag ("GameController").GetComponent<GameController> ();

@@ -194,7 +194,7 @@ public class Icehall : RewardObject {
 		else{
 			bearbabyAni.speed = 1.0f;
 			bearAni.speed = 1.0f;
-			fishAni.speed = 1.0f;
+			fishAni.speed = isReward ? 1.0f : 0.0f;
 			for (int i = 0; i < hearts.Length; i++)
 			{
 				hearts[i].speed = 1.0f;

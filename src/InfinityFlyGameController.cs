@@ -624,7 +624,7 @@ public class InfinityFlyGameController : MonoBehaviour {
 		bool f = true;
 		int rr = 0;
 		while(f) {
-			rr = Random.Range(min, max);
+			rr = Random.Range(min, max + 1);
 			for(int i=0;i<TileList.Count;i++) {
 				if(rr == TileList[i].index) {
 					f = true;

@@ -322,7 +322,9 @@ public class InfinityFlyHUDController : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 			for (int i = 0; i < gempiece.Length; i++)
 			{
-				gempiece[i].SetActive(false);
+				gempiece[i].SetActive(i < gempieceCount);
+				if (i < gempieceCount)
+					gempiece[i].GetComponent<TweenAlpha>().PlayForward();
 			}
 		}
 		else if (_game.game_type == InfinityFlyGameController.MissionType.TYPE_HAPPY)
@@ -342,7 +344,9 @@ public class InfinityFlyHUDController : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 			for (int i = 0; i < gempiece_happy.Length; i++)
 			{
-				gempiece_happy[i].SetActive(false);
+				gempiece_happy[i].SetActive(i < gempieceCount);
+				if (i < gempieceCount)
+					gempiece_happy[i].GetComponent<TweenAlpha>().PlayForward();
 			}
 		}
 	}
@@ -352,7 +356,7 @@ public class InfinityFlyHUDController : MonoBehaviour
 
 	public void Pause()
 	{
-		if(!_game.isStart) return;
+		if(!_game.isStart || ispause) return;
 
 		_game.PlaySFX(SFXController.SFXTYPE.CLICK_OK);
 

@@ -191,6 +191,22 @@ public class EventTests {
         Assert.Equal(hearts + 1, core.heartCount);
     }
 
+    // Pausing, then losing the phone's focus, keeps one pause window in the endless run and in the Halloween run.
+    [Fact]
+    public void PauseThenHomeKeepsOnePauseWindow() {
+        var game = new GameHost();
+        Started<InfinityFlyGameController>(game, "InfinityFly_build", c => c.isStart);
+        game.Do("call InfinityFlyHUDController.Pause");
+        game.Do("home");
+        game.Do("return");
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<PauseController>());
+        Started<HalloGameController>(game, "HalloFly_build", c => c.isStart);
+        game.Do("call HalloHUDController.Pause");
+        game.Do("home");
+        game.Do("return");
+        Assert.Single(UnityEngine.Object.FindObjectsOfType<PauseController>());
+    }
+
     // The tiles that follow come from the groups of the level the distance has reached: A only at first, never A or
     // B past 4500 m in the endless mission; A only at first, never A past 1300 m in the Halloween run.
     [Fact]

@@ -30,7 +30,12 @@ public class InfinityFlyHeart : MonoBehaviour {
 	{
 		gameObject.SetActive(true);
 		this.istrigger = false;
+		StopAllCoroutines();
 		gamecore = GameObject.FindGameObjectWithTag("GameController").GetComponent<InfinityFlyGameController>();
+		sprite.GetComponent<TweenPosition>().ResetToBeginning();
+		sprite.GetComponent<TweenPosition>().enabled = false;
+		sprite.GetComponent<TweenAlpha>().ResetToBeginning();
+		sprite.GetComponent<TweenAlpha>().enabled = false;
 		sprite.transform.localPosition = Vector3.zero;
 		sprite.color = Color.white;
 		StartCoroutine("AnimationStart");

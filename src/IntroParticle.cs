@@ -49,7 +49,7 @@ public class IntroParticle : MonoBehaviour {
         yield return new WaitForSeconds(delay);
         float timer = 0.0f;
         while (self.rectTransform.sizeDelta.x < size) {
-            self.rectTransform.sizeDelta += Vector2.Lerp(Vector2.zero, new Vector2(size, size), timer);
+            self.rectTransform.sizeDelta = Vector2.Lerp(Vector2.zero, new Vector2(size, size), timer);
             timer += Time.deltaTime;
             yield return null;
         }

@@ -66,6 +66,7 @@ public class IronBallObject : ObjectController {
 		isTimeStop = b;
 		if (b) {
 			vel = ball.GetComponent<Rigidbody2D>().velocity;
+			ball.GetComponent<Rigidbody2D>().velocity = Vector2.zero;
 			ball.GetComponent<Rigidbody2D>().isKinematic = true;
 			for (int i = 0; i < chain.Length; ++i) {
 				if (chain [i] != null)

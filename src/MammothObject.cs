@@ -232,7 +232,7 @@ public class MammothObject : ObjectController {
         {
             steamPtc.playbackSpeed = 1;
             waterPtc.playbackSpeed = 1;
-            waterScale.enabled = true;
+            waterScale.enabled = isDamage && state == 2;
             wavePosition.enabled = true;
         }
     }

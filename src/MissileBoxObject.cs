@@ -40,7 +40,7 @@ public class MissileBoxObject : ObjectController
             {
                 timer = 0;
                 missiles[idx].GetComponent<MissileObject>()
-                    .StartAttack(new Vector3(gamecore.balloon.transform.position.x + Random.Range(-1.0f, 1.0f), gamecore.balloon.transform.position.y + Random.Range(-1.0f, 1.0f), 0), 10f);
+                    .StartAttack(new Vector3(gamecore.balloon.transform.position.x + Random.Range(-1.0f, 1.0f), gamecore.balloon.transform.position.y + Random.Range(-1.0f, 1.0f), 0), missileSpeed);
 
                 idx++;
 

@@ -70,7 +70,7 @@ public class MouseObject : ObjectController {
     private void OnTriggerEnter2D(Collider2D col)
     {
         if (gamecore.balloon._state == BalloonController.BalloonState.STATE_DEATH
-            && gamecore.balloon._state == BalloonController.BalloonState.STATE_DAMAGE)
+            || gamecore.balloon._state == BalloonController.BalloonState.STATE_DAMAGE)
             return;
 
         if (col.tag.Equals("balloon") && !isTimeStop)
@@ -204,11 +204,13 @@ public class MouseObject : ObjectController {
                 }
 
                 if (gamecore.balloon._state == BalloonController.BalloonState.STATE_DEATH
-                    && gamecore.balloon._state == BalloonController.BalloonState.STATE_DAMAGE)
+                    || gamecore.balloon._state == BalloonController.BalloonState.STATE_DAMAGE)
                     isDamage = false;
             }
 
             yield return new WaitForSeconds(0.1f);
         }
+
+        StartCoroutine("Move");
     }
 }

@@ -477,6 +477,36 @@ public class StageTests {
         Assert.True(game.WaitFor(() => b._state == BalloonController.BalloonState.STATE_IDLE, 3.5f));
     }
 
+    // The mouse chasing the balloon goes back to its round when the balloon leaves during a time stop, or is hurt.
+    [Fact]
+    public void MouseGoesBackToItsRound() {
+        var game = new GameHost();
+        Random.InitState(1);
+        GameController core = Play(game, 0, 3);
+        BalloonController b = core.balloon;
+        b.SetBalloonControll(false);
+        GameObject mouse = Placed("Mouse");
+        Transform body = mouse.GetComponent<MouseObject>().mouseTrans;
+        Vector3 at = mouse.transform.position + new Vector3(2f, 2f, 0f);
+        b.transform.position = at;
+        game.Wait(1f);
+        core.SetTimeStop(true);
+        b.transform.position = at + new Vector3(20f, 20f, 0f);
+        game.Wait(0.5f);
+        core.SetTimeStop(false);
+        game.Wait(8f);
+        Assert.InRange(body.position.x - mouse.transform.position.x, -3.5f, 3.5f);
+        b.transform.position = at;
+        game.Wait(1f);
+        b.StartDamage(at + new Vector3(1f, 0f, 0f));
+        for (int i = 0; i < 240; i++) {
+            b.transform.position = at;
+            game.Step();
+        }
+        Assert.InRange(body.position.x - mouse.transform.position.x, -3.5f, 3.5f);
+        Assert.Empty(game.Errors);
+    }
+
     // Ice freezes the balloon for a while, fire hurts; a touched drum drops oil that makes the balloon refuse water.
     [Fact]
     public void IceFreezesAndOilSlicks() {

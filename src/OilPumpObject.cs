@@ -75,6 +75,8 @@ public class OilPumpObject : ObjectController {
 
             isPlay = true;
 
+            StopCoroutine("SmokeCreate");
+
             StartCoroutine("SmokeCreate");
         }
     }

@@ -97,7 +97,7 @@ public class OptionController : MonoBehaviour
 				} else if (Envirement.Instance.languege.Equals ("span")) {
 					LocalNotificationController.Instance.AddNotif ("heart", Envirement.Instance.playerInfo.heartTimer.AddMinutes (Mathf.Clamp (4 - Envirement.Instance.playerInfo.heart, 0, 4) * 20 + 40), "Lleno de Corazones.", "heart");
 				} else if (Envirement.Instance.languege.Equals ("rus")) {
-					LocalNotificationController.Instance.AddNotif ("heart", Envirement.Instance.playerInfo.heartTimer.AddMinutes (Mathf.Clamp (4 - Envirement.Instance.playerInfo.heart, 0, 4) * 20 + 40), "Полно сердец.", "alert");
+					LocalNotificationController.Instance.AddNotif ("heart", Envirement.Instance.playerInfo.heartTimer.AddMinutes (Mathf.Clamp (4 - Envirement.Instance.playerInfo.heart, 0, 4) * 20 + 40), "Полно сердец.", "heart");
 				}
 			} else {
 				LocalNotificationController.Instance.ClearNotif ("heart");

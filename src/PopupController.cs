@@ -115,7 +115,7 @@ public class PopupController : MonoBehaviour
             {
                 gemIcon.GetComponent<UISprite>().spriteName = _costBG;
                 gemIcon.GetComponent<UISprite>().MakePixelPerfect();
-                gemIcon.transform.localPosition = Vector3.one * 0.64f;
+                gemIcon.transform.localScale = Vector3.one * 0.64f;
             }
         }
         else

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class PrefabController : MonoBehaviour {
@@ -34,7 +35,7 @@ public class PrefabController : MonoBehaviour {
             string[] localpos = lines[0].Split(':')[1].Split(',');
             GameObject obj = GameObject.Find("BalloonController");
             if (obj != null)
-                obj.transform.position = new Vector3(Convert.ToSingle(localpos[0]), Convert.ToSingle(localpos[1]), Convert.ToSingle(localpos[2]));
+                obj.transform.position = new Vector3(Convert.ToSingle(localpos[0], CultureInfo.InvariantCulture), Convert.ToSingle(localpos[1], CultureInfo.InvariantCulture), Convert.ToSingle(localpos[2], CultureInfo.InvariantCulture));
             else
                 return false;
         }
@@ -68,7 +69,7 @@ public class PrefabController : MonoBehaviour {
                         if (value1.Length == 3)
                         {
                             if (_work_data != null)
-                                _work_data.transform.position = new Vector3(Convert.ToSingle(value1[0]), Convert.ToSingle(value1[1]), Convert.ToSingle(value1[2]));
+                                _work_data.transform.position = new Vector3(Convert.ToSingle(value1[0], CultureInfo.InvariantCulture), Convert.ToSingle(value1[1], CultureInfo.InvariantCulture), Convert.ToSingle(value1[2], CultureInfo.InvariantCulture));
                         }
                         else
                             return false;
@@ -81,7 +82,7 @@ public class PrefabController : MonoBehaviour {
                         if (value1.Length == 3)
                         {
                             if (_work_data != null)
-                                _work_data.transform.eulerAngles = new Vector3(Convert.ToSingle(value1[0]), Convert.ToSingle(value1[1]), Convert.ToSingle(value1[2]));
+                                _work_data.transform.eulerAngles = new Vector3(Convert.ToSingle(value1[0], CultureInfo.InvariantCulture), Convert.ToSingle(value1[1], CultureInfo.InvariantCulture), Convert.ToSingle(value1[2], CultureInfo.InvariantCulture));
                         }
                         else
                             return false;
@@ -93,7 +94,7 @@ public class PrefabController : MonoBehaviour {
                         if (value1.Length == 3)
                         {
                             if (_work_data != null)
-                                _work_data.transform.localScale = new Vector3(Convert.ToSingle(value1[0]), Convert.ToSingle(value1[1]), Convert.ToSingle(value1[2]));
+                                _work_data.transform.localScale = new Vector3(Convert.ToSingle(value1[0], CultureInfo.InvariantCulture), Convert.ToSingle(value1[1], CultureInfo.InvariantCulture), Convert.ToSingle(value1[2], CultureInfo.InvariantCulture));
                         }
                         else
                             return false;
@@ -112,7 +113,7 @@ public class PrefabController : MonoBehaviour {
                                     string[] value2 = value1[i].Split(',');
                                     if (value2.Length == 4)
                                     {
-                                        childSprite[i].color = new Color(Convert.ToSingle(value2[0]), Convert.ToSingle(value2[1]), Convert.ToSingle(value2[2]), Convert.ToSingle(value2[3]));
+                                        childSprite[i].color = new Color(Convert.ToSingle(value2[0], CultureInfo.InvariantCulture), Convert.ToSingle(value2[1], CultureInfo.InvariantCulture), Convert.ToSingle(value2[2], CultureInfo.InvariantCulture), Convert.ToSingle(value2[3], CultureInfo.InvariantCulture));
                                     }
                                     else
                                         return false;
@@ -180,8 +181,8 @@ public class PrefabController : MonoBehaviour {
                                     string[] value2 = value1[i].Split(',');
                                     if (value2.Length == 4)
                                     {
-                                        childCollider[i].offset = new Vector2(Convert.ToSingle(value2[0]), Convert.ToSingle(value2[1]));
-                                        childCollider[i].size = new Vector2(Convert.ToSingle(value2[2]), Convert.ToSingle(value2[3]));
+                                        childCollider[i].offset = new Vector2(Convert.ToSingle(value2[0], CultureInfo.InvariantCulture), Convert.ToSingle(value2[1], CultureInfo.InvariantCulture));
+                                        childCollider[i].size = new Vector2(Convert.ToSingle(value2[2], CultureInfo.InvariantCulture), Convert.ToSingle(value2[3], CultureInfo.InvariantCulture));
                                     }
                                 }
                             }
@@ -203,8 +204,8 @@ public class PrefabController : MonoBehaviour {
                                     string[] value2 = value1[i].Split(',');
                                     if (value2.Length == 3)
                                     {
-                                        childCollider[i].offset = new Vector2(Convert.ToSingle(value2[0]), Convert.ToSingle(value2[1]));
-                                        childCollider[i].radius = Convert.ToSingle(value2[2]);
+                                        childCollider[i].offset = new Vector2(Convert.ToSingle(value2[0], CultureInfo.InvariantCulture), Convert.ToSingle(value2[1], CultureInfo.InvariantCulture));
+                                        childCollider[i].radius = Convert.ToSingle(value2[2], CultureInfo.InvariantCulture);
                                     }
                                 }
                             }
@@ -225,9 +226,9 @@ public class PrefabController : MonoBehaviour {
                                     string[] value2 = value1[i].Split(',');
                                     if (!_work_data.Equals(childTrans[i].gameObject) && value2.Length == 9)
                                     {
-                                        childTrans[i].localPosition = new Vector3(Convert.ToSingle(value2[0]), Convert.ToSingle(value2[1]), Convert.ToSingle(value2[2]));
-                                        childTrans[i].localEulerAngles = new Vector3(Convert.ToSingle(value2[3]), Convert.ToSingle(value2[4]), Convert.ToSingle(value2[5]));
-                                        childTrans[i].localScale = new Vector3(Convert.ToSingle(value2[6]), Convert.ToSingle(value2[7]), Convert.ToSingle(value2[8]));
+                                        childTrans[i].localPosition = new Vector3(Convert.ToSingle(value2[0], CultureInfo.InvariantCulture), Convert.ToSingle(value2[1], CultureInfo.InvariantCulture), Convert.ToSingle(value2[2], CultureInfo.InvariantCulture));
+                                        childTrans[i].localEulerAngles = new Vector3(Convert.ToSingle(value2[3], CultureInfo.InvariantCulture), Convert.ToSingle(value2[4], CultureInfo.InvariantCulture), Convert.ToSingle(value2[5], CultureInfo.InvariantCulture));
+                                        childTrans[i].localScale = new Vector3(Convert.ToSingle(value2[6], CultureInfo.InvariantCulture), Convert.ToSingle(value2[7], CultureInfo.InvariantCulture), Convert.ToSingle(value2[8], CultureInfo.InvariantCulture));
                                     }
                                 }
                             }
@@ -242,7 +243,7 @@ public class PrefabController : MonoBehaviour {
 
                             if (trap != null)
                             {
-                                trap.waitTime = Convert.ToSingle(value[1]);
+                                trap.waitTime = Convert.ToSingle(value[1], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -255,7 +256,7 @@ public class PrefabController : MonoBehaviour {
 
                             if (mouse != null)
                             {
-                                mouse.speed = Convert.ToSingle(value[1]);
+                                mouse.speed = Convert.ToSingle(value[1], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -270,8 +271,8 @@ public class PrefabController : MonoBehaviour {
                             {
                                 string[] value5 = value[1].Split(',');
                                 obj.type = value5[0].Equals("0") ? CloudDarkObject.CloudType.TYPE_RAIN : CloudDarkObject.CloudType.TYPE_LIGHTNING;
-                                obj.moveAdd = new Vector3(Convert.ToSingle(value5[1]), Convert.ToSingle(value5[2]), Convert.ToSingle(value5[3]));
-                                obj.moveTime = Convert.ToSingle(value5[4]);
+                                obj.moveAdd = new Vector3(Convert.ToSingle(value5[1], CultureInfo.InvariantCulture), Convert.ToSingle(value5[2], CultureInfo.InvariantCulture), Convert.ToSingle(value5[3], CultureInfo.InvariantCulture));
+                                obj.moveTime = Convert.ToSingle(value5[4], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -285,8 +286,8 @@ public class PrefabController : MonoBehaviour {
                             if (obj != null)
                             {
                                 string[] value5 = value[1].Split(',');
-                                obj.moveTo = new Vector3(Convert.ToSingle(value5[0]), Convert.ToSingle(value5[1]), Convert.ToSingle(value5[2]));
-                                obj.moveTime = Convert.ToSingle(value5[3]);
+                                obj.moveTo = new Vector3(Convert.ToSingle(value5[0], CultureInfo.InvariantCulture), Convert.ToSingle(value5[1], CultureInfo.InvariantCulture), Convert.ToSingle(value5[2], CultureInfo.InvariantCulture));
+                                obj.moveTime = Convert.ToSingle(value5[3], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -299,7 +300,7 @@ public class PrefabController : MonoBehaviour {
 
                             if (Penguin != null)
                             {
-                                Penguin.speed = Convert.ToSingle(value[1]);
+                                Penguin.speed = Convert.ToSingle(value[1], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -314,9 +315,9 @@ public class PrefabController : MonoBehaviour {
                             {
                                 string[] value5 = value[1].Split(',');
                                 obj.type = value5[0].Equals("0") ? CraneObject.CraneType.TYPE_UPDOWN : CraneObject.CraneType.TYPE2_FALL;
-                                obj.SetDownScaleY(Convert.ToSingle(value5[1]));
-                                obj.SetDownSpeedforSec(Convert.ToSingle(value5[2]));
-                                obj.SetFallWaitTime(Convert.ToSingle(value5[3]));
+                                obj.SetDownScaleY(Convert.ToSingle(value5[1], CultureInfo.InvariantCulture));
+                                obj.SetDownSpeedforSec(Convert.ToSingle(value5[2], CultureInfo.InvariantCulture));
+                                obj.SetFallWaitTime(Convert.ToSingle(value5[3], CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -332,9 +333,9 @@ public class PrefabController : MonoBehaviour {
                                 string[] value5 = value[1].Split(',');
                                 obj.type = value5[0].Equals("0") ? CraneCarObject.CraneType.TYPE_UPDOWN : CraneCarObject.CraneType.TYPE2_FALL;
                                 obj.SetIsMove(value5[1].Equals("0") ? false : true);
-                                obj.SetDownScaleY(Convert.ToSingle(value5[2]));
-                                obj.SetDownSpeedforSec(Convert.ToSingle(value5[3]));
-                                obj.SetFallWaitTime(Convert.ToSingle(value5[4]));
+                                obj.SetDownScaleY(Convert.ToSingle(value5[2], CultureInfo.InvariantCulture));
+                                obj.SetDownSpeedforSec(Convert.ToSingle(value5[3], CultureInfo.InvariantCulture));
+                                obj.SetFallWaitTime(Convert.ToSingle(value5[4], CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -349,7 +350,7 @@ public class PrefabController : MonoBehaviour {
                             {
                                 string[] value5 = value[1].Split(',');
                                 obj.SetIsMove(value5[0].Equals("0") ? false : true);
-                                obj.SetMoveSpeed(Convert.ToSingle(value5[1]));
+                                obj.SetMoveSpeed(Convert.ToSingle(value5[1], CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -364,9 +365,9 @@ public class PrefabController : MonoBehaviour {
                             {
                                 string[] value5 = value[1].Split(',');
                                 obj.SetIsMove(value5[0].Equals("0") ? false : true);
-                                obj.SetMoveSpeed(Convert.ToSingle(value5[1]));
-                                obj.SetWaitTime(Convert.ToSingle(value5[2]));
-                                obj.SetCementTime(Convert.ToSingle(value5[3]));
+                                obj.SetMoveSpeed(Convert.ToSingle(value5[1], CultureInfo.InvariantCulture));
+                                obj.SetWaitTime(Convert.ToSingle(value5[2], CultureInfo.InvariantCulture));
+                                obj.SetCementTime(Convert.ToSingle(value5[3], CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -381,7 +382,7 @@ public class PrefabController : MonoBehaviour {
                             {
                                 string[] value5 = value[1].Split(',');
                                 obj.SetIsMove(value5[0].Equals("0") ? false : true);
-                                obj.SetMoveSpeed(Convert.ToSingle(value5[1]));
+                                obj.SetMoveSpeed(Convert.ToSingle(value5[1], CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -411,9 +412,9 @@ public class PrefabController : MonoBehaviour {
                             {
                                 string[] value5 = value[1].Split(',');
                                 obj.SetIsLeft(value5[0].Equals("0") ? false : true);
-                                obj.SetSpeed(Convert.ToSingle(value5[1]));
-                                obj.SetRotateValue(Convert.ToSingle(value5[2]));
-                                obj.SetWaitTime(Convert.ToSingle(value5[3]));
+                                obj.SetSpeed(Convert.ToSingle(value5[1], CultureInfo.InvariantCulture));
+                                obj.SetRotateValue(Convert.ToSingle(value5[2], CultureInfo.InvariantCulture));
+                                obj.SetWaitTime(Convert.ToSingle(value5[3], CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -428,8 +429,8 @@ public class PrefabController : MonoBehaviour {
                             {
                                 string[] value5 = value[1].Split(',');
                                 obj.SetIsMove(value5[0].Equals("0") ? false : true);
-                                obj.SetSpeed(Convert.ToSingle(value5[1]));
-                                obj.SetJumpHeight(Convert.ToSingle(value5[2]));
+                                obj.SetSpeed(Convert.ToSingle(value5[1], CultureInfo.InvariantCulture));
+                                obj.SetJumpHeight(Convert.ToSingle(value5[2], CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -443,8 +444,8 @@ public class PrefabController : MonoBehaviour {
                             if (obj != null)
                             {
                                 string[] value5 = value[1].Split(',');
-                                obj.SetStartAngle(Convert.ToSingle(value5[0]));
-                                obj.SetEndAngle(Convert.ToSingle(value5[1]));
+                                obj.SetStartAngle(Convert.ToSingle(value5[0], CultureInfo.InvariantCulture));
+                                obj.SetEndAngle(Convert.ToSingle(value5[1], CultureInfo.InvariantCulture));
 
                             }
                         }
@@ -458,7 +459,7 @@ public class PrefabController : MonoBehaviour {
 
                             if (obj != null)
                             {
-                                obj.speed = Convert.ToSingle(value[1]);
+                                obj.speed = Convert.ToSingle(value[1], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -473,7 +474,7 @@ public class PrefabController : MonoBehaviour {
                             {
                                 string[] value5 = value[1].Split(',');
                                 obj.SetBalloonNum(Convert.ToInt32(value5[0]));
-                                obj.SetBalloonlife(Convert.ToSingle(value5[1]));
+                                obj.SetBalloonlife(Convert.ToSingle(value5[1], CultureInfo.InvariantCulture));
                             }
                         }
                     }
@@ -487,8 +488,8 @@ public class PrefabController : MonoBehaviour {
                             if (obj != null)
                             {
                                 string[] value5 = value[1].Split(',');
-                                obj.skullTimeMin = Convert.ToSingle(value5[0]);
-                                obj.skullTimeMax = Convert.ToSingle(value5[1]);
+                                obj.skullTimeMin = Convert.ToSingle(value5[0], CultureInfo.InvariantCulture);
+                                obj.skullTimeMax = Convert.ToSingle(value5[1], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -501,7 +502,7 @@ public class PrefabController : MonoBehaviour {
 
                             if (obj != null)
                             {
-                                obj.iceTimer = Convert.ToSingle(value[1]);
+                                obj.iceTimer = Convert.ToSingle(value[1], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -568,11 +569,11 @@ public class PrefabController : MonoBehaviour {
                         if (value1.Length == 3)
                         {
                             if (_work_data != null)
-                                _work_data.transform.position = new Vector3(Convert.ToSingle(value1[0]), Convert.ToSingle(value1[1]), Convert.ToSingle(value1[2]));
+                                _work_data.transform.position = new Vector3(Convert.ToSingle(value1[0], CultureInfo.InvariantCulture), Convert.ToSingle(value1[1], CultureInfo.InvariantCulture), Convert.ToSingle(value1[2], CultureInfo.InvariantCulture));
                         }
                         else
                         {
-                            Debug.Log(_work_data.name + ":ps error");
+                            Debug.Log((_work_data != null ? _work_data.name : "") + ":ps error");
                             return false;
                         }
                     }
@@ -584,11 +585,11 @@ public class PrefabController : MonoBehaviour {
                         if (value1.Length == 3)
                         {
                             if (_work_data != null)
-                                _work_data.transform.eulerAngles = new Vector3(Convert.ToSingle(value1[0]), Convert.ToSingle(value1[1]), Convert.ToSingle(value1[2]));
+                                _work_data.transform.eulerAngles = new Vector3(Convert.ToSingle(value1[0], CultureInfo.InvariantCulture), Convert.ToSingle(value1[1], CultureInfo.InvariantCulture), Convert.ToSingle(value1[2], CultureInfo.InvariantCulture));
                         }
                         else
                         {
-                            Debug.Log(_work_data.name + ":rt error");
+                            Debug.Log((_work_data != null ? _work_data.name : "") + ":rt error");
                             return false;
                         }
                     }
@@ -599,11 +600,11 @@ public class PrefabController : MonoBehaviour {
                         if (value1.Length == 3)
                         {
                             if (_work_data != null)
-                                _work_data.transform.localScale = new Vector3(Convert.ToSingle(value1[0]), Convert.ToSingle(value1[1]), Convert.ToSingle(value1[2]));
+                                _work_data.transform.localScale = new Vector3(Convert.ToSingle(value1[0], CultureInfo.InvariantCulture), Convert.ToSingle(value1[1], CultureInfo.InvariantCulture), Convert.ToSingle(value1[2], CultureInfo.InvariantCulture));
                         }
                         else
                         {
-                            Debug.Log(_work_data.name + ":sc error");
+                            Debug.Log((_work_data != null ? _work_data.name : "") + ":sc error");
                             return false;
                         }
                     }
@@ -621,7 +622,7 @@ public class PrefabController : MonoBehaviour {
                                     string[] value2 = value1[i].Split(',');
                                     if (value2.Length == 4)
                                     {
-                                        childSprite[i].color = new Color(Convert.ToSingle(value2[0]), Convert.ToSingle(value2[1]), Convert.ToSingle(value2[2]), Convert.ToSingle(value2[3]));
+                                        childSprite[i].color = new Color(Convert.ToSingle(value2[0], CultureInfo.InvariantCulture), Convert.ToSingle(value2[1], CultureInfo.InvariantCulture), Convert.ToSingle(value2[2], CultureInfo.InvariantCulture), Convert.ToSingle(value2[3], CultureInfo.InvariantCulture));
                                     }
                                     else
                                     {
@@ -704,8 +705,8 @@ public class PrefabController : MonoBehaviour {
                                     string[] value2 = value1[i].Split(',');
                                     if (value2.Length == 4)
                                     {
-                                        childCollider[i].offset = new Vector2(Convert.ToSingle(value2[0]), Convert.ToSingle(value2[1]));
-                                        childCollider[i].size = new Vector2(Convert.ToSingle(value2[2]), Convert.ToSingle(value2[3]));
+                                        childCollider[i].offset = new Vector2(Convert.ToSingle(value2[0], CultureInfo.InvariantCulture), Convert.ToSingle(value2[1], CultureInfo.InvariantCulture));
+                                        childCollider[i].size = new Vector2(Convert.ToSingle(value2[2], CultureInfo.InvariantCulture), Convert.ToSingle(value2[3], CultureInfo.InvariantCulture));
                                     }
                                 }
                             }
@@ -727,8 +728,8 @@ public class PrefabController : MonoBehaviour {
                                     string[] value2 = value1[i].Split(',');
                                     if (value2.Length == 3)
                                     {
-                                        childCollider[i].offset = new Vector2(Convert.ToSingle(value2[0]), Convert.ToSingle(value2[1]));
-                                        childCollider[i].radius = Convert.ToSingle(value2[2]);
+                                        childCollider[i].offset = new Vector2(Convert.ToSingle(value2[0], CultureInfo.InvariantCulture), Convert.ToSingle(value2[1], CultureInfo.InvariantCulture));
+                                        childCollider[i].radius = Convert.ToSingle(value2[2], CultureInfo.InvariantCulture);
                                     }
                                 }
                             }
@@ -749,9 +750,9 @@ public class PrefabController : MonoBehaviour {
                                     string[] value2 = value1[i].Split(',');
                                     if (value2.Length == 9)
                                     {
-                                        childTrans[i].localPosition = new Vector3(Convert.ToSingle(value2[0]), Convert.ToSingle(value2[1]), Convert.ToSingle(value2[2]));
-                                        childTrans[i].localEulerAngles = new Vector3(Convert.ToSingle(value2[3]), Convert.ToSingle(value2[4]), Convert.ToSingle(value2[5]));
-                                        childTrans[i].localScale = new Vector3(Convert.ToSingle(value2[6]), Convert.ToSingle(value2[7]), Convert.ToSingle(value2[8]));
+                                        childTrans[i].localPosition = new Vector3(Convert.ToSingle(value2[0], CultureInfo.InvariantCulture), Convert.ToSingle(value2[1], CultureInfo.InvariantCulture), Convert.ToSingle(value2[2], CultureInfo.InvariantCulture));
+                                        childTrans[i].localEulerAngles = new Vector3(Convert.ToSingle(value2[3], CultureInfo.InvariantCulture), Convert.ToSingle(value2[4], CultureInfo.InvariantCulture), Convert.ToSingle(value2[5], CultureInfo.InvariantCulture));
+                                        childTrans[i].localScale = new Vector3(Convert.ToSingle(value2[6], CultureInfo.InvariantCulture), Convert.ToSingle(value2[7], CultureInfo.InvariantCulture), Convert.ToSingle(value2[8], CultureInfo.InvariantCulture));
                                     }
                                 }
                             }
@@ -765,7 +766,7 @@ public class PrefabController : MonoBehaviour {
 
                             if (tissue != null)
                             {
-                                tissue.lenth = Convert.ToSingle(value[1]);
+                                tissue.lenth = Convert.ToSingle(value[1], CultureInfo.InvariantCulture);
                             }
                         }
                     }

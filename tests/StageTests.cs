@@ -1,5 +1,6 @@
 // J6-J10: playing a stage (flight, items, pause, game over, result), built from the host's table and stepped as
 // the program runs it; then the rules those jobs rest on.
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -505,6 +506,18 @@ public class StageTests {
         }
         Assert.InRange(body.position.x - mouse.transform.position.x, -3.5f, 3.5f);
         Assert.Empty(game.Errors);
+    }
+
+    // The stage data's decimals read the same on a phone whose language writes a decimal comma.
+    [Fact]
+    public void StageDataReadsInAnyLocale() {
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try {
+            Play(new GameHost());   // 1-1: "ps:4.5,0,0"
+            Assert.Contains(Object.FindObjectsOfType<WaterItem>(), w => w.transform.position.x == 4.5f);
+        } finally {
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        }
     }
 
     // Ice freezes the balloon for a while, fire hurts; a touched drum drops oil that makes the balloon refuse water.

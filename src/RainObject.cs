@@ -14,7 +14,7 @@ public class RainObject : ObjectController
 
 	void Update()
 	{
-		if (alive)
+		if (alive && !isTimeStop)
 		{
 			timer += Time.deltaTime;
 			if (timer > 5f)

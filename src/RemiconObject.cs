@@ -147,6 +147,7 @@ public class RemiconObject : ObjectController
 		else
 		{
 			isPlay = true;
+			StopCoroutine("SmokeCreate");
 			StartCoroutine("SmokeCreate");
 			if (isDrop)
 			{

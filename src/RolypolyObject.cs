@@ -19,7 +19,7 @@ public class RolypolyObject : ObjectController
 		point.GetComponent<DistanceJoint2D>().connectedAnchor = new Vector2(transform.position.x, transform.position.y);
 	}
 
-	void Update()
+	void FixedUpdate()
 	{
 		if (!isTimeStop)
 		{

@@ -6,6 +6,7 @@ public class SnakeObject : ObjectController {
     public TweenPosition tongueTween;
 
     private bool isStop;
+    private bool isInside;
 
     public override void Init()
     {
@@ -26,7 +27,10 @@ public class SnakeObject : ObjectController {
         }
         else
         {
-            headTween.PlayReverse();
+            if (isInside)
+                headTween.PlayForward();
+            else
+                headTween.PlayReverse();
             tongueTween.PlayForward();
         }
     }
@@ -36,6 +40,12 @@ public class SnakeObject : ObjectController {
         if (gamecore.balloon._state == BalloonController.BalloonState.STATE_DEATH ||
             gamecore.balloon._state == BalloonController.BalloonState.STATE_CLEAR)
             return;
+
+        if (col.tag.Equals("balloon"))
+        {
+            isInside = true;
+            isStop = false;
+        }
 
         if (col.tag.Equals("balloon") && !isTimeStop)
         {
@@ -47,6 +57,7 @@ public class SnakeObject : ObjectController {
     {
         if (col.tag.Equals("balloon"))
         {
+            isInside = false;
             if (!isTimeStop)
             {
                 headTween.PlayReverse();

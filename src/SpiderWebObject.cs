@@ -32,7 +32,10 @@ public class SpiderWebObject : ObjectController {
 
         if (ishold)
         {
-            timer += Time.deltaTime;
+            if (!isTimeStop)
+            {
+                timer += Time.deltaTime;
+            }
             if (timer > holdTime)
             {
                 ishold = false;

@@ -111,10 +111,13 @@ public class SpinObject : ObjectController {
             spinTrans.position = spinPos + jumpPos;
 
 
-            if (Mathf.Abs(spinTrans.position.x - end.position.x) < 0.6f ||
-                Mathf.Abs(spinTrans.position.x - start.position.x) < 0.6f)
+            if (Mathf.Abs(spinTrans.position.x - end.position.x) < 0.6f)
             {
-                moveVec = -moveVec;
+                moveVec = (start.position - end.position).normalized;
+            }
+            else if (Mathf.Abs(spinTrans.position.x - start.position.x) < 0.6f)
+            {
+                moveVec = (end.position - start.position).normalized;
             }
         }
         else

@@ -43,6 +43,7 @@ public class SpringPenguinObject : ObjectController
         {
             rightDamage = true;
             rightHead.SetActive(true);
+            StopCoroutine("ShotWater");
             StartCoroutine("ShotWater");
         }
         else if(!rightTrigger.isTrigger && rightDamage)
@@ -55,6 +56,7 @@ public class SpringPenguinObject : ObjectController
         {
             leftDamage = true;
             leftHead.SetActive(true);
+            StopCoroutine("ShotWater");
             StartCoroutine("ShotWater");
         }
         else if (!leftTrigger.isTrigger && leftDamage)

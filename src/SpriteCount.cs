@@ -37,7 +37,7 @@ public class SpriteCount : MonoBehaviour
 		}
 		countObjects.Clear();
 
-		padding *= 0.01f;
+		float scaledPadding = padding * 0.01f;
 
 		char[] arr = count.ToCharArray();
 
@@ -119,7 +119,7 @@ public class SpriteCount : MonoBehaviour
 			
 			countObjects.Add(temp);
 
-			width += sprite.sprite.rect.width * 0.01f + padding;
+			width += sprite.sprite.rect.width * 0.01f + scaledPadding;
 		}
 
 		if(pivot == PivotState.CENTER)

@@ -45,7 +45,7 @@ public class SteelFrameObject : ObjectController
         }
         
 
-        if (!isDamage)
+        if (!isDamage && !isTimeStop)
         {
             isDamage = true;
 

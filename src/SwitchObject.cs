@@ -46,7 +46,7 @@ public class SwitchObject : ObjectController
 
         int size = Mathf.Clamp(Envirement.Instance.maxArea, 0, 4);
 
-        for(int i = 0;i < size;i++)
+        for(int i = 0;i < deco.Length / 5;i++)
         {
             if(size == i)
             {

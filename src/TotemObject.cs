@@ -82,7 +82,10 @@ public class TotemObject : ObjectController {
         {
             eyeTween.enabled = true;
             wtime = attackDelay;
-            StartCoroutine("ShotArrow");
+            if (isDamage)
+            {
+                StartCoroutine("ShotArrow");
+            }
         }
     }
 

@@ -91,7 +91,7 @@ public class TransObject : ObjectController {
                     t = speed;
                 }
 
-                train.position += v * Time.deltaTime * t;
+                train.position = Vector3.MoveTowards(train.position, end.position, Time.deltaTime * t);
 
                 for (int i = 0; i < wheels.Length; i++)
                 {

@@ -108,7 +108,7 @@ public class TrapObject : ObjectController
         {
             if (_ani != null)
             {
-                if (aniName != null)
+                if (aniName != null && !aniName.Equals(string.Empty))
                 {
                     _ani[aniName].speed = 1f;
                 }

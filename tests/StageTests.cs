@@ -520,6 +520,18 @@ public class StageTests {
         }
     }
 
+    // A trap (stage 1-2) moves again after a time stop.
+    [Fact]
+    public void TrapMovesAgainAfterATimeStop() {
+        var game = new GameHost();
+        GameController core = Play(game, 0, 1);
+        GameObject trap = Placed("Trap");
+        core.SetTimeStop(true);
+        core.SetTimeStop(false);
+        Assert.True(trap.GetComponent<Animation>().enabled);
+        Assert.Empty(game.Errors);
+    }
+
     // Ice freezes the balloon for a while, fire hurts; a touched drum drops oil that makes the balloon refuse water.
     [Fact]
     public void IceFreezesAndOilSlicks() {

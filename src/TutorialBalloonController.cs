@@ -103,6 +103,7 @@ public class TutorialBalloonController : MonoBehaviour {
 		}
 		
 		if(isShield) {
+			shieldTimer += Time.deltaTime;
 			if(shieldObj != null) {
 				shieldObj.GetComponent<Animator>().speed = Mathf.Clamp(shieldTimer - (shieldTime - 5.0f), 1, 5);
 			}
@@ -265,6 +266,7 @@ public class TutorialBalloonController : MonoBehaviour {
 		   _state == BalloonController.BalloonState.STATE_IMMORTAL||
 		   _state == BalloonController.BalloonState.STATE_FROZEN) return;
 		_state = BalloonController.BalloonState.STATE_DEATH;
+		StopCoroutine("DamageForceCel");
 		core.PlaySFX(death_bgm,false,true);
 		shieldTimer = (float)shieldTime;
 		ani.Play("balloonDeath");

@@ -1093,6 +1093,8 @@ public class TutorialController : MonoBehaviour
         textediter.SetEvent(gameObject, "TutorialStep22");
         notMove = true;
         playTutorial = false;
+
+        tStep = 21;
     }
 
     // 공기가 다 떨어졌을 때: 풍선이 떨어지는 동안 기다린 뒤 멈추고 게임오버 창을 띄운다

@@ -46,18 +46,22 @@ public class UIGroupSetting : MonoBehaviour
 		if(target.pivot == UIWidget.Pivot.Left || target.pivot == UIWidget.Pivot.BottomLeft || target.pivot == UIWidget.Pivot.TopLeft)
 		{
 			targetleft = 0f;
+			targetright = target.width * target.transform.localScale.x;
 		}
 		if(target.pivot == UIWidget.Pivot.Right || target.pivot == UIWidget.Pivot.BottomRight || target.pivot == UIWidget.Pivot.TopRight)
 		{
 			targetright = 0f;
+			targetleft = target.width * target.transform.localScale.x;
 		}
 		if(target.pivot == UIWidget.Pivot.Bottom || target.pivot == UIWidget.Pivot.BottomLeft || target.pivot == UIWidget.Pivot.BottomRight)
 		{
 			targetbottom = 0f;
+			targetTop = target.height * target.transform.localScale.y;
 		}
 		if(target.pivot == UIWidget.Pivot.Top || target.pivot == UIWidget.Pivot.TopLeft || target.pivot == UIWidget.Pivot.TopRight)
 		{
 			targetTop = 0f;
+			targetbottom = target.height * target.transform.localScale.y;
 		}
 
 		transform.position = target.transform.position;

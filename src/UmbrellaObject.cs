@@ -103,6 +103,7 @@ public class UmbrellaObject : ObjectController
                 ts.ResetToBeginning();
                 ts.PlayForward();
                 isDamage = false;
+                timer = 0f;
                 StartCoroutine("TweenFinish");
             }
         }

@@ -113,13 +113,14 @@ public class VoltageStickObject : ObjectController
             yield return new WaitForEndOfFrame();
         }
         b = true;
+        t = 0f;
         while (b)
         {
             if (!isTimeStop)
             {
                 t += Time.deltaTime;
             }
-            if (t > 5f)
+            if (t > shockTime)
             {
                 b = false;
             }

@@ -152,7 +152,7 @@ public class Wagon : RewardObject {
 
     public override void RewardEvent()
     {
-        ani.speed = 1;
+        ani.speed = isTimeStop ? 0f : 1f;
 
         if (anitimer >= 1 && !isItemCreate)
         {
@@ -192,7 +192,7 @@ public class Wagon : RewardObject {
         }
         else
         {
-            ani.speed = 1f;
+            ani.speed = isReward ? 1f : 0f;
         }
     }
 }

@@ -157,7 +157,7 @@ public class WagonVer2 : RewardObject {
     public override void RewardEvent()
     {
         // Animal 움직임
-        ani.speed = 1;
+        if (!isTimeStop) ani.speed = 1;
         animal_ani.SetTrigger(animalTrigger);
 
 
@@ -200,7 +200,7 @@ public class WagonVer2 : RewardObject {
         }
         else
         {
-            ani.speed = 1f;
+            ani.speed = isReward ? 1f : 0f;
             animal_ani.speed = 1f;
         }
     }

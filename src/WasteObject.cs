@@ -179,6 +179,7 @@ public class WasteObject : ObjectController
         else
         {
             isPlay = true;
+            StopCoroutine("SmokeCreate");
             StartCoroutine("SmokeCreate");
             for (int k = 0; k < wasteAnimaions.Length; k++)
             {

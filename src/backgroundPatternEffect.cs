@@ -96,7 +96,7 @@ public class BackgroundPatternEffect : MonoBehaviour {
 				}
 			}
 			else {
-				for (int cnt = 0; cnt < 6; cnt++) {
+				for (int cnt = 0; cnt < 7; cnt++) {
 					list_pattern[cnt * 2].gameobject.transform.localPosition = new Vector3(-canvas.x * 0.7f + canvas.x * 0.1f * cnt, 0, 0);
 					list_pattern[cnt * 2].gameobject.transform.localEulerAngles = new Vector3(0, 0, 90);
 					list_pattern[cnt * 2].gameobject.transform.localScale = new Vector3(1, 1 - 0.1f * cnt, 1);

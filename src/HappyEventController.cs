@@ -109,6 +109,7 @@ public class HappyEventController : MonoBehaviour {
 	}
 
 	public void Close() {
+		Envirement.Instance.PopFocus();
 		Destroy(this.gameObject);
 	}
 

@@ -127,6 +127,21 @@ public class EventTests {
         Assert.True(game.Errors.Count == 0, Trace(game));
     }
 
+    // Closing an event window gives the world map its focus back: its back button answers again.
+    [Fact]
+    public void EventWindowCloseGivesTheMapItsBackButton() {
+        var game = new GameHost().Load("WorldMenu");
+        game.Wait(3f);
+        game.Do("call IslandButton[6].HappyClickEvent");
+        game.Do("call IslandButton[6].HappyClickEvent");
+        game.Do("call HappyEventController.Close");
+        Assert.Equal(Envirement.Focus.WORLD, Env.isFocus);
+        game.Do("call IslandButton[5].HalloClickEvent");
+        game.Do("call IslandButton[5].HalloClickEvent");
+        game.Do("call HalloEventController.Close");
+        Assert.Equal(Envirement.Focus.WORLD, Env.isFocus);
+    }
+
     // J22: Halloween from the world map's event window: the balloon keeps to the middle, in the row of the next air
     // drop or gem piece the tiles bring, until six gem pieces are caught; then, left alone, it runs out of air; the
     // result pays a gem for them and the world map follows.

@@ -132,7 +132,9 @@ public class PondObject : ObjectController
 				bubbles[i].enabled = true;
 			}
 
+			StopCoroutine("SmokeCreate");
 			StartCoroutine("SmokeCreate");
+			StopCoroutine("CreateOil");
 			StartCoroutine("CreateOil");
 		}
 	}

@@ -29,7 +29,8 @@ public class HalloSpiderWebObject : ObjectController
 
         if (ishold)
         {
-            timer += Time.deltaTime;
+            if (!isTimeStop)
+                timer += Time.deltaTime;
 
             if(timer > holdTime)
             {

@@ -89,6 +89,7 @@ public class FireTurckObject : RewardObject {
 		      && gamecore.balloon._state != BalloonController.BalloonState.STATE_DAMAGE){
 
 			isExclamation = true;
+			exclamation.SetFloat("activeTimer", 0);
 			exclamation.SetTrigger("activeTrigger");
 		}
 	}

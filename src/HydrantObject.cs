@@ -69,6 +69,7 @@ public class HydrantObject : RewardObject {
 		   && !isReward&& gamecore.balloon._state != BalloonController.BalloonState.STATE_DEATH
 		   && gamecore.balloon._state != BalloonController.BalloonState.STATE_DAMAGE){
 			isExclamation = true;
+			exclamation.SetFloat("activeTimer", 0);
 			exclamation.SetTrigger("activeTrigger");
 		}
 	}

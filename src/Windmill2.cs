@@ -57,6 +57,7 @@ public class Windmill2 : RewardObject {
 			gamecore.balloon._state != BalloonController.BalloonState.STATE_DAMAGE)
         {
             isExclamation = true;
+			exclamation.SetFloat("activeTimer",0);
 			exclamation.SetTrigger("activeTrigger");
         }
     }

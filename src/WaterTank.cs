@@ -54,6 +54,7 @@ public class WaterTank : RewardObject {
 			   col.GetComponent<BalloonController>()._state != BalloonController.BalloonState.STATE_DAMAGE)
         {
             isExclamation = true;
+			exclamation.SetFloat("activeTimer",0);
 			exclamation.SetTrigger("activeTrigger");
         }
     }
@@ -70,7 +71,7 @@ public class WaterTank : RewardObject {
 
 	public override void RewardEvent()
 	{
-		ani.speed = 1;
+		ani.speed = isTimeStop ? 0f : 1f;
 
         float t;
         Color c = watermark.color;
@@ -113,7 +114,7 @@ public class WaterTank : RewardObject {
         }
         else
         {
-            ani.speed = 1f;
+            ani.speed = isReward ? 1f : 0f;
         }
     }
 }

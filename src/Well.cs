@@ -69,6 +69,7 @@ public class Well : RewardObject {
 			col.GetComponent<BalloonController>()._state != BalloonController.BalloonState.STATE_DAMAGE)
 		{
 			isExclamation = true;
+			exclamation.SetFloat("activeTimer",0);
 			exclamation.SetTrigger("activeTrigger");
 		}
 	}
@@ -124,7 +125,7 @@ public class Well : RewardObject {
 
 	public override void RewardEvent()
 	{
-		ani.speed = 1;
+		ani.speed = isTimeStop ? 0f : 1f;
 
         if (anitimer >= 1&&!isItemCreate)
         {
@@ -156,7 +157,7 @@ public class Well : RewardObject {
         }
         else
         {
-            ani.speed = 1f;
+            ani.speed = isReward ? 1f : 0f;
         }
     }
 }

@@ -59,6 +59,7 @@ public class Windmill : RewardObject {
 			   col.GetComponent<BalloonController>()._state != BalloonController.BalloonState.STATE_DAMAGE)
         {
             isExclamation = true;
+			exclamation.SetFloat("activeTimer",0);
 			exclamation.SetTrigger("activeTrigger");
         }
     }
@@ -75,7 +76,7 @@ public class Windmill : RewardObject {
 
 	public override void RewardEvent()
 	{
-		ani.speed = 1;
+		ani.speed = isTimeStop ? 0f : 1f;
 
         float t;
         Color c = airmark.color;
@@ -120,7 +121,7 @@ public class Windmill : RewardObject {
         }
         else
         {
-            ani.speed = 1f;
+            ani.speed = isReward ? 1f : 0f;
             wheel.enabled = true;
         }
     }

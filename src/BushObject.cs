@@ -61,6 +61,7 @@ public class BushObject : ObjectController {
 		} else {
 			GetComponent<Rigidbody2D>().isKinematic = isKinematic;
 			isSmoke = true;
+			StopCoroutine ("SmokeCreate");
 			StartCoroutine ("SmokeCreate");
 		}
 	}

@@ -84,6 +84,7 @@ public class Bush2Object : ObjectController {
 		} else {
 			GetComponent<Rigidbody2D>().isKinematic = isKinematic;
 			isSmoke = true;
+			StopCoroutine ("SmokeCreate");
 			StartCoroutine ("SmokeCreate");
 		}
 	}

@@ -130,6 +130,7 @@ public class HalloEventController : MonoBehaviour
 
 
 	public void Close() {
+        Envirement.Instance.PopFocus();
         Destroy(gameObject);
 	}
 }

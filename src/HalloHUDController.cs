@@ -242,7 +242,7 @@ public class HalloHUDController : MonoBehaviour
 
 	public void Pause()
 	{
-		if (!_game.isStart) {
+		if (!_game.isStart || ispause) {
 			return;
 		}
 		_game.PlaySFX(SFXController.SFXTYPE.CLICK_OK);

@@ -187,10 +187,10 @@ public class InfinityFlyGameController : MonoBehaviour {
 								t = TileGroupA[GetRandomIndex(TileGroupA[0].index, TileGroupA[TileGroupA.Count - 1].index)].gameObject;
 							}
 							else if(r < 7) {
-								t = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) % TileGroupB[0].index].gameObject;
+								t = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) - TileGroupB[0].index].gameObject;
 							}
 							else {
-								t = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) % TileGroupC[0].index].gameObject;
+								t = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) - TileGroupC[0].index].gameObject;
 							}
 
 							if(n == 1) {
@@ -400,7 +400,7 @@ public class InfinityFlyGameController : MonoBehaviour {
 			                        }
 			                        else
 			                        {
-                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) % TileGroupB[0].index].gameObject;
+                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) - TileGroupB[0].index].gameObject;
 			                        }
 			                    }
 			                    break;
@@ -412,7 +412,7 @@ public class InfinityFlyGameController : MonoBehaviour {
 			                        }
 			                        else
 			                        {
-                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) % TileGroupB[0].index].gameObject;
+                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) - TileGroupB[0].index].gameObject;
 			                        }
 			                    }
 			                    break;
@@ -424,11 +424,11 @@ public class InfinityFlyGameController : MonoBehaviour {
 			                        }
                                     else if (rr % 10 < 9)
                                     {
-                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) % TileGroupB[0].index].gameObject;
+                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) - TileGroupB[0].index].gameObject;
 			                        }
 			                        else
 			                        {
-                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) % TileGroupC[0].index].gameObject;
+                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) - TileGroupC[0].index].gameObject;
 			                        }
 			                    }
 			                    break;
@@ -440,11 +440,11 @@ public class InfinityFlyGameController : MonoBehaviour {
 			                        }
                                     else if (rr % 10 < 7)
                                     {
-                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) % TileGroupB[0].index].gameObject;
+                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) - TileGroupB[0].index].gameObject;
 			                        }
 			                        else
 			                        {
-                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) % TileGroupC[0].index].gameObject;
+                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) - TileGroupC[0].index].gameObject;
 			                        }
 			                    }
 			                    break;
@@ -452,15 +452,15 @@ public class InfinityFlyGameController : MonoBehaviour {
 			                    {
                                     if (rr % 10 < 4)
 			                        {
-                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) % TileGroupB[0].index].gameObject;
+                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) - TileGroupB[0].index].gameObject;
 			                        }
                                     else if (rr % 10 < 9)
                                     {
-                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) % TileGroupC[0].index].gameObject;
+                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) - TileGroupC[0].index].gameObject;
 			                        }
 			                        else
 			                        {
-                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) % TileGroupD[0].index].gameObject;
+                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) - TileGroupD[0].index].gameObject;
 			                        }
 			                    }
 			                    break;
@@ -468,19 +468,19 @@ public class InfinityFlyGameController : MonoBehaviour {
 			                    {
                                     if (rr % 10 < 2)
 			                        {
-                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) % TileGroupB[0].index].gameObject;
+                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) - TileGroupB[0].index].gameObject;
 			                        }
                                     else if (rr % 10 < 6)
                                     {
-                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) % TileGroupC[0].index].gameObject;
+                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) - TileGroupC[0].index].gameObject;
 			                        }
                                     else if (rr % 10 < 8)
 			                        {
-                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) % TileGroupD[0].index].gameObject;
+                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) - TileGroupD[0].index].gameObject;
 			                        }
 			                        else
 			                        {
-                                        go = TileGroupE[GetRandomIndex(TileGroupE[0].index, TileGroupE[TileGroupE.Count - 1].index) % TileGroupE[0].index].gameObject;
+                                        go = TileGroupE[GetRandomIndex(TileGroupE[0].index, TileGroupE[TileGroupE.Count - 1].index) - TileGroupE[0].index].gameObject;
 			                        }
 			                    }
 			                    break;
@@ -488,19 +488,19 @@ public class InfinityFlyGameController : MonoBehaviour {
 			                    {
                                     if (rr % 10 < 1)
 			                        {
-                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) % TileGroupB[0].index].gameObject;
+                                        go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) - TileGroupB[0].index].gameObject;
 			                        }
                                     else if (rr % 10 < 4)
                                     {
-                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) % TileGroupC[0].index].gameObject;
+                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) - TileGroupC[0].index].gameObject;
 			                        }
                                     else if (rr % 10 < 7)
 			                        {
-                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) % TileGroupD[0].index].gameObject;
+                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) - TileGroupD[0].index].gameObject;
 			                        }
 			                        else
 			                        {
-                                        go = TileGroupE[GetRandomIndex(TileGroupE[0].index, TileGroupE[TileGroupE.Count - 1].index) % TileGroupE[0].index].gameObject;
+                                        go = TileGroupE[GetRandomIndex(TileGroupE[0].index, TileGroupE[TileGroupE.Count - 1].index) - TileGroupE[0].index].gameObject;
 			                        }
 			                    }
 			                    break;
@@ -508,15 +508,15 @@ public class InfinityFlyGameController : MonoBehaviour {
 			                    {
                                     if (rr % 10 < 2)
 			                        {
-                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) % TileGroupC[0].index].gameObject;
+                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) - TileGroupC[0].index].gameObject;
 			                        }
                                     else if (rr % 10 < 6)
                                     {
-                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) % TileGroupD[0].index].gameObject;
+                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) - TileGroupD[0].index].gameObject;
 			                        }
 			                        else
 			                        {
-                                        go = TileGroupE[GetRandomIndex(TileGroupE[0].index, TileGroupE[TileGroupE.Count - 1].index) % TileGroupE[0].index].gameObject;
+                                        go = TileGroupE[GetRandomIndex(TileGroupE[0].index, TileGroupE[TileGroupE.Count - 1].index) - TileGroupE[0].index].gameObject;
 			                        }
 			                    }
 			                    break;
@@ -524,15 +524,15 @@ public class InfinityFlyGameController : MonoBehaviour {
 			                    {
                                     if (rr % 100 < 10)
 			                        {
-                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) % TileGroupC[0].index].gameObject;
+                                        go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) - TileGroupC[0].index].gameObject;
 			                        }
                                     else if (rr % 100 < 55)
                                     {
-                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) % TileGroupD[0].index].gameObject;
+                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) - TileGroupD[0].index].gameObject;
 			                        }
 			                        else
 			                        {
-                                        go = TileGroupE[GetRandomIndex(TileGroupE[0].index, TileGroupE[TileGroupE.Count - 1].index) % TileGroupE[0].index].gameObject;
+                                        go = TileGroupE[GetRandomIndex(TileGroupE[0].index, TileGroupE[TileGroupE.Count - 1].index) - TileGroupE[0].index].gameObject;
 			                        }
 			                    }
 			                    break;
@@ -540,11 +540,11 @@ public class InfinityFlyGameController : MonoBehaviour {
 			                    {
                                     if (rr % 10 < 5)
 			                        {
-                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) % TileGroupD[0].index].gameObject;
+                                        go = TileGroupD[GetRandomIndex(TileGroupD[0].index, TileGroupD[TileGroupD.Count - 1].index) - TileGroupD[0].index].gameObject;
 			                        }
 			                        else
 			                        {
-                                        go = TileGroupE[GetRandomIndex(TileGroupE[0].index, TileGroupE[TileGroupE.Count - 1].index) % TileGroupE[0].index].gameObject;
+                                        go = TileGroupE[GetRandomIndex(TileGroupE[0].index, TileGroupE[TileGroupE.Count - 1].index) - TileGroupE[0].index].gameObject;
 			                        }
 			                    }
 			                    break;
@@ -559,11 +559,11 @@ public class InfinityFlyGameController : MonoBehaviour {
                         }
 						else if(rr % 10 < 7)
 						{
-                            go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) % TileGroupB[0].index].gameObject;
+                            go = TileGroupB[GetRandomIndex(TileGroupB[0].index, TileGroupB[TileGroupB.Count - 1].index) - TileGroupB[0].index].gameObject;
                         }
                         else
                         {
-                            go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) % TileGroupC[0].index].gameObject;
+                            go = TileGroupC[GetRandomIndex(TileGroupC[0].index, TileGroupC[TileGroupC.Count - 1].index) - TileGroupC[0].index].gameObject;
                         }
 					}
 					break;

@@ -4,6 +4,7 @@ using System.Collections;
 public class IcccleObject : ObjectController {
 
 	bool iskinematic;
+	bool isDropping;
 
 	Vector3 StartPos = Vector3.zero;
 
@@ -47,13 +48,14 @@ public class IcccleObject : ObjectController {
 			StopAllCoroutines ();
 		} else {
 			GetComponent<Rigidbody2D>().isKinematic = iskinematic;
-			if (!iskinematic)
+			if (isDropping)
 				StartCoroutine ("Reset");
 		}
 	}
 
 	public void StartDrop() {
 		GetComponent<Rigidbody2D>().isKinematic = false;
+		isDropping = true;
 		StartCoroutine ("Reset");
 	}
 
@@ -70,5 +72,6 @@ public class IcccleObject : ObjectController {
 		GetComponent<PolygonCollider2D> ().isTrigger = true;
 		transform.localPosition = StartPos;
 		transform.localEulerAngles = Vector3.zero;
+		isDropping = false;
 	}
 }

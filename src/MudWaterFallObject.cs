@@ -29,6 +29,8 @@ public class MudWaterFallObject : ObjectController {
 
     private int listIndex;
 
+    private bool isMudFlowing;
+
     private TweenAlpha[] redEyeTween = new TweenAlpha[2];
 
     System.Collections.Generic.List<GameObject> objectList = new System.Collections.Generic.List<GameObject>();
@@ -135,6 +137,7 @@ public class MudWaterFallObject : ObjectController {
             yield return new WaitForEndOfFrame();
         }
 
+        isMudFlowing = true;
         StartCoroutine("CreateMud");
 
         StartCoroutine("ChangeSprite");
@@ -219,7 +222,8 @@ public class MudWaterFallObject : ObjectController {
         }
         else {
 
-            StartCoroutine("CreateMud");
+            if (isMudFlowing)
+                StartCoroutine("CreateMud");
 
             tp_mud.enabled = true;
         }

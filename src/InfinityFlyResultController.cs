@@ -135,7 +135,7 @@ public class InfinityFlyResultController : MonoBehaviour
         lightsObj.SetActive(true);
         buttonObj.SetActive(true);
         
-        mitterNum.text = gamecore.mitter.ToString("0");
+        mitterNum.text = ((int)gamecore.mitter).ToString("0");
         airScoreNum.text = airScore.ToString("0");
         totalScoreNum.SetNumber(totalScore.ToString("0"));
 

@@ -48,6 +48,10 @@ public class InfinityFlyHeart : MonoBehaviour {
 			gamecore.PlaySFX(clip);
 			StartCoroutine("DestroyStart");
 		}
+		else
+		{
+			istrigger = false;
+		}
 	}
 
 	public void Finished()

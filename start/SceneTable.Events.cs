@@ -1,4 +1,4 @@
-// The host's part for the event modes (issue 7): the flight tutorial, the endless mission, the HappyLand 60-second event
+// The host's part for the event modes: the flight tutorial, the endless mission, the HappyLand 60-second event
 // and the Halloween event - their scenes, tiles and the prefabs they load, as far as the code shows them.
 // Positions are world units (the main camera at z -9 sees about 18 x 10.4 of them).
 using System;
@@ -6,7 +6,7 @@ using UnityEngine;
 
 public static partial class SceneTable {
     static partial void Events() {
-        // J2: the flight tutorial (Intro -> Tutorial -> WorldMenu).
+        // The flight tutorial (Intro -> Tutorial -> WorldMenu).
         Scene("Tutorial", MainCamera(), UiRoot(), Sfx(), CanvasTag(),
             Root("GameController", "GameController", typeof(TutorialController))
                 .Set("bgm", Child("BGM", null, typeof(AudioSource)))
@@ -42,7 +42,7 @@ public static partial class SceneTable {
         // the pause window's close button resumes the tutorial through its HUD's PauseClose, as the window's Escape does
         AfterScene("Tutorial", () => Within(GameObject.Find("HUD"), "Paused", "PauseClose"));
 
-        // J20, J21: the endless mission and the HappyLand event share their scene and controllers.
+        // The endless mission and the HappyLand event share their scene and controllers.
         Scene("InfinityFly_build", EvFlyScene("TYPE_INFINITY"));
         Scene("HappyFly_build", EvFlyScene("TYPE_HAPPY"));
         Prefab("Game/Mission/Point", Root("Point", null, typeof(InfinityFlyPoint), typeof(CircleCollider2D))
@@ -63,7 +63,7 @@ public static partial class SceneTable {
         Prefab("Game/UI/MissionPaused", EvPause("MissionPaused").Buttons("Close", "OpenStagePopup", "OpenWorldPopup"));
         Prefab("Game/UI/HalloPaused", EvPause("HalloPaused").Buttons("Close", "OpenStagePopup", "OpenWorldPopup"));
 
-        // J22: the Halloween event, flying to the right.
+        // The Halloween event, flying to the right.
         Scene("HalloFly_build", Root("CameraParent", null).With(
                 Child("Main Camera", "MainCamera", typeof(Camera), typeof(AudioListener))),
             UiRoot(), Sfx(), CanvasTag(),

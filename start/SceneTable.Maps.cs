@@ -6,7 +6,7 @@ using UnityEngine;
 
 public static partial class SceneTable {
     static partial void Maps() {
-        // J3, J4, J28: the world map. The islands and the balloon sit on the map layer the finger drags; the five areas
+        // The world map. The islands and the balloon sit on the map layer the finger drags; the five areas
         // first, then the event islands (Halloween 5, HappyLand 6), whose star and stage labels were left unset.
         Scene("WorldMenu", MainCamera(), MapUiRoot(), Sfx(), CanvasTag(), ZalnorelAds(),
             Root("WorldMenu", "HUDController", typeof(WorldMenuController), typeof(GemController),
@@ -36,7 +36,7 @@ public static partial class SceneTable {
                 .Set("maxPos", "100,60,0").Set("horizon", true),
             Root("TopBar", null, typeof(WorldHelper)).Set("gem", "@WorldMenu/GemInfo").Set("heart", "@WorldMenu/HeartInfo"));
 
-        // J5: the stage map of the selected area. The stage path, its buttons and the balloon scroll together.
+        // The stage map of the selected area. The stage path, its buttons and the balloon scroll together.
         Scene("MainMenu", MainCamera(), MapUiRoot(), Sfx(), CanvasTag(),
             Root("MainMenu", "HUDController", typeof(MainMenuController), typeof(GemController),
                 typeof(HeartController), typeof(AudioSource))
@@ -66,7 +66,7 @@ public static partial class SceneTable {
         Prefab("Game/UI/Unlock", Root("Unlock", null, typeof(UnLockController)).Buttons("UnLock", "Close")
             .Set("btn", "@Unlock/UnLock"));
         Prefab("Game/UI/Exit", Root("Exit", null, typeof(ExitController)).Buttons("ExitStart", "ExitCancel"));
-        // J11: the daily quests; the lucky wheel is copied from its template.
+        // The daily quests; the lucky wheel is copied from its template.
         Prefab("Game/UI/Wheel", Root("Wheel", null, typeof(WheelController)).Buttons("Close").Set("btn_close", "@Wheel/Close"));
         Prefab("Game/UI/Quest", Root("Quest", null, typeof(QuestController)).Empty("wheel").Set("tutorial", Tutorial())
             .Buttons("Quest1Open", "Quest2Open", "Quest3Open", "Close"));

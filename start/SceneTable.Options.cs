@@ -1,4 +1,4 @@
-// The host's table for the options, language and data patch (J19, J26): the Option window with its toggles wired to
+// The host's table for the options, language and data patch: the Option window with its toggles wired to
 // the controller as the editor wires them, a text and an object that follow the language, and the Intro's patch
 // window pointed at the patch-server stand-in, which the run starts on 127.0.0.1 when the table is registered.
 using System.IO;
@@ -39,7 +39,7 @@ public static partial class SceneTable {
         });
     }
 
-    // The Intro's patch window (J26): its controller asks the patch-server stand-in on 127.0.0.1. The run starts it
+    // The Intro's patch window: its controller asks the patch-server stand-in on 127.0.0.1. The run starts it
     // when it first registers the table, serving Resources/Patch (src/Resources/Patch, copied next to the program),
     // unless the run has started one already (the tests start an empty one: nothing to download).
     public static PatchServer patchServer;

@@ -10,7 +10,7 @@ using UnityEngine;
 
 public static partial class SceneTable {
     static partial void Shops() {
-        // J13, J15: gems for money (billing), two free-gem ad buttons.
+        // Gems for money (billing), two free-gem ad buttons.
         Prefab("Game/UI/GemStore",
             Root("GemStore", null, typeof(InAppStoreController), typeof(GemStoreController))
                 .Buttons("RestorePurchase", "Close")
@@ -19,7 +19,7 @@ public static partial class SceneTable {
                     .Concat(new[] { Good("FreeGem", 62, "GemStore"), Good("FreeGem2", 62, "GemStore") }).ToArray()))
                 .Set("tutorial", Tutorial()));
 
-        // J14: items for gems, three pages (x1, x6, x13).
+        // Items for gems, three pages (x1, x6, x13).
         Prefab("Game/UI/ItemStore",
             Root("ItemStore", null, typeof(ItemStoreController)).Buttons("GoPrev", "GoNext", "Close")
                 .Set("btn_prev", "@ItemStore/GoPrev").Set("btn_next", "@ItemStore/GoNext")
@@ -32,7 +32,7 @@ public static partial class SceneTable {
                 .Set("maxPage", 3)
                 .Set("tutorial", Tutorial()));
 
-        // J12, J14, J15: hearts for gems, a free heart for an ad.
+        // Hearts for gems, a free heart for an ad.
         Prefab("Game/UI/HeartStore",
             Root("HeartStore", null, typeof(HeartStoreController)).Buttons("Close")
                 .Set("popup_parent", Child("popup_parent", null))
@@ -40,7 +40,7 @@ public static partial class SceneTable {
                 .With(Good("FreeHeart", 62, "HeartStore"))
                 .Set("tutorial", Tutorial()));
 
-        // J14, J16, J18: the duty-free shop. Its Init hands every StoreItem under it the shop's popup parent.
+        // The duty-free shop. Its Init hands every StoreItem under it the shop's popup parent.
         Prefab("Game/UI/DutyFree",
             Root("DutyFree", null, typeof(DutyFreeController))
                 .Buttons("OpenMain", "OpenTicket", "OpenCostume", "PrevCostume", "NextCostume", "Close")
@@ -58,7 +58,7 @@ public static partial class SceneTable {
                     .Set("gemplusefflabel", Child("plus", null, typeof(UILabel), typeof(TweenPosition), typeof(TweenAlpha)).Off()))
                 .Set("tutorial", Tutorial()));
 
-        // J16: the costume list, one row (a copy of tableItem, a button checking it) per character for sale. The
+        // The costume list, one row (a copy of tableItem, a button checking it) per character for sale. The
         // screens that open it (and My Balloon) set the references to themselves. The buy, change and shop buttons
         // are the objects SetBalloon shows for the checked character.
         Prefab("Game/UI/Costume",
@@ -81,7 +81,7 @@ public static partial class SceneTable {
                 .Off("ability_airbag", "scrollviewCollider")
                 .Set("tutorial", Tutorial()));
 
-        // J17: My Balloon (two paths load it), the item slots (a tap takes the item out) and the six items that go
+        // My Balloon (two paths load it), the item slots (a tap takes the item out) and the six items that go
         // into them.
         foreach (string path in new[] { "Game/UI/MyBalloon", "Game/UI/Myballoon" }) {
             Prefab(path,
@@ -108,7 +108,7 @@ public static partial class SceneTable {
         Prefab("Game/UI/AirBuildUp", BuildUp("AirBuildUp", "AIR"));
         Prefab("Game/UI/WaterBuildUp", BuildUp("WaterBuildUp", "WATER"));
 
-        // J18: the passport, one visa page per area.
+        // The passport, one visa page per area.
         Prefab("Game/UI/Passport",
             Root("Passport", null, typeof(PassportController)).Buttons("PrevVisaPage", "NextVisaPage",
                     "GoFreePassTicketShop", "GoDutiFree", "AvatarRandomAnimation", "Close")
@@ -118,7 +118,7 @@ public static partial class SceneTable {
                 .Set("tutorial", Tutorial()));
     }
 
-    // J24: the cross-promotion balloons (six other apps; the seventh address is this game, passIndex 0). The
+    // The cross-promotion balloons (six other apps; the seventh address is this game, passIndex 0). The
     // controller shows up to three of them, each hidden for 30 minutes after a tap. The world map carries them.
     internal static Obj ZalnorelAds() {
         object[] sprites = Enumerable.Range(0, 7).Select(i => (object)("icon_app" + i)).ToArray();

@@ -1,4 +1,4 @@
-// The host's table for playing a stage (J6-J10): the stage_build scene (camera rig, balloon, HUD with its gauges and
+// The host's table for playing a stage: the stage_build scene (camera rig, balloon, HUD with its gauges and
 // item slots, game controller), the in-stage prefabs the stage data names (items, flowers, obstacles, ground), the
 // effects the stage code loads, and the pause, game-over, result and indicator windows.
 using System;

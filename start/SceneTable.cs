@@ -16,7 +16,7 @@ public static partial class SceneTable {
     static partial void Options();
 
     public static void Register() {
-        // J1: the start. Logo -> Intro -> the flight tutorial (J2), which ends in the world map.
+        // The start. Logo -> Intro -> the flight tutorial, which ends in the world map.
         Scene("Logo",
             MainCamera(),
             Root("Logo", null, typeof(RectTransform), typeof(Logo)).Set("sceneName", "Intro")
@@ -30,7 +30,7 @@ public static partial class SceneTable {
                 .Set("ani", Child("Animation", null, typeof(Animator)))
                 .Off("aniObject"));
 
-        // The later scenes: their main controllers only, as far as the code shows them (later issues complete them).
+        // The later scenes: their main controllers only, as far as the code shows them.
 
         // Prefabs the game loads from Resources: the root's controller as far as the code shows it.
         Prefab("Game/UI/Popup", Root("Popup", null, typeof(PopupController), typeof(TweenScale))

@@ -1,4 +1,4 @@
-// Issue 7: the event modes - the flight tutorial (J2), the endless mission (J20), HappyLand (J21) and Halloween (J22),
+// The event modes - the flight tutorial, the endless mission, HappyLand and Halloween,
 // each run through its scene from the host's table as a player would, then the rules they rest on.
 using System;
 using System.Linq;
@@ -32,7 +32,7 @@ public class EventTests {
         return "scenes: " + string.Join(" -> ", game.Scenes) + "\n" + string.Join("\n", game.Errors);
     }
 
-    // J20: the run starts, a finger under the balloon lifts it through the air points, alternating fingers steer it
+    // The run starts, a finger under the balloon lifts it through the air points, alternating fingers steer it
     // far to the side, let go it falls to the deadly bottom edge; the result pays out and saves the best score; the
     // world map button leads back.
     [Fact]
@@ -56,7 +56,7 @@ public class EventTests {
         Assert.True(game.Errors.Count == 0, Trace(game));
     }
 
-    // J2: the tutorial's 22 steps, each text closed by a tap and each flight task flown with a finger; the watered
+    // The tutorial's 22 steps, each text closed by a tap and each flight task flown with a finger; the watered
     // flower ends it, and the world map follows.
     [Fact]
     public void TutorialStepsToTheWorldMap() {
@@ -97,7 +97,7 @@ public class EventTests {
         Assert.True(game.Errors.Count == 0, Trace(game));
     }
 
-    // J21: HappyLand from the world map's event window: a heart spent, a 60-second run kept aloft by a held finger,
+    // HappyLand from the world map's event window: a heart spent, a 60-second run kept aloft by a held finger,
     // the result, and a replay for another heart.
     [Fact]
     public void HappyLandSixtySecondsAndReplayForAHeart() {
@@ -142,7 +142,7 @@ public class EventTests {
         Assert.Equal(Envirement.Focus.WORLD, Env.isFocus);
     }
 
-    // J22: Halloween from the world map's event window: the balloon keeps to the middle, in the row of the next air
+    // Halloween from the world map's event window: the balloon keeps to the middle, in the row of the next air
     // drop or gem piece the tiles bring, until six gem pieces are caught; then, left alone, it runs out of air; the
     // result pays a gem for them and the world map follows.
     [Fact]

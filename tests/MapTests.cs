@@ -1,4 +1,4 @@
-// J3, J4, J5, J11, J12, J23, J28: the world map, the islands, the stage map, quests, hearts and gems, as a player
+// The world map, the islands, the stage map, quests, hearts and gems, as a player
 // reaches them in the host's scenes.
 using System;
 using System.Linq;
@@ -34,7 +34,7 @@ public class MapTests {
         Assert.True(game.Errors.Count == 0, string.Join("\n", game.Errors));
     }
 
-    // J3: the finger drags the map; NextArea moves to the next island; the selected island tapped again opens the
+    // The finger drags the map; NextArea moves to the next island; the selected island tapped again opens the
     // stage map.
     [Fact]
     public void WorldMapDragsAndTheSelectedIslandOpensTheStageMap() {
@@ -76,7 +76,7 @@ public class MapTests {
         NoErrors(game);
     }
 
-    // J3: the first visit shows the ticket tutorial; two taps on it lead to the stage map.
+    // The first visit shows the ticket tutorial; two taps on it lead to the stage map.
     [Fact]
     public void FirstVisitTutorialLeadsToTheStageMap() {
         var game = new GameHost().Load("WorldMenu");
@@ -92,7 +92,7 @@ public class MapTests {
         NoErrors(game);
     }
 
-    // J3: Escape closes the helps of the first visit first, then opens Exit; Exit quits.
+    // Escape closes the helps of the first visit first, then opens Exit; Exit quits.
     [Fact]
     public void EscapeClosesTheHelpsThenOpensExit() {
         var game = new GameHost();
@@ -112,7 +112,7 @@ public class MapTests {
         Assert.True(Engine.QuitRequested);
     }
 
-    // J3: a tampered save shows the warning popup on the world map; its OK quits.
+    // A tampered save shows the warning popup on the world map; its OK quits.
     [Fact]
     public void TamperedSaveQuitsFromTheWorldMap() {
         var game = Started();
@@ -125,7 +125,7 @@ public class MapTests {
         Assert.True(Engine.QuitRequested);
     }
 
-    // J4: a locked island with a ticket opens the unlock panel; unlocking spends the ticket, opens and saves the
+    // A locked island with a ticket opens the unlock panel; unlocking spends the ticket, opens and saves the
     // area, and goes on to its stage map.
     [Fact]
     public void ATicketUnlocksAnIsland() {
@@ -147,7 +147,7 @@ public class MapTests {
         Assert.Equal(0, Envirement.Instance.GetTicket());
     }
 
-    // J4: without a ticket a locked island stays locked; the popup's OK opens the duty-free ticket page.
+    // Without a ticket a locked island stays locked; the popup's OK opens the duty-free ticket page.
     [Fact]
     public void NoTicketLeadsToTheDutyFreeTicketPage() {
         var game = World();
@@ -164,7 +164,7 @@ public class MapTests {
         NoErrors(game);
     }
 
-    // J5: a stage button opens the stage info; Start spends a heart and goes Loading -> stage_build.
+    // A stage button opens the stage info; Start spends a heart and goes Loading -> stage_build.
     [Fact]
     public void StageStartSpendsAHeartAndLoadsTheStage() {
         var game = Started().Load("MainMenu");
@@ -180,7 +180,7 @@ public class MapTests {
         Assert.Equal(0, Envirement.Instance.GetArea(0).selectStage);
     }
 
-    // J5: the stage info's goal is the number of flowers the stage's data places (three in stage 1-9).
+    // The stage info's goal is the number of flowers the stage's data places (three in stage 1-9).
     [Fact]
     public void StageInfoGoalCountsTheStageFlowers() {
         var game = Started();
@@ -191,7 +191,7 @@ public class MapTests {
         Assert.Equal("x 3", Field<UILabel>(UnityEngine.Object.FindObjectOfType<StageInfoController>(), "label_goal").text);
     }
 
-    // J5: the finger drags the stage path along x; the area's background follows over its own width.
+    // The finger drags the stage path along x; the area's background follows over its own width.
     [Fact]
     public void StageMapDragsAlongItsPath() {
         var game = Started().Load("MainMenu");
@@ -212,7 +212,7 @@ public class MapTests {
         NoErrors(game);
     }
 
-    // J5: the night background shows the stars; the day hides them.
+    // The night background shows the stars; the day hides them.
     [Fact]
     public void NightShowsTheStars() {
         var game = Started();
@@ -226,7 +226,7 @@ public class MapTests {
         Assert.False(GameObject.Find("NightStars").transform.GetChild(0).gameObject.activeSelf);
     }
 
-    // J5: with no heart, Start opens a popup whose OK opens the heart store; no heart is spent, no stage loads.
+    // With no heart, Start opens a popup whose OK opens the heart store; no heart is spent, no stage loads.
     [Fact]
     public void NoHeartLeadsToTheHeartStore() {
         var game = Started();
@@ -242,7 +242,7 @@ public class MapTests {
         Assert.Equal(0, Player.heart);
     }
 
-    // J5: the stage buttons show lock, open and clear with stars from the saved stages.
+    // The stage buttons show lock, open and clear with stars from the saved stages.
     [Fact]
     public void StageButtonsShowLockAndStars() {
         var first = Started();
@@ -268,7 +268,7 @@ public class MapTests {
         NoErrors(game);
     }
 
-    // J11: a quest done five times shows the quest button; the window's first-visit help closes by its button, then
+    // A quest done five times shows the quest button; the window's first-visit help closes by its button, then
     // the back key closes the window; its box spins the wheel, which pays out and marks the quest clear (saved); the
     // box can't be opened twice.
     [Fact]
@@ -310,7 +310,7 @@ public class MapTests {
         Assert.True(Player.isQuest1Clear);
     }
 
-    // J12: hearts refill one every 20 minutes while the game is off; the maps show the count and the time to the
+    // Hearts refill one every 20 minutes while the game is off; the maps show the count and the time to the
     // next heart; both survive a restart.
     [Fact]
     public void HeartsRefillAndShowTheirTimer() {
@@ -331,7 +331,7 @@ public class MapTests {
         Assert.True(PlayerPrefs.HasKey("HEART_TIMER"));
     }
 
-    // J12: the refill rules - a heart per full 20 minutes, no more than 5, spending from full starts the timer.
+    // The refill rules - a heart per full 20 minutes, no more than 5, spending from full starts the timer.
     [Fact]
     public void HeartRefillRules() {
         var game = Started();
@@ -362,7 +362,7 @@ public class MapTests {
         PlayerPrefs.SetString("HEART_TIMER", ConfigurationLibrary.CryptoString.Encrypt(t.ToBinary().ToString()));
     }
 
-    // J23: not signed in, the record and achievement buttons hide; signed in, the maps report progress and the
+    // Not signed in, the record and achievement buttons hide; signed in, the maps report progress and the
     // buttons ask for the boards.
     [Fact]
     public void LeaderboardButtonsFollowTheSignIn() {
@@ -387,7 +387,7 @@ public class MapTests {
         NoErrors(game);
     }
 
-    // J3, J28: the first world map of the day shows the fortune cookie and of a run the duty-free promo; "don't show"
+    // The first world map of the day shows the fortune cookie and of a run the duty-free promo; "don't show"
     // is saved for the day, so the next run shows neither.
     [Fact]
     public void PromoPopupAndNotices() {
@@ -410,7 +410,7 @@ public class MapTests {
         NoErrors(again);
     }
 
-    // J3: a warning booked for the world map shows once, before the promos, and closes itself.
+    // A warning booked for the world map shows once, before the promos, and closes itself.
     [Fact]
     public void WarningPopupShowsOnce() {
         var game = Started();
@@ -424,7 +424,7 @@ public class MapTests {
         Assert.False(Envirement.Instance.isPopupWarning);
     }
 
-    // J28: with mileage for a ticket and a locked area left, the entry popup offers the ticket page.
+    // With mileage for a ticket and a locked area left, the entry popup offers the ticket page.
     [Fact]
     public void TicketPromoWhenMileageAllows() {
         var game = Started();

@@ -1,4 +1,4 @@
-// J19, J25, J26, J29: the Option window, sharing a screenshot, the data patch and the date picker, run as the program
+// The Option window, sharing a screenshot, the data patch and the date picker, run as the program
 // runs them; then the rules they rest on (language, notification times, what the patch downloads and when it asks).
 using System;
 using System.IO;
@@ -22,7 +22,7 @@ public class OptionTests {
         return (T)Placeholders.Field(o.GetType(), name).GetValue(o);
     }
 
-    // J19: toggles and choices tapped in the Option window are saved and come back after a restart.
+    // Toggles and choices tapped in the Option window are saved and come back after a restart.
     [Fact]
     public void OptionsAreSavedAndReadBackAfterARestart() {
         var game = new GameHost();
@@ -49,7 +49,7 @@ public class OptionTests {
         Assert.Empty(again.Errors);
     }
 
-    // J19: the language switches the texts and fonts of the screens opened after it, and is kept.
+    // The language switches the texts and fonts of the screens opened after it, and is kept.
     [Fact]
     public void LanguageSwitchesTextsAndIsKept() {
         var game = new GameHost();
@@ -74,7 +74,7 @@ public class OptionTests {
         Assert.Equal("kor", Envirement.Instance.languege);
     }
 
-    // J19: push on schedules the hearts-full, fortune, mission and play reminders at their times; off clears them.
+    // Push on schedules the hearts-full, fortune, mission and play reminders at their times; off clears them.
     [Fact]
     public void PushSchedulesNotificationsAtTheirTimes() {
         var game = new GameHost();
@@ -107,7 +107,7 @@ public class OptionTests {
         Assert.DoesNotContain(LocalNotificationController.Instance.schedule, n => n.id == "heart");
     }
 
-    // J25: sharing (here in the endless run) pauses the game, flashes, writes the screenshot, hands it to the share
+    // Sharing (here in the endless run) pauses the game, flashes, writes the screenshot, hands it to the share
     // plugin and resumes.
     [Fact]
     public void ShareWritesTheScreenshotAndCallsTheSharePlugin() {
@@ -152,7 +152,7 @@ public class OptionTests {
         return done();
     }
 
-    // J26: the start asks the patch server, asks before a big download, downloads with its progress shown, then goes on.
+    // The start asks the patch server, asks before a big download, downloads with its progress shown, then goes on.
     [Fact]
     public void PatchAsksThenDownloadsWithProgressAndGoesOn() {
         using (PatchServer server = Server(("stage.dat", 150000), ("notice.txt", 10))) {
@@ -206,7 +206,7 @@ public class OptionTests {
         Assert.Contains(third.Output, l => l.StartsWith("Patch error"));
     }
 
-    // J29: the date picker's wheels give back the date picked; a day the new month lacks falls back to the 1st.
+    // The date picker's wheels give back the date picked; a day the new month lacks falls back to the 1st.
     [Fact]
     public void DatePickerGivesBackThePickedDate() {
         var game = new GameHost();

@@ -1,4 +1,4 @@
-// J27: save data - values encrypted in PlayerPrefs, read back after a restart; a tampered value takes Envirement.Error().
+// Save data - values encrypted in PlayerPrefs, read back after a restart; a tampered value takes Envirement.Error().
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J13-J18, J24: the shops, characters, rewarded ads and billing, opened from the world map as the player opens them.
+// The shops, characters, rewarded ads and billing, opened from the world map as the player opens them.
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -45,7 +45,7 @@ public class ShopTests {
     }
 
     [Fact]
-    public void J13_GemsForMoneyEndUnpaid() {
+    public void GemsForMoneyEndUnpaid() {
         var game = World();
         game.Do("call WorldMenuController.MyBalloon");
         game.Do("call MyBalloonController.OpenGemStore");
@@ -59,7 +59,7 @@ public class ShopTests {
     }
 
     [Fact]
-    public void J14_ItemsForGemsAndTicketForMileageAreSaved() {
+    public void ItemsForGemsAndTicketForMileageAreSaved() {
         var game = World(gems: 10, mileage: 40);
         game.Do("call WorldMenuController.Store");
         Tap(game, Item(6), "BuyOkEvent");
@@ -85,7 +85,7 @@ public class ShopTests {
     }
 
     [Fact]
-    public void J15_RewardedAdGivesAHeartAndSavesItsTimer() {
+    public void RewardedAdGivesAHeartAndSavesItsTimer() {
         var game = World();
         int hearts = Player.heart;
         game.Do("call HeartInfo.HeartStoreOpen");
@@ -103,7 +103,7 @@ public class ShopTests {
     }
 
     [Fact]
-    public void J16_CharacterBoughtWithGemsIsSelected() {
+    public void CharacterBoughtWithGemsIsSelected() {
         var game = World(gems: 120);
         game.Do("call WorldMenuController.Costume");
         CostumeItem charles = Object.FindObjectsOfType<CostumeItem>()
@@ -136,7 +136,7 @@ public class ShopTests {
     }
 
     [Fact]
-    public void J16_ShopOnlyCharacterOpensTheDutyFreePage() {
+    public void ShopOnlyCharacterOpensTheDutyFreePage() {
         var game = World();
         game.Do("call WorldMenuController.Costume");
         Tap(game, Object.FindObjectsOfType<CostumeItem>().First(c => c.avatar.index == Envirement.CharacterInfo.CHAR_PENGUIN),
@@ -150,7 +150,7 @@ public class ShopTests {
     }
 
     [Fact]
-    public void J17_SlotsAndAirUpgradeAreSaved() {
+    public void SlotsAndAirUpgradeAreSaved() {
         var game = World(gems: 10);
         Player.AddItem(Envirement.ItemInfo.SHIELD, 1);
         Player.AddItem(Envirement.ItemInfo.RADAR, 1);
@@ -191,7 +191,7 @@ public class ShopTests {
     }
 
     [Fact]
-    public void J18_PassportShowsTicketsAndBuysOneInTheDutyFree() {
+    public void PassportShowsTicketsAndBuysOneInTheDutyFree() {
         var game = World(gems: 30);
         game.Do("call WorldMenuController.Passport");
         Assert.Equal("x0", Find<PassportController>().GetComponentsInChildren<UILabel>(true).First(l => l.name == "ticket_count").text);
@@ -206,7 +206,7 @@ public class ShopTests {
     }
 
     [Fact]
-    public void J24_CrossPromotionOpensTheStoreAndRests30Minutes() {
+    public void CrossPromotionOpensTheStoreAndRests30Minutes() {
         var game = World();
         Assert.Equal(3, Object.FindObjectsOfType<ZalnorelAdsButton>().Length);
         game.Do("call ZalnorelAdsButton.ClickEvent");

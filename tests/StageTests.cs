@@ -1,4 +1,4 @@
-// J6-J10: playing a stage (flight, items, pause, game over, result), built from the host's table and stepped as
+// Playing a stage (flight, items, pause, game over, result), built from the host's table and stepped as
 // the program runs it; then the rules those jobs rest on.
 using System.Globalization;
 using System.Linq;
@@ -26,7 +26,7 @@ public class StageTests {
             .First(g => g.name == name + "(Clone)" && g.activeInHierarchy);
     }
 
-    // J6: touches push the balloon through the water drops into the flower of stage 1-1 -> Result, next stage open.
+    // Touches push the balloon through the water drops into the flower of stage 1-1 -> Result, next stage open.
     [Fact]
     public void FlyStageOneToTheResult() {
         var game = new GameHost();
@@ -45,7 +45,7 @@ public class StageTests {
         Assert.Empty(game.Errors);
     }
 
-    // J6: left alone the balloon drains air until it bursts -> GameOver.
+    // Left alone the balloon drains air until it bursts -> GameOver.
     [Fact]
     public void AirRunsOutToGameOver() {
         var game = new GameHost();
@@ -57,7 +57,7 @@ public class StageTests {
         Assert.Empty(game.Errors);
     }
 
-    // J7: an item in a slot: its effect, the saved count spent, the slot emptied.
+    // An item in a slot: its effect, the saved count spent, the slot emptied.
     [Fact]
     public void ItemSlotShieldAndCharger() {
         var game = new GameHost();
@@ -84,7 +84,7 @@ public class StageTests {
         Assert.Equal(-1, saved.itemslot[0]);
     }
 
-    // J8: Escape pauses (objects and balloon frozen), music toggles, resume goes on; focus loss pauses; restart
+    // Escape pauses (objects and balloon frozen), music toggles, resume goes on; focus loss pauses; restart
     // spends a heart.
     [Fact]
     public void PauseResumeAndRestart() {
@@ -135,7 +135,7 @@ public class StageTests {
         Assert.Empty(Object.FindObjectsOfType<PauseController>());
     }
 
-    // J8, J25: the share sheet takes the phone's focus and gives it back: the pause window shows, resuming goes on.
+    // The share sheet takes the phone's focus and gives it back: the pause window shows, resuming goes on.
     [Fact]
     public void ShareLeavesThePauseWindow() {
         var game = new GameHost();
@@ -149,7 +149,7 @@ public class StageTests {
         Assert.True(core.air < air);
     }
 
-    // J9: game over -> continue after an ad (half air), then again for 20 gems (full air); or leave to the stage map.
+    // Game over -> continue after an ad (half air), then again for 20 gems (full air); or leave to the stage map.
     [Fact]
     public void GameOverContinueAdThenGemsThenLeave() {
         var game = new GameHost();
@@ -194,7 +194,7 @@ public class StageTests {
         return Advertisement.Requests.Concat(AppLovin.Requests).Count(r => r.StartsWith("Show"));
     }
 
-    // J10: the result's score, stars, gems and saved record; next stage spends a heart and plays stage 2.
+    // The result's score, stars, gems and saved record; next stage spends a heart and plays stage 2.
     [Fact]
     public void ResultSavesAndGoesToTheNextStage() {
         var game = new GameHost();
@@ -220,7 +220,7 @@ public class StageTests {
         Assert.Equal(1, Find<GameController>().stage);
     }
 
-    // J10: the result's avatar gets its animator (loaded untyped), with no warning.
+    // The result's avatar gets its animator (loaded untyped), with no warning.
     [Fact]
     public void ResultAvatarHasItsAnimator() {
         var game = new GameHost();

@@ -1,4 +1,4 @@
-// J1: the start of the game, as the program runs it.
+// The start of the game, as the program runs it.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -150,8 +150,8 @@ public class PlayerInfo
 		set {
 			if (missionCount < value) {
 				PlayerPrefs.SetString("MISSION_COUNT", ConfigurationLibrary.CryptoString.Encrypt(value.ToString()));
-				//	리더보드 갱신
-				SocialController.Instance.SetMissionScore(value);
+				//	업적 갱신
+				SocialController.Instance.SetAchivMission(value);
 			}
 		}
 	}
@@ -173,10 +173,10 @@ public class PlayerInfo
 			}
 		}
 		set {
-			if (missionScore < value) {
+			if (adsCount < value) {
 				PlayerPrefs.SetString("ADS_COUNT", ConfigurationLibrary.CryptoString.Encrypt(value.ToString()));
-				//	리더보드 갱신
-				SocialController.Instance.SetMissionScore(value);
+				//	업적 갱신
+				SocialController.Instance.SetAchivAds(value);
 			}
 		}
 	}

@@ -262,7 +262,7 @@ public class EventTests {
     }
 
     // The result pays a gem for each six gem pieces and each heart caught, and keeps the best score: a poorer run
-    // leaves it. Replaying the endless mission takes an ad.
+    // leaves it, and only the score goes to its leaderboard. Replaying the endless mission takes an ad.
     [Fact]
     public void ResultPaysPiecesAndKeepsTheBestScore() {
         var game = new GameHost();
@@ -285,6 +285,8 @@ public class EventTests {
         core.SetGameOver();
         Assert.True(game.WaitFor(() => UnityEngine.Object.FindObjectOfType<InfinityFlyResultController>() != null, 6f), Trace(game));
         Assert.Equal(280, Env.playerInfo.missionScore);
+        Assert.Equal(2, Env.playerInfo.missionCount);
+        Assert.Equal(new[] { "SetMissionScore 280" }, SocialController.Instance.requests.Where(r => r.StartsWith("SetMissionScore")));
         Assert.True(game.Errors.Count == 0, Trace(game));
     }
 

@@ -113,6 +113,7 @@ public class FTPClient : WebClient {
 		ftpRequest.Credentials = new NetworkCredential(_remoteUser, _remotePass);
 		var ftpResponse = (FtpWebResponse)ftpRequest.GetResponse();
 		long fileSize = ftpResponse.ContentLength;
+		ftpResponse.Close();
 		return fileSize;
 	}
 	public IEnumerator DownLoad(string file, string path)
@@ -122,6 +123,11 @@ public class FTPClient : WebClient {
 		if (www.error != null)
 		{
 			Debug.Log("error : "+path+" file ="+_remoteHost+file+"   "+www.error);
+			if(targetError != null && !methodError.Equals(string.Empty))
+			{
+				targetError.SendMessage(methodError);
+			}
+			yield break;
 		}
 		File.WriteAllBytes(path, www.bytes);
 		++lap;
@@ -157,7 +163,6 @@ public class FTPClient : WebClient {
 				request.Credentials = new NetworkCredential(_remoteUser, _remotePass);
 				
 				request.DownloadFileAsync(new System.Uri(_remoteHost+file), path);
-				++lap;
 			}catch (Exception )
 			{
 				if(targetError != null && !methodError.Equals(string.Empty))
@@ -196,11 +201,16 @@ public class FTPClient : WebClient {
 
 	public void EndOfDown(object obj, AsyncCompletedEventArgs args)
 	{
-		++lap;
 		if(args.Error != null)
 		{
 			Debug.Log (args.Error.Message);
+			if(targetError != null && !methodError.Equals(string.Empty))
+			{
+				targetError.SendMessage(methodError);
+			}
+			return;
 		}
+		++lap;
 	}
 	
 	public void Download(string file, string destination)
@@ -210,13 +220,12 @@ public class FTPClient : WebClient {
 		ftpRequest.Credentials = new NetworkCredential(_remoteUser, _remotePass);
 		var ftpResponse = (FtpWebResponse)ftpRequest.GetResponse();
 		var responseStream = ftpResponse.GetResponseStream();
-		var streamReader = new StreamReader(responseStream);
 		
-		var streamWriter = new StreamWriter(destination, true, Encoding.UTF8);
-		streamWriter.Write(streamReader.ReadToEnd());
-		streamWriter.Close();
+		var fileStream = new FileStream(destination, FileMode.Create);
+		responseStream.CopyTo(fileStream);
+		fileStream.Close();
 		
-		streamReader.Close();
+		responseStream.Close();
 		ftpResponse.Close();
 	}
 	
@@ -226,8 +235,7 @@ public class FTPClient : WebClient {
 		var ftpRequest = (FtpWebRequest)WebRequest.Create(_remoteHost+filename);
 		ftpRequest.Method = "STOR";
 		ftpRequest.Credentials = new NetworkCredential(_remoteUser, _remotePass);
-		var streamReader = new StreamReader(FullPathFilename);
-		var bytes = Encoding.UTF8.GetBytes(streamReader.ReadToEnd());
+		var bytes = File.ReadAllBytes(FullPathFilename);
 		ftpRequest.ContentLength = bytes.Length;
 		var requestStream = ftpRequest.GetRequestStream();
 		requestStream.Write(bytes, 0, bytes.Length);
@@ -235,6 +243,5 @@ public class FTPClient : WebClient {
 		
 		ftpResponse.Close();
 		requestStream.Close();
-		streamReader.Close();
 	}
 }

@@ -159,6 +159,12 @@ public class PatchController : MonoBehaviour {
 
 			object tempObject = Json.Deserialize(www.text);
 			Dictionary<string, object> jsonDic = tempObject as Dictionary<string, object>;
+			if(jsonDic == null)
+			{
+				Debug.Log ("form is different");
+				FileDownloadFail();
+				yield break;
+			}
 
 			if(jsonDic.ContainsKey("version_state"))
 			{

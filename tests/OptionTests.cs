@@ -176,8 +176,8 @@ public class OptionTests {
         }
     }
 
-    // A small patch downloads without asking; a second start finds it all there; a server that can't be reached
-    // lets the start go on.
+    // A small patch downloads without asking; a second start finds it all there; a server that can't be reached, or
+    // that answers with an error page, lets the start go on.
     [Fact]
     public void PatchDownloadsOnlyWhatIsMissing() {
         string save;
@@ -204,6 +204,30 @@ public class OptionTests {
         Intro(third, gone);
         Assert.True(Until(third, () => third.Scene != "Intro"));
         Assert.Contains(third.Output, l => l.StartsWith("Patch error"));
+
+        string page = Path.Combine(Path.GetTempPath(), "patchtest-" + Guid.NewGuid().ToString("N") + ".html");
+        File.WriteAllText(page, "<html>Service Unavailable</html>");
+        var fourth = new GameHost(save);
+        Intro(fourth, gone).patchUrl = new Uri(page).AbsoluteUri;
+        Assert.True(Until(fourth, () => fourth.Scene != "Intro"), string.Join("\n", fourth.Output));
+        Assert.Empty(fourth.Errors);
+    }
+
+    // A listed file the server can't give is not counted as downloaded: the patch stops there and the start goes on.
+    [Fact]
+    public void PatchStopsAtAFileThatFails() {
+        using (PatchServer server = Server(("notice.txt", 10), ("stage.dat", 10))) {
+            var game = new GameHost();
+            PatchController patch = Intro(game, server);
+            Assert.True(Until(game, () => patch.list_filepath.Count == 2));
+            File.Delete(Path.Combine(server.Folder, "Android", "notice.txt"));
+            var seen = new System.Collections.Generic.HashSet<string>();
+            Assert.True(Until(game, () => game.Scene != "Intro", () => {
+                if (patch != null) seen.Add(patch.label_text.text);
+            }), string.Join("\n", game.Output));
+            Assert.DoesNotContain("1/2", seen);
+            Assert.DoesNotContain(server.Requests, r => r == "RETR /Android/stage.dat");
+        }
     }
 
     // The date picker's wheels give back the date picked; a day the new month lacks falls back to the 1st.

@@ -44,7 +44,11 @@ namespace UnityEngine {
             if (!Building) ActivateScene();
         }
 
+        static readonly UnitySynchronizationContext mainContext = new UnitySynchronizationContext();
+
         public static void Step(float dt) {
+            if (System.Threading.SynchronizationContext.Current != mainContext)
+                System.Threading.SynchronizationContext.SetSynchronizationContext(mainContext);
             Time.frameCount++;
             Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
@@ -68,6 +72,7 @@ namespace UnityEngine {
 
             CallAll(UPDATE, true);
             RunInvokes();
+            mainContext.Exec();
             ResumeRoutines(Phase.Update);
             CallAll(LATE, false);
             ResumeRoutines(Phase.EndOfFrame);
@@ -127,7 +132,7 @@ namespace UnityEngine {
             byTag.Clear();
             routines.Clear(); invokes.Clear(); destroyQueue.Clear(); ticking.Clear();
             prefabCache.Clear(); assetCache.Clear();
-            pendingScene = null; pendingOps.Clear();
+            pendingScene = null; pendingOps.Clear(); mainContext.Clear();
             CurrentScene = null;
             buildDepth = assetDepth = 0; manualBuilding = false;
             Time.deltaTime = Time.unscaledDeltaTime = Time.time = Time.unscaledTime = 0f;
